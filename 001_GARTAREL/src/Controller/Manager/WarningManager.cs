@@ -1,0 +1,709 @@
+namespace GARTAREL.Controller.Manager
+{
+    using Common;
+    using GARTAREL.Controller;
+    using GARTAREL.Extension;
+    using GARTAREL.Properties;
+    using GARTAREL.View.ViewModels;
+    using GARTAREL.View.Warning;
+    using GARTARELBrand;
+    using GARTARELBrand.Properties;
+    using Shared;
+    using Shared.Communicator.LyncCommunicator.Model;
+    using Shared.Extension;
+    using Shared.Logger;
+    using Shared.Model;
+    using Shared.Model.Common;
+    using System;
+    using System.Collections.Generic;
+    using System.Text;
+    using System.Windows.Controls;
+    using System.Windows.Forms;
+    using SystemConfiguration = Shared.Model.SystemConfiguration;
+
+    public class WarningManager
+    {
+        private static readonly Logger logger = new Logger("GARTAREL.Controller.Manager.WarningManager");
+        private static readonly Dictionary<string, System.Windows.Window> _modalDialogs = new Dictionary<string, System.Windows.Window>();
+        private static readonly Dictionary<string, System.Windows.Window> _nomodalDialogs = new Dictionary<string, System.Windows.Window>();
+
+        /// <summary>
+        /// Check is the Errors Container has any displayable errors
+        /// </summary>
+        /// <param name="errorContainer"></param>
+        /// <returns></returns>
+        public static bool HasShowedErrors(IErrorsContainer errorContainer)
+        {
+            if (errorContainer == null)
+            {
+                return false;
+            }
+
+            foreach (var error in errorContainer.Errors)
+            {
+                if (isShowedError(error))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        private static bool isShowedError(ErrorEntity errorEntity)
+        {
+            switch (errorEntity.ErrorCode)
+            {
+                case ValidationErrorCode.NONUMBER:
+                case ValidationErrorCode.EMPTYFIELD:
+                case ValidationErrorCode.PASSWORDSNOTEQUAL:
+                case ValidationErrorCode.INPUTMISMATCH:
+                case ValidationErrorCode.LOADERROR:
+                case ValidationErrorCode.TESTFAILED:
+                case ValidationErrorCode.INCORRECTSIPADDRESS:
+                    return true;
+                case ValidationErrorCode.MAXLENGTHREVIEW:
+                case ValidationErrorCode.MAXLENGTHEXEED:
+                case ValidationErrorCode.INVALIDURI:
+                case ValidationErrorCode.TESTSUCCESSFUL:
+                case ValidationErrorCode.UNKNOWNHOST:
+                case ValidationErrorCode.HOSTCONNECTIONERROR:
+                case ValidationErrorCode.INCORRECTDOMAINNAME:
+                    return false;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// Check is the Errors Container has any error for given Parametere name
+        /// </summary>
+        /// <param name="errorContainer"></param>
+        /// <param name="ParameterName"></param>
+        /// <returns></returns>
+        public static bool ParameterPresentInErrors(IErrorsContainer errorContainer, string ParameterName)
+        {
+            foreach (var error in errorContainer.Errors)
+            {
+                if (error.ParameterName == ParameterName)
+                    return true;
+            }
+            return false;
+        }
+
+        public static void ShowWarningAsPopup(IErrorsContainer errorContainer)
+        {
+            if (errorContainer.IsEmpty)
+            {
+                return;
+            }
+
+            string message = GetErrorMessage(errorContainer);
+
+            ShowNotification(message);
+        }
+
+        /// <summary>
+        /// Get the errors and save it in a string
+        /// </summary>
+        /// <param name="errorContainer"></param>
+        /// <returns></returns>
+        public static string GetErrorMessage(IErrorsContainer errorContainer)
+        {
+            StringBuilder messageBuilder = new StringBuilder();
+
+            foreach (var error in errorContainer.Errors)
+            {
+                messageBuilder.AppendFormat(Resources.Error_ReasonFormat, error.ErrorCode);
+                if (error.ParameterName.Length > 0)
+                {
+                    messageBuilder.AppendFormat(Resources.Error_ParameterFormat,
+                    error.ParameterName);
+                }
+                messageBuilder.AppendLine();
+            }
+
+            return messageBuilder.ToString();
+        }
+
+        /// <summary>
+        /// Main mandatory fileds
+        /// </summary>
+        /// <param name="fields"></param>
+        public static void ShowValidationError(params string[] fields)
+        {
+            string message = GetValidationErrorMessage(fields);
+
+            ShowNotification(message);
+        }
+
+        /// <summary>
+        /// Get the fileds with the errors (if any)
+        /// </summary>
+        /// <param name="fields"></param>
+        /// <returns></returns>
+        public static string GetValidationErrorMessage(string[] fields)
+        {
+            if (fields.Length == 0)
+            {
+                return Resources.Warning_WarningFields;
+            }
+
+            return string.Empty;
+        }
+
+        public static void ShowWarning(ValidationError error)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(error), null);
+        }
+
+        public static void ShowWarning(ValidationError error, System.Windows.FrameworkElement element)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(error), element.getParentWindow());
+        }
+
+        #region Status
+
+        public static void ShowStatus(TextBlock label, string message)
+        {
+            label.Text = message;
+        }
+
+        public static void ShowStatus(TextBlock label, SIPRegistrationState state)
+        {
+            label.Text = LocalizeExtension.getLocalizedMessage(state);
+        }
+
+        public static void ShowStatus(TextBlock label, SIPRegistrationReasonCode state)
+        {
+            label.Text = LocalizeExtension.getLocalizedMessage(state);
+        }
+
+        public static void ShowStatus(TextBlock label, FirewallTraversalState state)
+        {
+            label.Text = LocalizeExtension.getLocalizedMessage(state);
+        }
+
+        public static void ShowStatus(TextBlock label, FirewallTraversalReasonCode state)
+        {
+            switch (state)
+            {
+                case FirewallTraversalReasonCode.Undefined:
+                case FirewallTraversalReasonCode.Skipped:
+                    return;
+            }
+            label.Text = LocalizeExtension.getLocalizedMessage(state);
+        }
+
+        public static void ShowStatus(TextBlock label, FirewallTraversalReasonCode state, TextBlock statusLabel)
+        {
+            switch (state)
+            {
+                case FirewallTraversalReasonCode.IceNotReceived:
+                case FirewallTraversalReasonCode.IceReceiveTimeout:
+                case FirewallTraversalReasonCode.IceRespTimeout:
+                case FirewallTraversalReasonCode.IceParseFailed:
+                case FirewallTraversalReasonCode.CryptoKeysReceived:
+                case FirewallTraversalReasonCode.FirstResponseTimeout:
+                case FirewallTraversalReasonCode.IceTotalDiscoveryTimeout:
+                case FirewallTraversalReasonCode.IceSetupFailed:
+                case FirewallTraversalReasonCode.SecondResponseTimeout:
+                    ShowStatus(statusLabel, Resources.FirewallTraversalState_Failed);
+                    ShowStatus(label, state);
+                    break;
+                case FirewallTraversalReasonCode.Undefined:
+                case FirewallTraversalReasonCode.Skipped:
+                default:
+                    ShowStatus(label, state);
+                    break;
+            }
+        }
+
+        public static void ShowStatus(TextBlock label, FirewallType state)
+        {
+            label.Text = LocalizeExtension.getLocalizedMessage(state);
+        }
+
+        #endregion
+
+        #region Warnings, Notifications
+
+        public static void ShowFirewallWarning(FirewallState state, IWarningView warningView)
+        {
+            switch (state)
+            {
+                case FirewallState.FirewallAvailable:
+                    warningView.ShowWarning(Resources.WarningManager_Warning, state.getLocalizedMessage());
+                    break;
+                case FirewallState.FirewallAbsent:
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowSIPRegistrationNotification(SIPRegistrationState state,
+            SIPRegistrationReasonCode reasonCode, IWarningView warningView)
+        {
+            switch (state)
+            {
+                case SIPRegistrationState.Registered:
+                    break;
+                case SIPRegistrationState.Unregistered:
+                    switch (reasonCode)
+                    {
+                        case SIPRegistrationReasonCode.Undefined:
+                        case SIPRegistrationReasonCode.NoError:
+                            break;
+                        case SIPRegistrationReasonCode.InvalidIPv6Address:
+                        default:
+                            warningView.ShowWarning(Resources.WarningManager_Warning, state.getLocalizedNotificationMessage());
+                            break;
+                    }
+                    break;
+                case SIPRegistrationState.Registering:
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowWarningHangup(Session session, IWarningView warningView)
+        {
+            logger.debug("ShowWarningHangup(), session.State.Status = {0}", session.State.Status);
+            logger.debug("ShowWarningHangup(), session.LifeCycle.CallEndReasonCode = {0}", session.LifeCycle.CallEndReasonCode);
+            //to exclude second attemp to write warning
+            if (session.State.Status != Session.SessionStatus.OutgoingRejected
+                && session.State.Status != Session.SessionStatus.Closed)
+                return;
+
+            string msg = (GetCallEndReasonMessage(session) ?? "") + " " + session.State.Contact.DisplayName;
+            Session.EndReasonCode endReason = session.LifeCycle.CallEndReasonCode;
+            switch (endReason)
+            {
+                case Session.EndReasonCode.Undefined:
+                case Session.EndReasonCode.EndedByCaller:
+                    break;
+                case Session.EndReasonCode.ServiceError:
+                case Session.EndReasonCode.NoAnswer:
+                default:
+                    warningView.ShowError(Resources.WarningManager_Error, msg);
+                    break;
+            }
+        }
+
+        private static string GetCallEndReasonMessage(Session session)
+        {
+            Session.EndReasonCode endReasonCode = session.LifeCycle.CallEndReasonCode;
+
+            if (endReasonCode == Session.EndReasonCode.NoAnswer ||
+                endReasonCode == Session.EndReasonCode.CallSummaryFailureNoAnswer)
+            {
+                if (session.LifeCycle.SipInviteResponseCode != 0)
+                {
+                    string res = SIPResources.ResourceManager.
+                        GetString("SIP_" + session.LifeCycle.SipInviteResponseCode, SIPResources.Culture);
+                    if (res == null)
+                        res = session.LifeCycle.SipInviteResponseMessage;
+                    return String.Format("{0}", res);
+                }
+            }
+
+            return Resources.ResourceManager.GetString("EndReasonCode_" + endReasonCode, Resources.Culture);
+        }
+
+        public static void ShowWarning(NewCallAllowedReasonCode code, IWarningView warningView)
+        {
+            warningView.ShowWarning(Resources.WarningManager_Warning, LocalizeExtension.getLocalizedMessage(code));
+        }
+
+        public static void ShowNetworkWarning(NewCallAllowedReasonCode newCallAllowedReasonCode)
+        {
+            switch (newCallAllowedReasonCode)
+            {
+                case NewCallAllowedReasonCode.ApplicationNotInitialized:
+                    break;
+                case NewCallAllowedReasonCode.DuplicateCall:
+                    break;
+                case NewCallAllowedReasonCode.PreparingCall:
+                    break;
+                case NewCallAllowedReasonCode.UndefinedError:
+                    break;
+                case NewCallAllowedReasonCode.VideoUnavailable:
+                    break;
+                case NewCallAllowedReasonCode.VideoInputUnavailable:
+                    break;
+                case NewCallAllowedReasonCode.VideoOutputUnavailable:
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowNetworkWarning(NetworkingState state, IWarningView warningView)
+        {
+            switch (state)
+            {
+                case NetworkingState.Up:
+                    warningView.ShowNotification(Resources.WarningManager_Information, Resources.ToastWindow_Up);
+                    break;
+                case NetworkingState.Down:
+                    warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_Down);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowNetworkWarning(NetworkingReasonCode reasonCode)
+        {
+            switch (reasonCode)
+            {
+                case NetworkingReasonCode.NoError:
+                    return;
+                case NetworkingReasonCode.Undefined:
+                case NetworkingReasonCode.IpAddressResolutionNetworkingCategory:
+                case NetworkingReasonCode.CryptoKeysNetworkingCategory:
+                case NetworkingReasonCode.LocalSIPContract:
+                case NetworkingReasonCode.LocalRTPContract:
+                case NetworkingReasonCode.LocalStartFirewallTraversal:
+                    break;
+                case Shared.Model.NetworkingReasonCode.SIPPortNotAvailable:
+                    ShowNotification(Resources.NetworkingReasonCode_SIPPortNotAvailable);
+                    break;
+                case Shared.Model.NetworkingReasonCode.LoadSettingsFailed:
+                    ShowNotification(Resources.NetworkingReasonCode_LoadSettingsFailed);
+                    break;
+                case Shared.Model.NetworkingReasonCode.SIPInitializeError:
+                    ShowNotification(Resources.NetworkingReasonCode_SIPInitializeError);
+                    break;
+                case Shared.Model.NetworkingReasonCode.RTPPortsNotAvailable:
+                    ShowNotification(Resources.NetworkingReasonCode_RTPPortsNotAvailable);
+                    break;
+                case Shared.Model.NetworkingReasonCode.RTPInitializeError:
+                    ShowNotification(Resources.NetworkingReasonCode_RTPInitializeError);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowVideoInputWarning(DeviceAvailability availability, bool isVideoCall, IWarningView warningView)
+        {
+            switch (availability)
+            {
+                case DeviceAvailability.Available:
+                    break;
+                case DeviceAvailability.Unavailable:
+                case DeviceAvailability.Absent:
+                    if (isVideoCall)
+                        warningView.ShowWarning(Resources.WarningManager_Warning, Resources.MediaMode_NoSentVideo);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowAudioOutputWarning(DeviceAvailability availability, IWarningView warningView)
+        {
+            switch (availability)
+            {
+                case DeviceAvailability.Available:
+                    warningView.ShowNotification(Resources.WarningManager_Information, Resources.ToastWindow_AudioOutputAvailable);
+                    break;
+                case DeviceAvailability.Absent:
+                    warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_AudioOutputAbsent);
+                    break;
+                case DeviceAvailability.Unavailable:
+                    warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_AudioOutputUnavailable);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowAudioInputWarning(DeviceAvailability availability, IWarningView warningView)
+        {
+            switch (availability)
+            {
+                case DeviceAvailability.Available:
+                    break;
+                case DeviceAvailability.Unavailable:
+                case DeviceAvailability.Absent:
+                    warningView.ShowWarning(Resources.WarningManager_Warning, Resources.MediaMode_NoSentAudio);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowWarningInCall(ControllerErrorCode errorCode, IWarningView warningView, params string[] param)
+        {
+            string msg = LocalizeExtension.getLocalizedMessage(errorCode);
+            if (errorCode == ControllerErrorCode.PresenceAlreadyBusy || errorCode == ControllerErrorCode.PresenceSetBusyFail)
+            {
+                string contact = string.Empty;
+                if (param.Length > 0)
+                    contact = param[0];
+                msg = string.Format(msg, contact);
+            }
+            warningView.ShowWarning(Resources.WarningManager_Warning, msg);
+        }
+
+        public static void ShowWarningInCall(Session.ReceptionStatus receptionStatus, IWarningView warningView)
+        {
+            switch (receptionStatus)
+            {
+                case Session.ReceptionStatus.Undefined:
+                case Session.ReceptionStatus.Receiving:
+                case Session.ReceptionStatus.ReceivingVideoUpgradeAccepted:
+                case Session.ReceptionStatus.ReceivingAudioUpgradeAccepted:
+                    break;
+                case Session.ReceptionStatus.ReceivingUpgradedToVideo:
+                    if (!GARTARELApplicationProperties.EnableAudioCalls)
+                    {
+                        string msg1 = LocalizeExtension.getLocalizedMessage(receptionStatus);
+                        warningView.ShowWarning(Resources.WarningManager_Warning, msg1);
+                    }
+                    break;
+                case Session.ReceptionStatus.NotReceivingVideoFromParticipant:
+                    //no need to show this warning in Unified Client
+                    break;
+                default:
+                    string msg = LocalizeExtension.getLocalizedMessage(receptionStatus);
+                    warningView.ShowWarning(Resources.WarningManager_Warning, msg);
+                    break;
+            }
+        }
+
+        public static void ShowWarningInCall(ConferenceEngineError errorCode, IWarningView warningView)
+        {
+            string msg = LocalizeExtension.getLocalizedMessage(errorCode);
+
+            warningView.ShowWarning(Resources.WarningManager_Warning, msg);
+        }
+
+        public static void ShowFatalError(ControllerErrorCode errorCode)
+        {
+            switch (errorCode)
+            {
+                case ControllerErrorCode.AppLoaded:
+                case ControllerErrorCode.BrandFileAbsent:
+                case ControllerErrorCode.ApplicationInitError:
+                case ControllerErrorCode.ConfigFileAbsent:
+                case ControllerErrorCode.ServerDead:
+                case ControllerErrorCode.ClientDead:
+                case ControllerErrorCode.SomeFunctionalityIsAbsent:
+                case ControllerErrorCode.FakeLicensePurchase:
+                case ControllerErrorCode.LoginFatalException:
+                case ControllerErrorCode.ChecklistAppCrash:
+                case ControllerErrorCode.LoginUserNotEnabled:
+                case ControllerErrorCode.LyncNotLic:
+                    ShowModalFatalError(LocalizeExtension.getLocalizedMessage(errorCode), null);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowFatalError(LicenseMode errorCode)
+        {
+            switch (errorCode)
+            {
+                case LicenseMode.LicenseCorrect:
+                    break;
+                case LicenseMode.Error:
+                    ShowModalFatalError(BrandResources.Tab_LicenseAbsent, null);
+                    break;
+                case LicenseMode.NoLicense:
+                    ShowModalFatalError(BrandResources.Tab_LicenseExpired, null);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public static void ShowWarning(ControllerErrorCode errorCode, IWarningView warningView)
+        {
+            warningView.ShowWarning(Resources.WarningManager_Warning, LocalizeExtension.getLocalizedMessage(errorCode));
+        }
+
+        public static void ShowWarning(ControllerErrorCode errorCode, System.Windows.FrameworkElement element)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(errorCode), element.getParentWindow());
+        }
+
+        public static void ShowWarning(ControllerErrorCode errorCode)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(errorCode), null);
+        }
+
+        public static void ShowWarning(ConferenceEngineError errorCode)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(errorCode), null);
+        }
+
+        public static void ShowWarning(ContactErrorCode errorCode)
+        {
+            ShowModalWarning(LocalizeExtension.getLocalizedMessage(errorCode), null);
+        }
+
+        public static void ShowNotification(ControllerErrorCode errorCode)
+        {
+            switch (errorCode)
+            {
+                case ControllerErrorCode.AppLoadError:
+                case ControllerErrorCode.NoPersonalMeetingRoom:
+                case ControllerErrorCode.NotInitialized:
+                case ControllerErrorCode.NotSignedIn:
+                case ControllerErrorCode.MissingConfiguration:
+                    ShowNotification(LocalizeExtension.getLocalizedMessage(errorCode));
+                    break;
+                default:
+                    break;
+            }
+        }
+        #endregion
+
+        #region Modal Views
+
+        public static void ShowModalWarning(string message, System.Windows.Window parent)
+        {
+            lock (_modalDialogs)
+            {
+                //migh be thread unsafe (if same message needed to be shown in different threads)
+                if (_modalDialogs.ContainsKey(message))
+                    _modalDialogs[message].Activate();
+                else
+                {
+                    string title = Resources.WarningManager_Warning;
+
+                    try
+                    {
+                        var warningWindow = new WarningWindow
+                        {
+                            Title = title,
+                            Owner = parent == null || !parent.IsLoaded || !parent.IsVisible ? null : parent,
+                            Message = message,
+                            Type = NotificationType.Warning,
+                            ShowInTaskbar = true,
+                            Topmost = true
+                        };
+                        logger.debug(message);
+
+                        _modalDialogs[message] = warningWindow;
+
+                        warningWindow.ShowDialog();
+
+                        _modalDialogs.Remove(message);
+                    }
+                    catch (Exception e)
+                    {
+                        logger.error(e);
+                        SystemMessageBox.Show(message, title);
+                    }
+                }
+            }
+        }
+
+        public static System.Windows.Window ShowNoModalWarning(string message, System.Windows.Window parent)
+        {
+            System.Windows.Window ret = null;
+            lock (_nomodalDialogs)
+            {
+                ret = null;
+                //migh be thread unsafe (if same message needed to be shown in different threads)
+                if (_nomodalDialogs.ContainsKey(message))
+                {
+                    ret = _nomodalDialogs[message];
+                    ret.Activate();
+                }
+                else
+                {
+                    string title = Resources.WarningManager_Warning;
+
+                    try
+                    {
+                        var warningWindow = new WarningWindow
+                        {
+                            Title = title,
+                            Owner = parent == null || !parent.IsLoaded || !parent.IsVisible ? null : parent,
+                            Message = message,
+                            Type = NotificationType.Warning,
+                            ShowInTaskbar = true,
+                            Topmost = true
+                        };
+                        logger.debug(message);
+
+                        _nomodalDialogs[message] = warningWindow;
+                        ret = warningWindow;
+
+                        warningWindow.Closed += (sender, e) =>
+                        {
+                            _nomodalDialogs.Remove(message);
+                        };
+
+                        warningWindow.Show();
+
+                    }
+                    catch (Exception e)
+                    {
+                        logger.error(e);
+                        SystemMessageBox.Show(message, title);
+                    }
+                }
+            }
+            return ret;
+        }
+
+        private static void ShowModalFatalError(string message, System.Windows.Window parent)
+        {
+            string title = Resources.WarningManager_Error;
+            try
+            {
+                var warningWindow = new WarningWindow
+                {
+                    Title = title,
+                    Owner = parent,
+                    Message = message,
+                    Type = NotificationType.Error,
+                    ShowInTaskbar = false,
+                    Topmost = true
+                };
+
+                logger.debug(message);
+
+                warningWindow.Closed += (sender, e) => {
+                    GARTARELApplication.Current.StartShutdownProcess();                    
+                };
+
+                warningWindow.ShowDialog();
+            }
+            catch (Exception e)
+            {
+                logger.error(e);
+                SystemMessageBox.Show(message, title);
+                GARTARELApplication.Current.StartShutdownProcess();
+            }
+        }
+
+        private static void ShowNotification(string message)
+        {
+            string title = Resources.WarningManager_Information;
+
+            var warningWindow = new WarningWindow
+            {
+                Title = title,
+                Message = message,
+                Type = NotificationType.NotificationPopUp,
+                ShowInTaskbar = true
+            };
+
+            logger.debug(message);
+
+            warningWindow.Show();
+        }
+
+        #endregion
+    }
+}

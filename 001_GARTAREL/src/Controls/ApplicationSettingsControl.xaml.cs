@@ -1,0 +1,14 @@
+using System.Windows;
+using System.Windows.Controls;
+using GARTAREL.Common;
+
+namespace GARTAREL.Controls
+{
+    public partial class ApplicationSettingsControl : UserControl
+    {
+        public ApplicationSettingsControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GARTAREL.View.Management
+{
+    public interface IManagementView
+    {
+        Boolean ShowPanel(ManagementPanel panel);
+    }
+}

@@ -1,0 +1,12 @@
+namespace GARTAREL.View.Management
+{
+    public enum ManagementPanel 
+    { 
+        Current,
+        Default,
+        AudioSettings,
+        VideoSettings,
+        SIPSettings,
+        ProgramInfo            
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using Forms = System.Windows.Forms;
+using GARTAREL.Properties;
+using GARTARELBrand.Themes;
+using Shared.Events;
+using Shared.Model;
+using Shared.Model.Session2;
+using Timer = System.Timers.Timer;
+namespace GARTAREL.View.Session.Controls.Video
+{
+    /// <summary>
+    /// Interaction logic for NotificationPack.xaml
+    /// </summary>
+    public partial class NotificationPack : UserControl
+    {
+        /// <summary>
+        /// Indicates whether the hosting panel has to be visible
+        /// </summary>
+        public bool IsPanelVisible { get; private set; }
+
+        public NotificationPack()
+        {
+            InitializeComponent();
+            IsPanelVisible = false;
+        }
+
+        #region INotificationPanel event handling
+        
+        private EventHandler ev;
+
+        public event EventHandler PanelVisibilityChange {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add { ev += value; }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove { ev -= value; }
+        }
+
+        public double PanelHeight
+        {
+            get { return Calling.ActualHeight; }
+        }
+
+        #endregion
+
+        #region INotificationPanel methods implementation
+     
+        public void SetRemoteUsername(string username)
+        {
+             RemoteHold.User = username;
+             Calling.User = username;
+             Connecting.User = username;
+             Ringing.User = username;
+        }
+
+        public void ShowStatePanel(SessionStatus state)
+        {
+            Calling.Visibility = (state == SessionStatus.caInit) ? Visibility.Visible : Visibility.Hidden;
+            Connecting.Visibility = (state == SessionStatus.caConnecting) ? Visibility.Visible : Visibility.Hidden;
+            Ringing.Visibility = (state == SessionStatus.caBeingAnswering) ? Visibility.Visible : Visibility.Hidden;
+            Hold.Visibility = (state == SessionStatus.caOnHold) ? Visibility.Visible : Visibility.Hidden;
+            RemoteHold.Visibility = (state == SessionStatus.caRemoteHold) ? Visibility.Visible : Visibility.Hidden;
+            Closed.Visibility = (state == SessionStatus.caClosed) ? Visibility.Visible : Visibility.Hidden;
+            checkVisibility();
+        }
+
+        public void ShowMessage(string title, string message, NotificationType type)
+        {
+            // "title" is not used anymore
+            this.Warning.Message = message;
+            this.Warning.Visibility = Visibility.Visible;
+
+            var bind = (Uri)new Notification2Image().Convert(type, null, null, null);
+            if (bind != null)
+            {
+                this.Warning.Icon = bind;
+            }
+
+            checkVisibility();
+
+            // warnings are shown for longer
+            int interval = 10000;
+            if (type == NotificationType.Warning) interval = 20000;
+
+            Forms.Timer timer = new Forms.Timer { Interval = interval, Enabled = true };
+            timer.Tick += (object sender, EventArgs e) =>
+            {
+                HideWarning();
+                timer.Stop();
+            };
+            timer.Start();
+        }
+
+        public void ShowError(string title, string message)
+        {
+            HideAllMessages();
+
+            Error.Message = message;
+            Error.Visibility = Visibility.Visible;
+
+            checkVisibility();
+        }
+
+        private void HideWarning()
+        {
+            this.Warning.Visibility = Visibility.Hidden;
+            checkVisibility();
+        }
+
+        public void HideAllMessages()
+        {
+            this.Warning.Visibility = Visibility.Hidden;
+            Error.Visibility = Visibility.Hidden;
+            checkVisibility();
+        }
+
+        #endregion
+
+        private bool checkVisibility()
+        {
+            bool visibility = false;
+
+            visibility |= Calling.Visibility == Visibility.Visible;
+            visibility |= Connecting.Visibility == Visibility.Visible;
+            visibility |= Ringing.Visibility == Visibility.Visible;
+            visibility |= Hold.Visibility == Visibility.Visible;
+            visibility |= RemoteHold.Visibility == Visibility.Visible;
+            visibility |= Closed.Visibility == Visibility.Visible;
+            visibility |= this.Warning.Visibility == Visibility.Visible;
+            visibility |= Error.Visibility == Visibility.Visible;
+
+            if (visibility != IsPanelVisible)
+            {
+                IsPanelVisible = visibility;
+                ev.fire();
+            }
+
+            return visibility;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ConferenceEngine
+{
+	public enum APIVersion
+	{
+		VERSION_1,
+ 		UNKNOWN
+	}
+}

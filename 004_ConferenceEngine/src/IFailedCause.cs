@@ -1,0 +1,11 @@
+using CorrelatorDataInternal = ConferenceEngine.Internals.CorrelatorData;
+
+namespace ConferenceEngine
+{
+    public interface IFailedCause
+    {
+        ConferenceEngineError Cause { get; }
+        SIPErrorCode SipError        { get; }
+        ICorrelatorData correlatorData { get; }
+    }
+}

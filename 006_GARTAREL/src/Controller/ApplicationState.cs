@@ -1,0 +1,9 @@
+namespace GARTAREL.Controller
+{
+    public enum ApplicationState
+    {
+        Success     = 0,
+        Initializing    = 1,
+        Failed          = 2
+    }
+}

@@ -1,0 +1,9 @@
+namespace GARTAREL.Controller {
+    public interface ICommunicatorBridge {
+        bool IsSupportedVersionInstalled { get; }
+        IMessengerEngine MessengerEngine { get; }
+        IContactList ContactList { get; }
+        void Initialize();
+        void Shutdown();
+    }
+}

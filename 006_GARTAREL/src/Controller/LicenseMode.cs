@@ -1,0 +1,10 @@
+namespace GARTAREL.Controller
+{
+    public enum LicenseMode
+    {
+        Activated,
+        Trial,
+        NoLicense,
+        Error
+    }
+}

@@ -1,0 +1,15 @@
+namespace GARTAREL.Controller
+{
+    public enum LocalFactoryMode
+    {
+        MainApplication,
+        Client
+    }
+
+    public enum LocalFactoryProfiles
+    {
+        MicrosoftOfficeCommunicatorPlugin,
+        MicrosoftLyncPlugin,
+        IBMLotusSametimeConnectPlugin
+    }
+}

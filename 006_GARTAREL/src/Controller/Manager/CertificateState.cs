@@ -1,0 +1,10 @@
+namespace GARTAREL.Controller.Manager
+{
+    public enum CertificateState
+    {
+        NoCertificate,
+        Obtaining,
+        Obtained,
+        Applyed
+    }
+}

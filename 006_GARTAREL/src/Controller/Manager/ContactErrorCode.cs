@@ -1,0 +1,8 @@
+namespace GARTAREL.Controller.Manager
+{
+    public enum ContactErrorCode
+    {
+        ContactInDNDMode,
+        ContactAway
+    }
+}

@@ -1,0 +1,14 @@
+namespace GARTAREL.Controller
+{
+    public enum RemoteConnectionCode
+    {
+        Connected,
+        NotConnected,
+        Disconnected,
+        RemoteRmepVersionMismatch,
+        InitializationPending,
+        RemoteRmepMoreThanOneSession,
+        RemoteRmepNotInitialized,
+        MEHostNotFound
+    }
+}

@@ -1,0 +1,8 @@
+namespace GARTAREL.Controller
+{
+    public enum RestartMode
+    {
+        Deny,
+        Allow
+    }
+}

@@ -1,0 +1,8 @@
+namespace GARTAREL.Controller
+{
+    public enum ServerProfile
+    {
+        CallControl,
+        LyncServer
+    }
+}

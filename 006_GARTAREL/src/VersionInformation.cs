@@ -1,0 +1,1 @@
+[assembly: System.Reflection.AssemblyVersion("1.4.0.902")]

@@ -1,0 +1,40 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GARTAREL.View.Common {
+    /// <summary>
+    /// Interaction logic for LabeledTextBox.xaml
+    /// </summary>
+	public partial class LabeledTextBox : TextBox {
+        public static DependencyProperty IsEmptyProperty       = DependencyProperty.Register("IsEmpty",       typeof(bool),   typeof(LabeledTextBox), new UIPropertyMetadata(false));
+        public static DependencyProperty LabelProperty         = DependencyProperty.Register("Label",         typeof(string), typeof(LabeledTextBox), new UIPropertyMetadata(""));
+        public static DependencyProperty CornerRadiusProperty  = DependencyProperty.Register("CornerRadius",  typeof(int),    typeof(LabeledTextBox), new UIPropertyMetadata(0));
+        
+        public LabeledTextBox() {
+			this.InitializeComponent();
+        }
+		
+		private void LabeledTextBox_Loaded(object sender, RoutedEventArgs e) {
+			IsEmpty = Text.Length == 0;
+		}
+		
+		private void LabeledTextBox_TextChanged(object sender, TextChangedEventArgs e) {
+			IsEmpty = (Text.Length == 0);
+		}
+        
+        public bool IsEmpty {
+            get { return (bool)GetValue(IsEmptyProperty); }
+            set { SetValue(IsEmptyProperty, value); }
+        }
+        
+        public string Label {
+            get { return (string)GetValue(LabelProperty); }
+            set { SetValue(LabelProperty,  value); }
+        }
+
+        public int CornerRadius {
+            get { return (int)GetValue(CornerRadiusProperty); }
+            set { SetValue(CornerRadiusProperty, value); }
+        }
+	}
+}

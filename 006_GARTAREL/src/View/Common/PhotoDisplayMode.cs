@@ -1,0 +1,9 @@
+namespace GARTAREL.View.Common
+{
+    public enum PhotoDisplayMode
+    {
+        Hidden,
+        Small,
+        Large,
+    }
+}

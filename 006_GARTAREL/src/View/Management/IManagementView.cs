@@ -1,0 +1,17 @@
+namespace GARTAREL.View.Management
+{
+    public enum ManagementPanel
+    {
+        Current,
+        Default,
+        AudioSettings,
+        VideoSettings,
+        SIPSettings,
+        ProgramInfo
+    }
+
+    public interface IManagementView
+    {
+        bool ShowPanel(ManagementPanel panel);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GARTAREL.View.Session.Controls.VButtons
+{
+    public interface IVideoButtons
+    {
+        bool IsUserActive { get; }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Xml.Serialization;
+
+namespace CSTALib
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCode("Director", "0.0.57.0")]
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public partial class AgentStateEntry
+    {
+        /// <remarks/>
+        public string agentID;
+
+        /// <remarks/>
+        public bool loggedOnState;
+
+        /// <remarks/>
+        [XmlArrayItem("agentInfoItem", IsNullable = false)]
+        public AgentInfo[] agentInfo;
+    }
+}

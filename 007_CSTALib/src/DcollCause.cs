@@ -1,0 +1,22 @@
+namespace CSTALib {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public enum DcollCause {
+        
+        /// <remarks/>
+        flushCharReceived,
+        
+        /// <remarks/>
+        charCountReceived,
+        
+        /// <remarks/>
+        timeout,
+        
+        /// <remarks/>
+        sfTerminated,
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Xml.Serialization;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.ComponentModel;
+
+namespace CSTALib
+{
+    [GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [DebuggerStepThroughAttribute()]
+    [XmlRootAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5", IsNullable = false)]
+    [XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    [DesignerCategoryAttribute("code")]
+    #pragma warning disable 1591
+    [Serializable]
+    public partial class DeflectCall
+    {
+        
+        /// <remarks />
+        public ConnectionID callToBeDiverted;
+        
+        /// <remarks />
+        [XmlArrayItemAttribute("device", IsNullable = false)]
+        public DeviceID[] newDestination;
+        
+        /// <remarks />
+        public CorrelatorData correlatorData;
+        
+        /// <remarks />
+        public UserData userData;
+        
+        /// <remarks />
+        public CallCharacteristics callCharacteristics;
+        
+        /// <remarks />
+        public string subjectOfCall;
+        
+        /// <remarks />
+        public string languagePreferences;
+        
+        /// <remarks />
+        public EventCause reason;
+        
+        /// <remarks />
+        [XmlIgnore()]
+        public bool reasonSpecified;
+        
+        /// <remarks />
+        public CSTACommonArguments extensions;
+        
+        /// <remarks />
+        public DeflectCall(){}
+    }
+}

@@ -1,0 +1,28 @@
+namespace CSTALib {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public enum DeviceIDSwitchingSubDomainCCIEType {
+        
+        /// <remarks/>
+        isdn,
+        
+        /// <remarks/>
+        atm,
+        
+        /// <remarks/>
+        isoEthernet,
+        
+        /// <remarks/>
+        rsvp,
+        
+        /// <remarks/>
+        other,
+        
+        /// <remarks/>
+        sip,
+    }
+}

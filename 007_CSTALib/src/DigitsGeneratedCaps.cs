@@ -1,0 +1,44 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.ComponentModel;
+namespace CSTALib {
+    /// <remarks/>
+    [GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlType(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public class DigitsGeneratedCaps {
+        
+        /// <remarks/>
+        public bool digitsDurationList;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool digitsDurationListSpecified;
+        
+        /// <remarks/>
+        public bool pauseDurationList;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool pauseDurationListSpecified;
+        
+        /// <remarks/>
+        public bool connectionInfo;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool connectionInfoSpecified;
+        
+        /// <remarks/>
+        public bool privateData;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool privateDataSpecified;
+    }
+}

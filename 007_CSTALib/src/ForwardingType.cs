@@ -1,0 +1,46 @@
+namespace CSTALib {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public enum ForwardingType {
+        
+        /// <remarks/>
+        forwardImmediate,
+        
+        /// <remarks/>
+        forwardBusy,
+        
+        /// <remarks/>
+        forwardNoAns,
+        
+        /// <remarks/>
+        forwardDND,
+        
+        /// <remarks/>
+        forwardBusyInt,
+        
+        /// <remarks/>
+        forwardBusyExt,
+        
+        /// <remarks/>
+        forwardNoAnsInt,
+        
+        /// <remarks/>
+        forwardNoAnsExt,
+        
+        /// <remarks/>
+        forwardImmInt,
+        
+        /// <remarks/>
+        forwardImmExt,
+        
+        /// <remarks/>
+        forwardDNDInt,
+        
+        /// <remarks/>
+        forwardDNDExt,
+    }
+}

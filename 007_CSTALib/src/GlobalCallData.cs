@@ -1,0 +1,22 @@
+namespace CSTALib {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public partial class GlobalCallData {
+        
+        /// <remarks/>
+        public string globalCallSwitchingSubDomainName;
+        
+        /// <remarks/>
+        public GlobalCallLinkageID globalCallLinkageID;
+        
+        /// <remarks/>
+        public string callLinkageIDTimestamp;
+    }
+}

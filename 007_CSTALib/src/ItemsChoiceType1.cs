@@ -1,0 +1,58 @@
+namespace CSTALib {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5", IncludeInSchema=false)]
+    public enum ItemsChoiceType1 {
+        
+        /// <remarks/>
+        autoInterruptible,
+        
+        /// <remarks/>
+        babbleTimeout,
+        
+        /// <remarks/>
+        currentGain,
+        
+        /// <remarks/>
+        currentSpeed,
+        
+        /// <remarks/>
+        currentVolume,
+        
+        /// <remarks/>
+        endSilence,
+        
+        /// <remarks/>
+        grammars,
+        
+        /// <remarks/>
+        innerXml,
+        
+        /// <remarks/>
+        interdigitTimeout,
+        
+        /// <remarks/>
+        language,
+        
+        /// <remarks/>
+        maxTimeout,
+        
+        /// <remarks/>
+        mode,
+        
+        /// <remarks/>
+        preflush,
+        
+        /// <remarks/>
+        rejectionThreshold,
+        
+        /// <remarks/>
+        retainAudio,
+        
+        /// <remarks/>
+        silenceTimeout,
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Xml.Serialization;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.ComponentModel;
+
+namespace CSTALib
+{
+    [GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [DebuggerStepThroughAttribute()]
+    [XmlRootAttribute(Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5", IsNullable = false)]
+    [XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    [DesignerCategoryAttribute("code")]
+    #pragma warning disable 1591
+    [Serializable]
+    public partial class MonitorStart : CSTACommand
+    {
+        
+        /// <remarks />
+        public MonitorObject monitorObject;
+        
+        /// <remarks />
+        public MonitorFilter requestedMonitorFilter;
+        
+        /// <remarks />
+        public MonitorType monitorType;
+        
+        /// <remarks />
+        [XmlIgnore()]
+        public bool monitorTypeSpecified;
+        
+        /// <remarks />
+        public MonitorMediaClass requestedMonitorMediaClass;
+        
+        /// <remarks />
+        public CSTACommonArguments extensions;
+        
+        /// <remarks />
+        public MonitorStart(){}
+    }
+}

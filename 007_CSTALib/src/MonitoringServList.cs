@@ -1,0 +1,28 @@
+using System.Xml.Serialization;
+
+namespace CSTALib {
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public class MonitoringServList {
+        
+        /// <remarks/>
+        public ChangeMonitorFilterCaps changeMonitorFilter;
+        
+        /// <remarks/>
+        public MonitorStartCaps monitorStart;
+        
+        /// <remarks/>
+        public MonitorStopCaps monitorStop;
+        
+        /// <remarks/>
+        public GetMonitorsCaps getMonitors;
+        
+        /// <remarks/>
+        public MonitorInfoCaps monitorInfo;
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.ComponentModel;
+namespace CSTALib {
+    /// <remarks/>
+    [GeneratedCodeAttribute("Director", "0.0.57.0")]
+    [SerializableAttribute()]
+    [DebuggerStepThroughAttribute()]
+    [DesignerCategoryAttribute("code")]
+    [XmlType(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+    public class SendUserInformationCaps {
+        
+        /// <remarks/>
+        public bool privateData;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool privateDataSpecified;
+        
+        /// <remarks/>
+        public bool privateDataInAck;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool privateDataInAckSpecified;
+        
+        /// <remarks/>
+        public bool deviceIDOnly;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool deviceIDOnlySpecified;
+        
+        /// <remarks/>
+        public bool ackModelMultiStep;
+        
+        /// <remarks/>
+        [XmlIgnoreAttribute()]
+        public bool ackModelMultiStepSpecified;
+    }
+}

@@ -1,0 +1,30 @@
+namespace CSTALib {
+using System.Xml.Serialization;
+using System;
+using System.Diagnostics;
+using System.ComponentModel;
+            
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("Director", "0.0.57.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed5")]
+public partial class StopDataCollectionCaps {
+        
+        /// <remarks/>
+        public bool privateData;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool privateDataSpecified;
+        
+        /// <remarks/>
+        public bool privateDataInAck;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool privateDataInAckSpecified;
+}
+}

@@ -1,0 +1,20 @@
+namespace MediaEngineLib
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [TypeLibType((short) 2)]
+    [Guid("8D91DA10-3780-40DB-9CD9-5EB56E375882")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport]
+    public class DebugLoggingClass : IDebugLogging, DebugLogging, IValidationErrors
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
+        public virtual extern void Log([In] DVLogLevel level, [In, MarshalAs(UnmanagedType.BStr)] string category, [In, MarshalAs(UnmanagedType.BStr)] string message);
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalCookie="", MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern IEnumerator GetEnumerator();
+    }
+}

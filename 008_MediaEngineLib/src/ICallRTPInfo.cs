@@ -1,0 +1,17 @@
+namespace MediaEngineLib
+{
+	using System;
+	using System.Collections;
+	using System.Runtime.InteropServices;
+	using System.Runtime.InteropServices.CustomMarshalers;
+
+	[ComImport]
+	[Guid("2AC14009-823B-4D40-9359-5C99DED4001F")]
+	[TypeLibType(4288)]
+	public interface ICallRTPInfo : IEnumerable
+	{
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(EnumeratorToEnumVariantMarshaler))]
+		[DispId(-4)]
+		new IEnumerator GetEnumerator();
+	}
+}

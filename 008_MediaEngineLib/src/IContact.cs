@@ -1,0 +1,17 @@
+namespace MediaEngineLib
+{
+	using System;
+	using System.Runtime.InteropServices;
+
+	[ComImport]
+	[Guid("0EA7287C-C117-40DC-9C10-7AD2CE80EC12")]
+	[TypeLibType(4288)]
+	public interface IContact
+	{
+		[DispId(6)]
+		void Set([In][Optional][MarshalAs(UnmanagedType.Struct)] object DisplayName, [In][Optional][MarshalAs(UnmanagedType.Struct)] object PrimaryURL);
+
+		[DispId(7)]
+		void Delete();
+	}
+}
