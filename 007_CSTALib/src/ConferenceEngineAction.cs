@@ -32,5 +32,8 @@ namespace CSTALib {
         
         /// <remarks/>
         None,
+        
+        /// <remarks/>
+        JoinConference,
     }
 }

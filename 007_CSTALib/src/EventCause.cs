@@ -349,5 +349,11 @@ namespace CSTALib {
         
         /// <remarks/>
         unknownOverflow,
+        
+        /// <remarks/>
+        DevNotObject,
+        
+        /// <remarks/>
+        CallState,
     }
 }
