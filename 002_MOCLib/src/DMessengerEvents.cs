@@ -12,13 +12,13 @@ namespace MOCLib
     {
         [DispId(1045)]
         void OnGroupAdded([In] int hr, [In, MarshalAs(UnmanagedType.IDispatch)] object pMGroup);
-        [DispId(0x406)]
+        [DispId(0x416)]
         void OnGroupRemoved([In] int hr, [In, MarshalAs(UnmanagedType.IDispatch)] object pMGroup);
-        [DispId(0x407)]
+        [DispId(0x417)]
         void OnGroupNameChanged([In] int hr, [In, MarshalAs(UnmanagedType.IDispatch)] object pMGroup);
-        [DispId(0x408)]
+        [DispId(0x418)]
         void OnContactAddedToGroup([In] int hr, [MarshalAs(UnmanagedType.IDispatch), In] object pMGroup, [MarshalAs(UnmanagedType.IDispatch), In] object pMContact);
-        [DispId(0x409)]
+        [DispId(0x419)]
         void OnContactRemovedFromGroup([In] int hr, [MarshalAs(UnmanagedType.IDispatch), In] object pMGroup, [MarshalAs(UnmanagedType.IDispatch), In] object pMContact);
         [DispId(0x411)]
         void OnIMWindowCreated([In, MarshalAs(UnmanagedType.IDispatch)] object pIMWindow);

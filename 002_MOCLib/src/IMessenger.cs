@@ -49,6 +49,10 @@ namespace MOCLib
         object Page([In][MarshalAs(UnmanagedType.Struct)] object vContact);
         [DispId(1299)]
         void AutoSignin();
+        [DispId(1303)]
+        object MyContacts { [DispId(1303)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1304)]
+        string MySigninName { [DispId(1304)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         [DispId(1296)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string get_MyPhoneNumber([In][ComAliasName("MOCLib.MPHONE_TYPE")] MPHONE_TYPE PhoneType);

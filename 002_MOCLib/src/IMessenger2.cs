@@ -48,6 +48,10 @@ namespace MOCLib
         object Page([In][MarshalAs(UnmanagedType.Struct)] object vContact);
         [DispId(1299)]
         void AutoSignin();
+        [DispId(1303)]
+        new object MyContacts { [DispId(1303)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1304)]
+        new string MySigninName { [DispId(1304)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         [DispId(1296)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string get_MyPhoneNumber([In][ComAliasName("MOCLib.MPHONE_TYPE")] MPHONE_TYPE PhoneType);
@@ -59,6 +63,8 @@ namespace MOCLib
         [DispId(1310)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object StartVideo([In][MarshalAs(UnmanagedType.Struct)] object vContact);
+        [DispId(1311)]
+        object MyGroups { [DispId(1311)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
         [DispId(1312)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object CreateGroup([In][MarshalAs(UnmanagedType.BStr)] string bstrName, [In][MarshalAs(UnmanagedType.Struct)] object vService);

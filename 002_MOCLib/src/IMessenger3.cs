@@ -68,6 +68,10 @@ namespace MOCLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1299)]
         void AutoSignin();
+        [DispId(1303)]
+        new object MyContacts { [DispId(1303)] [return: MarshalAs(UnmanagedType.IDispatch)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1304)]
+        new string MySigninName { [DispId(1304)] [return: MarshalAs(UnmanagedType.BStr)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         [DispId(1296)]
@@ -86,6 +90,8 @@ namespace MOCLib
         [DispId(1310)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object StartVideo([In][MarshalAs(UnmanagedType.Struct)] object vContact);
+        [DispId(1311)]
+        new object MyGroups { [DispId(1311)] [return: MarshalAs(UnmanagedType.IDispatch)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1312)]
         [return: MarshalAs(UnmanagedType.IDispatch)]

@@ -142,6 +142,14 @@ namespace MOCLib
 
 
    [ComImport]
+   [Guid("D50C3386-0F89-48F8-B204-3604629DEE10")]
+   [CoClass(typeof(MessengerClass))]
+   public interface Messenger : IMessenger3, DMessengerEvents_Event
+   {
+   }
+
+
+   [ComImport]
    [Guid("8885370D-B33E-44B7-875D-28E403CF9270")]
    [ClassInterface(ClassInterfaceType.None)]
    [TypeLibType(TypeLibTypeFlags.FAppObject | TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FPreDeclId)]
@@ -189,6 +197,10 @@ namespace MOCLib
       public virtual extern object Page([In][MarshalAs(UnmanagedType.Struct)] object vContact /* [Struct] */);
       [DispId(0x513)]
       public virtual extern void AutoSignin();
+      [DispId(0x517)]
+      public virtual extern object MyContacts { [DispId(0x517)] [return: MarshalAs(UnmanagedType.IDispatch)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+      [DispId(0x518)]
+      public virtual extern string MySigninName { [DispId(0x518)] [return: MarshalAs(UnmanagedType.BStr)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
       [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
       [return: MarshalAs(UnmanagedType.BStr)]
       [DispId(0x510)]
@@ -213,9 +225,37 @@ namespace MOCLib
       [return: MarshalAs(UnmanagedType.IDispatch)]
       [DispId(0x51E)]
       public virtual extern object StartVideo([In][MarshalAs(UnmanagedType.Struct)] object vContact /* [Struct] */);
+      [DispId(0x51F)]
+      public virtual extern object MyGroups { [DispId(0x51F)] [return: MarshalAs(UnmanagedType.IDispatch)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
       [DispId(0x520)]
       [return: MarshalAs(UnmanagedType.IDispatch)]
       public virtual extern object CreateGroup([In][MarshalAs(UnmanagedType.BStr)] string bstrName, [In][MarshalAs(UnmanagedType.Struct)] object vService);
+      public virtual extern event DMessengerEvents_OnGroupAddedEventHandler OnGroupAdded;
+      public virtual extern event DMessengerEvents_OnGroupRemovedEventHandler OnGroupRemoved;
+      public virtual extern event DMessengerEvents_OnGroupNameChangedEventHandler OnGroupNameChanged;
+      public virtual extern event DMessengerEvents_OnContactAddedToGroupEventHandler OnContactAddedToGroup;
+      public virtual extern event DMessengerEvents_OnContactRemovedFromGroupEventHandler OnContactRemovedFromGroup;
+      public virtual extern event DMessengerEvents_OnIMWindowCreatedEventHandler OnIMWindowCreated;
+      public virtual extern event DMessengerEvents_OnIMWindowDestroyedEventHandler OnIMWindowDestroyed;
+      public virtual extern event DMessengerEvents_OnIMWindowContactAddedEventHandler OnIMWindowContactAdded;
+      public virtual extern event DMessengerEvents_OnIMWindowContactRemovedEventHandler OnIMWindowContactRemoved;
+      public virtual extern event DMessengerEvents_OnAppShutdownEventHandler OnAppShutdown;
+      public virtual extern event DMessengerEvents_OnSigninEventHandler OnSignin;
+      public virtual extern event DMessengerEvents_OnSignoutEventHandler OnSignout;
+      public virtual extern event DMessengerEvents_OnContactListAddEventHandler OnContactListAdd;
+      public virtual extern event DMessengerEvents_OnContactListRemoveEventHandler OnContactListRemove;
+      public virtual extern event DMessengerEvents_OnMyFriendlyNameChangeEventHandler OnMyFriendlyNameChange;
+      public virtual extern event DMessengerEvents_OnMyStatusChangeEventHandler OnMyStatusChange;
+      public virtual extern event DMessengerEvents_OnMyPhoneChangeEventHandler OnMyPhoneChange;
+      public virtual extern event DMessengerEvents_OnMyPropertyChangeEventHandler OnMyPropertyChange;
+      public virtual extern event DMessengerEvents_OnContactFriendlyNameChangeEventHandler OnContactFriendlyNameChange;
+      public virtual extern event DMessengerEvents_OnContactStatusChangeEventHandler OnContactStatusChange;
+      public virtual extern event DMessengerEvents_OnContactPropertyChangeEventHandler OnContactPropertyChange;
+      public virtual extern event DMessengerEvents_OnContactBlockChangeEventHandler OnContactBlockChange;
+      public virtual extern event DMessengerEvents_OnContactPagerChangeEventHandler OnContactPagerChange;
+      public virtual extern event DMessengerEvents_OnContactPhoneChangeEventHandler OnContactPhoneChange;
+      public virtual extern event DMessengerEvents_OnUnreadEmailChangeEventHandler OnUnreadEmailChange;
+      public virtual extern event DMessengerEvents_OnContactResolvedEventHandler OnContactResolved;
    }
 
 

@@ -139,7 +139,10 @@ namespace MediaEngineLib
         DVCR_StsURINotDefined = 3,
         DVCR_Success = 0,
         DVCR_Timeout = 1,
-        DVCR_UnknownReason = 5
+        DVCR_UnknownReason = 5,
+        DVCR_CertificateRevoked = 8,
+        DVCR_StsAuthPolicyNotSupported = 9,
+        DVCR_AdalEndUserConsentFailed = 10
     }
 
     public enum DVCertificateRetrievalState
@@ -449,6 +452,7 @@ namespace MediaEngineLib
         DVMM_INACTIVE = 0x20,
         DVMM_INVALID = 0,
         DVMM_LOCALLOOPBACK = 8,
+        DVMM_OFFERTOSEND = 0x40,
         DVMM_RECVONLY = 1,
         DVMM_REMOTELOOPBACK = 0x10,
         DVMM_SENDONLY = 2,

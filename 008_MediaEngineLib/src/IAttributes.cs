@@ -11,6 +11,7 @@ namespace MediaEngineLib
         [DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        [DispId(0)] Attribute this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         Attribute Add([In, MarshalAs(UnmanagedType.BStr)] string Name);

@@ -7,6 +7,9 @@ namespace MediaEngineLib
     [ComImport, Guid("14AA6F38-4806-4B63-83C0-6F6DF70FF864"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible), InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface ICSTASession
     {
+        [DispId(1)] Call Call { [DispId(1)] get; }
+        [DispId(2)] string CallID { [DispId(2)] get; }
+        [DispId(3)] CSTASessionState State { [DispId(3)] get; }
         [DispId(10), MethodImpl(MethodImplOptions.InternalCall)]
         void SendRequest([In, MarshalAs(UnmanagedType.BStr)] string request);
         [DispId(11), MethodImpl(MethodImplOptions.InternalCall)]

@@ -11,6 +11,7 @@ namespace MediaEngineLib
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         new IEnumerator GetEnumerator();
+        [DispId(1)] bool CSTAEnabled { [DispId(1)] get; }
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         void SetCSTASettings([In] bool CSTAEnabled);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -37,5 +37,23 @@ namespace MediaEngineLib
         void RejectTransfer();
         [DispId(14), MethodImpl(MethodImplOptions.InternalCall)]
         void SendVRCPMessage([In, MarshalAs(UnmanagedType.BStr)] string message);
+        [DispId(15)] DVCallState State { [DispId(15)] get; }
+        [DispId(16)] DVCallMode Mode { [DispId(16)] get; }
+        [DispId(17)] string CallID { [DispId(17)] get; }
+        [DispId(18)] CallInfo CallInfo { [DispId(18)] get; }
+        [DispId(19)] int AllowAudio { [DispId(19)] get; [DispId(19)] set; }
+        [DispId(20)] int AllowVideo { [DispId(20)] get; [DispId(20)] set; }
+        [DispId(21)] DVMediaMode AllowedVideoMode { [DispId(21)] get; [DispId(21)] set; }
+        [DispId(22)] DVMediaMode VideoMode { [DispId(22)] get; }
+        [DispId(23)] int HasVideo { [DispId(23)] get; }
+        [DispId(24)] int VideoWindowHandle { [DispId(24)] get; [DispId(24)] set; }
+        [DispId(25)] int MaximumReceiveBitrate { [DispId(25)] get; [DispId(25)] set; }
+        [DispId(26)] int MaximumTransmitBitrate { [DispId(26)] get; [DispId(26)] set; }
+        [DispId(27)] int NegotiatedReceiveBitrate { [DispId(27)] get; }
+        [DispId(28)] int NegotiatedTransmitBitrate { [DispId(28)] get; }
+        [DispId(29)] FECCManager FECCManager { [DispId(29)] get; }
+        [DispId(30)] IncomingPresentation IncomingPresentation { [DispId(30)] get; }
+        [DispId(31)] OutgoingPresentation OutgoingPresentation { [DispId(31)] get; }
+        [DispId(32)] certificate RemoteCertificate { [DispId(32)] get; }
     }
 }

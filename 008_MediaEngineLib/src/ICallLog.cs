@@ -8,6 +8,7 @@ namespace MediaEngineLib
 	[Guid("621F63EA-3CC7-4229-9E71-B5E4015587BA")]
 	public interface ICallLog
 	{
+		[DispId(1)] int MaxEntries { [DispId(1)] get; }
 		[DispId(10)]
 		void Set([In][Optional][MarshalAs(UnmanagedType.Struct)] object MaxEntries, [In][Optional][MarshalAs(UnmanagedType.Struct)] object MaxAge);
 

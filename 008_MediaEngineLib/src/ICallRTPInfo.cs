@@ -13,5 +13,7 @@ namespace MediaEngineLib
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(EnumeratorToEnumVariantMarshaler))]
 		[DispId(-4)]
 		new IEnumerator GetEnumerator();
+		[DispId(0)] CallRTPStreamInfo this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+		[DispId(1)] int Count { [DispId(1)] get; }
 	}
 }

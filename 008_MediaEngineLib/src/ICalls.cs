@@ -14,6 +14,7 @@ namespace MediaEngineLib
 		[DispId(-4)]
 		new IEnumerator GetEnumerator();
 
+		[DispId(0)] Call this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[DispId(1)]
 		Call CreateNewCall([In][MarshalAs(UnmanagedType.BStr)] string RemoteURL, [In][Optional][MarshalAs(UnmanagedType.Struct)] object RemoteDisplayName);
@@ -24,5 +25,7 @@ namespace MediaEngineLib
 
 		[DispId(3)]
 		void RemoveTerminatedCalls();
+		[DispId(4)] bool IsNewCallAllowed { [DispId(4)] get; }
+		[DispId(5)] DVNewCallAllowedReasonCode reasonCode { [DispId(5)] get; }
 	}
 }

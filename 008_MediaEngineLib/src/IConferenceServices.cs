@@ -14,6 +14,7 @@ namespace MediaEngineLib
 		[DispId(-4)]
 		new IEnumerator GetEnumerator();
 
+		[DispId(0)] ConferenceService this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[DispId(3)]
 		ConferenceService Add([In][MarshalAs(UnmanagedType.BStr)] string URI, [In] DVConferenceServiceType srvType);

@@ -8,6 +8,7 @@ namespace MediaEngineLib
 	[TypeLibType(4288)]
 	public interface IDebugLogging
 	{
+		[DispId(1)] object InMemoryLogCompressed { [DispId(1)] get; }
 		[DispId(3)]
 		void Log([In] DVLogLevel level, [In][MarshalAs(UnmanagedType.BStr)] string category, [In][MarshalAs(UnmanagedType.BStr)] string message);
 	}

@@ -14,6 +14,7 @@ namespace MediaEngineLib
 		[DispId(-4)]
 		new IEnumerator GetEnumerator();
 
+		[DispId(0)] Directory this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[DispId(3)]
 		Directory Add([In][MarshalAs(UnmanagedType.BStr)] string Name);

@@ -8,6 +8,9 @@ namespace MediaEngineLib
 	[Guid("5AD47133-4ABF-47D3-8E38-D741DB2844D1")]
 	public interface IDirectory
 	{
+		[DispId(1)] string Name { [DispId(1)] get; }
+		[DispId(2)] Contacts Contacts { [DispId(2)] get; }
+		[DispId(3)] Directories Subdirectories { [DispId(3)] get; }
 		[DispId(9)]
 		void Rename([In][MarshalAs(UnmanagedType.BStr)] string newName);
 

@@ -8,6 +8,11 @@ namespace MediaEngineLib
     [ComImport, Guid("08733BC9-2E6E-4B8B-BD47-678A07675B9A"), TypeLibType((short) 0x10c0)]
     public interface ILicensing
     {
+        [DispId(1)] MELicenseStatus Status { [DispId(1)] get; }
+        [DispId(2)] MELicenseReasonCode reasonCode { [DispId(2)] get; }
+        [DispId(3)] int DaysLeft { [DispId(3)] get; }
+        [DispId(4)] string LicenseXML { [DispId(4)] get; }
+        [DispId(5)] string LicenseActivationDetails { [DispId(5)] get; }
         [DispId(6)]
         void StartTrialPeriod();
         [DispId(7)]

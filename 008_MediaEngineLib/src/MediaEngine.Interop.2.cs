@@ -7,6 +7,37 @@ namespace MediaEngineLib
     [ComImport, Guid("2FD69D94-CA3C-4181-9B1F-4AE48B0EB191"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface INetworking
     {
+        [DispId(1)] DVNetworkingState State { [DispId(1)] get; }
+        [DispId(2)] DVNetworkingReasonCode reasonCode { [DispId(2)] get; }
+        [DispId(3)] string contactUrl { [DispId(3)] get; }
+        [DispId(4)] string secureContactUrl { [DispId(4)] get; }
+        [DispId(5)] string currentSipProxy { [DispId(5)] get; }
+        [DispId(6)] NetworkInterfaces NetworkInterfaces { [DispId(6)] get; }
+        [DispId(7)] string PreferredInterface { [DispId(7)] get; }
+        [DispId(8)] string ActiveInterface { [DispId(8)] get; }
+        [DispId(9)] int UseOtherInterfacesIfPreferredNotAvailable { [DispId(9)] get; }
+        [DispId(10)] string SIPDisplayName { [DispId(10)] get; }
+        [DispId(11)] int PreferredSIPPort { [DispId(11)] get; }
+        [DispId(12)] DVSIPTransport SIPTransport { [DispId(12)] get; }
+        [DispId(13)] int MaximumSIPRequestSizeForUDP { [DispId(13)] get; }
+        [DispId(14)] int PreferredSecureSIPPort { [DispId(14)] get; }
+        [DispId(15)] DVSIPSecureTransport SecureSIPTransport { [DispId(15)] get; }
+        [DispId(16)] DVSIPProxyMode SIPProxyMode { [DispId(16)] get; }
+        [DispId(17)] string SIPProxy { [DispId(17)] get; }
+        [DispId(18)] string AlternativeSIPProxy { [DispId(18)] get; }
+        [DispId(19)] string SIPProxyUser { [DispId(19)] get; }
+        [DispId(20)] string SIPProxyPassword { [DispId(20)] get; }
+        [DispId(21)] int RTPFirstPort { [DispId(21)] get; }
+        [DispId(22)] int RTPLastPort { [DispId(22)] get; }
+        [DispId(23)] int MaximumRTPPacketSize { [DispId(23)] get; }
+        [DispId(24)] int AudioTOS { [DispId(24)] get; }
+        [DispId(25)] int VideoTOS { [DispId(25)] get; }
+        [DispId(26)] int RtcpTOS { [DispId(26)] get; }
+        [DispId(27)] string SIPUserAgent { [DispId(27)] get; }
+        [DispId(28)] DVSIPCompatibilityMode SIPCompatibilityMode { [DispId(28)] get; [DispId(28)] set; }
+        [DispId(29)] DVMediaEncryptionPolicy MediaEncryptionPolicy { [DispId(29)] get; [DispId(29)] set; }
+        [DispId(30)] int EnableLifeSizeDualVideo { [DispId(30)] get; }
+        [DispId(31)] int FavorPrimaryVideo { [DispId(31)] get; }
         [DispId(100)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SetPreferredInterface([In, Optional, MarshalAs(UnmanagedType.Struct)] object PreferredInterface, [In, Optional, MarshalAs(UnmanagedType.Struct)] object UseOtherInterfacesIfPreferredNotAvailable);
@@ -42,6 +73,7 @@ namespace MediaEngineLib
     [ComImport, Guid("BD95921B-6A1C-4CDC-9550-3CE6617B6886"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IOutgoingPresentation
     {
+        [DispId(1)] DVPresentationState PresentationState { [DispId(1)] get; }
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void StartMonitorPresentation([In] int nMonitor);
@@ -51,6 +83,10 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(4)]
         void StopPresentation();
+        [DispId(5)] DVPresentationType PresentationType { [DispId(5)] get; }
+        [DispId(6)] DVPresentationReasonCode reasonCode { [DispId(6)] get; }
+        [DispId(7)] int MonitorNumber { [DispId(7)] get; }
+        [DispId(8)] int WindowHandle { [DispId(8)] get; }
         [DispId(10)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void ContinueMonitorPresentation([In] int nMonitor);
@@ -71,6 +107,13 @@ namespace MediaEngineLib
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("80F0A90B-4A57-4CA1-9F5F-3688FF8CBFCF")]
     public interface IParticipant
     {
+        [DispId(1)] string URI { [DispId(1)] get; }
+        [DispId(2)] string DisplayName { [DispId(2)] get; }
+        [DispId(3)] bool IsSelf { [DispId(3)] get; }
+        [DispId(4)] DVParticipantState State { [DispId(4)] get; }
+        [DispId(5)] DVParticipantMediaState MediaState { [DispId(5)] get; }
+        [DispId(6)] DVParticipantMediaMode MediaMode { [DispId(6)] get; }
+        [DispId(7)] int AllowedActions { [DispId(7)] get; }
         [DispId(10)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Hold();
@@ -126,18 +169,31 @@ namespace MediaEngineLib
     [ComImport, Guid("007EF2F7-0D1C-4AB6-BBC9-D436A09D7F2F"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISIPRegistration
     {
+        [DispId(1)] DVSIPRegistrationState State { [DispId(1)] get; }
+        [DispId(2)] DVSIPRegistrationReasonCode reasonCode { [DispId(2)] get; }
+        [DispId(3)] int SIPResponseCode { [DispId(3)] get; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(4)]
         void Enable();
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Disable();
+        [DispId(6)] string SIPAddressOfRecord { [DispId(6)] get; }
+        [DispId(7)] string SIPRegistrarURL { [DispId(7)] get; }
+        [DispId(8)] string SIPRegistrarUser { [DispId(8)] get; }
+        [DispId(9)] string SIPRegistrarPassword { [DispId(9)] get; }
+        [DispId(10)] int RegistrationTimeout { [DispId(10)] get; }
+        [DispId(11)] int FailedRegistrationRetryTimeout { [DispId(11)] get; }
+        [DispId(12)] int RefreshPeriod { [DispId(12)] get; }
         [DispId(13)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SetSIPRegistration([In, Optional, MarshalAs(UnmanagedType.Struct)] object sipAOR, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SIPRegistrarURL, [In, Optional, MarshalAs(UnmanagedType.Struct)] object User, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Password, [In, Optional, MarshalAs(UnmanagedType.Struct)] object RegistrationTimeout, [In, Optional, MarshalAs(UnmanagedType.Struct)] object FailedRegistrationRetryTimeout, [In, Optional, MarshalAs(UnmanagedType.Struct)] object RefreshPeriod, [In, Optional, MarshalAs(UnmanagedType.Struct)] object bypassProxyForRegistration, [In, Optional, MarshalAs(UnmanagedType.Struct)] object savePassword, [In, Optional, MarshalAs(UnmanagedType.Struct)] object privateKey, [In, Optional, MarshalAs(UnmanagedType.Struct)] object clientCertificate);
         [DispId(14)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void RegisterNow();
+        [DispId(15)] int bypassProxyForRegistration { [DispId(15)] get; }
+        [DispId(16)] certificate ServerCertificate { [DispId(16)] get; }
+        [DispId(17)] string MSSecurityTokenServiceURI { [DispId(17)] get; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("9E37FF16-C4CD-4869-BFA3-2D883633899A"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
@@ -146,6 +202,8 @@ namespace MediaEngineLib
         [DispId(-4)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        [DispId(0)] Setting this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] int Count { [DispId(1)] get; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(3)]
         void SetProperty([MarshalAs(UnmanagedType.BStr), In] string Name, [MarshalAs(UnmanagedType.BStr), In] string Value);
@@ -165,6 +223,9 @@ namespace MediaEngineLib
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        [DispId(0)] IValidationError this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] int Count { [DispId(1)] get; }
+        [DispId(2)] string MethodName { [DispId(2)] get; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("693AAFD1-B4CC-41F2-9E13-3EC3633F9FE7")]
@@ -187,8 +248,14 @@ namespace MediaEngineLib
     [ComImport, Guid("5B9F7E66-69BA-4541-8EB0-35428F9592C9"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class IncomingPresentationClass : IIncomingPresentation, MediaEngineLib.IncomingPresentation, MediaEngineLib.IValidationErrors
     {
+        [DispId(1)] public virtual extern DVPresentationState PresentationState { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(1)] get; }
+        [DispId(2)] public virtual extern DVPresentationReasonCode reasonCode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(2)] get; }
+        [DispId(3)] public virtual extern int VideoWindowHandle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(3)] set; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
         public virtual extern void StopPresentation();
+        [DispId(0)] extern IValidationError IValidationErrors.this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(0)] get; }
+        [DispId(1)] extern int IValidationErrors.Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(1)] get; }
+        [DispId(2)] extern string IValidationErrors.MethodName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(2)] get; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
     }

@@ -7,19 +7,39 @@ namespace MediaEngineLib
     [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("7645721C-57E1-4314-BFAA-EC40A49D47EA"), ComSourceInterfaces("MediaEngineLib._ILDAPSettingsEvents\x0\0")]
     public class LDAPSettingsClass : ILDAPSettings, LDAPSettings, _ILDAPSettingsEvents_Event, IValidationErrors
     {
+        [DispId(1)] public virtual extern bool Enabled { [DispId(1)] get; }
+        [DispId(2)] public virtual extern string Server { [DispId(2)] get; }
+        [DispId(3)] public virtual extern string Username { [DispId(3)] get; }
+        [DispId(4)] public virtual extern string Password { [DispId(4)] get; }
+        [DispId(5)] public virtual extern DVLdapAuthenticationType AuthenticationType { [DispId(5)] get; }
+        [DispId(6)] public virtual extern string SearchBase { [DispId(6)] get; }
+        [DispId(7)] public virtual extern string filter { [DispId(7)] get; }
+        [DispId(8)] public virtual extern int RefreshPeriod { [DispId(8)] get; }
+        [DispId(9)] public virtual extern DVLdapDirectoryType DirectoryType { [DispId(9)] get; }
+        [DispId(10)] public virtual extern DVLdapStatus LastRefreshStatus { [DispId(10)] get; }
+        [DispId(11)] public virtual extern System.DateTime LastRefreshTime { [DispId(11)] get; }
         [DispId(14)]
         public virtual extern void SetLDAP([In, Optional, MarshalAs(UnmanagedType.Struct)] object Enabled, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Server, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Username, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Password, [In, Optional, MarshalAs(UnmanagedType.Struct)] object AuthenticationType, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SearchBase, [In, Optional, MarshalAs(UnmanagedType.Struct)] object filter, [In, Optional, MarshalAs(UnmanagedType.Struct)] object RefreshPeriod, [In, Optional, MarshalAs(UnmanagedType.Struct)] object DirectoryType);
         [DispId(15)]
         public virtual extern DVLdapStatus CheckCredentials([In, MarshalAs(UnmanagedType.BStr)] string Server, [In, MarshalAs(UnmanagedType.BStr)] string Username, [In, MarshalAs(UnmanagedType.BStr)] string Password, [In] DVLdapAuthenticationType AuthenticationType);
         [DispId(0x10)]
         public virtual extern void Refresh();
+        [DispId(0)] extern IValidationError IValidationErrors.this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] extern int IValidationErrors.Count { [DispId(1)] get; }
+        [DispId(2)] extern string IValidationErrors.MethodName { [DispId(2)] get; }
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        public virtual extern event _ILDAPSettingsEvents_OnLDAPRefreshStateEventHandler OnLDAPRefreshState;
     }
 
     [ComImport, Guid("061EEB63-D07D-4C55-ACBF-8DF0BF4B4619"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class LicensingClass : ILicensing, Licensing, IValidationErrors
     {
+        [DispId(1)] public virtual extern MELicenseStatus Status { [DispId(1)] get; }
+        [DispId(2)] public virtual extern MELicenseReasonCode reasonCode { [DispId(2)] get; }
+        [DispId(3)] public virtual extern int DaysLeft { [DispId(3)] get; }
+        [DispId(4)] public virtual extern string LicenseXML { [DispId(4)] get; }
+        [DispId(5)] public virtual extern string LicenseActivationDetails { [DispId(5)] get; }
         [DispId(6)]
         public virtual extern void StartTrialPeriod();
         [DispId(7)]
@@ -33,6 +53,9 @@ namespace MediaEngineLib
         public virtual extern string ComputerID();
         [DispId(11)]
         public virtual extern void SetProxy([In, MarshalAs(UnmanagedType.BStr)] string host, [In] int Port);
+        [DispId(0)] extern IValidationError IValidationErrors.this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] extern int IValidationErrors.Count { [DispId(1)] get; }
+        [DispId(2)] extern string IValidationErrors.MethodName { [DispId(2)] get; }
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
     }
@@ -113,26 +136,57 @@ namespace MediaEngineLib
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("B9511B5A-3FF1-4731-91DB-604D161A92C3"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class MediaControlsClass : IMediaControls, MediaControls
     {
+        [DispId(1)] public virtual extern Devices AvailableVideoInputDevices { [DispId(1)] get; }
+        [DispId(2)] public virtual extern Devices AvailableAudioInputDevices { [DispId(2)] get; }
+        [DispId(3)] public virtual extern Devices AvailableAudioOutputDevices { [DispId(3)] get; }
+        [DispId(4)] public virtual extern Devices AvailableAudioRingingDevices { [DispId(4)] get; }
+        [DispId(5)] public virtual extern Devices PrioritizedVideoInputDevices { [DispId(5)] get; }
+        [DispId(6)] public virtual extern Devices PrioritizedAudioInputDevices { [DispId(6)] get; }
+        [DispId(7)] public virtual extern Devices PrioritizedAudioOutputDevices { [DispId(7)] get; }
+        [DispId(8)] public virtual extern Devices PrioritizedAudioRingingDevices { [DispId(8)] get; }
+        [DispId(9)] public virtual extern device PreferredVideoInput { [DispId(9)] get; }
+        [DispId(10)] public virtual extern device PreferredAudioInput { [DispId(10)] get; }
+        [DispId(11)] public virtual extern device PreferredAudioOutput { [DispId(11)] get; }
+        [DispId(12)] public virtual extern device PreferredRingingDevice { [DispId(12)] get; }
+        [DispId(13)] public virtual extern DVNewDevicePriorityPolicy NewDevicePriorityPolicy { [DispId(13)] get; [DispId(13)] set; }
         [DispId(14)]
         public virtual extern void SetPreferredDevice([In] DVDeviceType Type, [In, MarshalAs(UnmanagedType.Interface)] device device);
         [DispId(15)]
         public virtual extern void SimulateDevices([In] int videoInput, [In] int audioInput, [In] int audioOutput);
         [DispId(0x10)]
         public virtual extern void SetVideoSourceFile([In, MarshalAs(UnmanagedType.BStr)] string videoFile);
+        [DispId(17)] public virtual extern device ActiveVideoInput { [DispId(17)] get; }
+        [DispId(18)] public virtual extern device ActiveAudioInput { [DispId(18)] get; }
+        [DispId(19)] public virtual extern device ActiveAudioOutput { [DispId(19)] get; }
+        [DispId(20)] public virtual extern device ActiveRingingDevice { [DispId(20)] get; }
+        [DispId(21)] public virtual extern WindowHandles PreviewWindowHandles { [DispId(21)] get; }
+        [DispId(22)] public virtual extern DVVideoRenderingMode VideoRenderingMode { [DispId(22)] get; [DispId(22)] set; }
+        [DispId(23)] public virtual extern bool CropVideoTo16X9 { [DispId(23)] get; [DispId(23)] set; }
+        [DispId(24)] public virtual extern int CenterRemoteVideo { [DispId(24)] get; [DispId(24)] set; }
         [DispId(0x19)]
         public virtual extern void PlaybackTestAudio([In, MarshalAs(UnmanagedType.BStr)] string filename);
+        [DispId(26)] public virtual extern int AudioInputVolume { [DispId(26)] get; [DispId(26)] set; }
+        [DispId(27)] public virtual extern int AudioOutputVolume { [DispId(27)] get; [DispId(27)] set; }
+        [DispId(28)] public virtual extern int AudioMute { [DispId(28)] get; [DispId(28)] set; }
         [DispId(0x1d)]
         public virtual extern void SetAudioSourceFile([In, MarshalAs(UnmanagedType.BStr)] string filename);
         [DispId(30)]
         public virtual extern void SetVideoMonitorCapture([In] int nMonitor);
         [DispId(0x1f)]
         public virtual extern void SetVideoWindowCapture([In] int hWnd);
+        [DispId(32)] public virtual extern int RingingVolume { [DispId(32)] get; [DispId(32)] set; }
+        [DispId(33)] public virtual extern string RingtoneFile { [DispId(33)] get; [DispId(33)] set; }
+        [DispId(34)] public virtual extern int EnableAudioInputLevel { [DispId(34)] get; [DispId(34)] set; }
         [DispId(0x23)]
         public virtual extern void StartRinging();
         [DispId(0x24)]
         public virtual extern void StopRinging();
+        [DispId(37)] public virtual extern int AverageSpeechLevel { [DispId(37)] get; }
+        [DispId(38)] public virtual extern bool DefaultAcousticEchoCancellation { [DispId(38)] get; [DispId(38)] set; }
+        [DispId(39)] public virtual extern bool DefaultMicrophoneGainControl { [DispId(39)] get; [DispId(39)] set; }
         [DispId(40)]
         public virtual extern int GetAudioMainOutputVolume();
+        [DispId(41)] public virtual extern int NumberOfMonitors { [DispId(41)] get; }
         [DispId(0x2d)]
         public virtual extern void SetAECDefault([In] bool Enable);
     }
@@ -147,12 +201,22 @@ namespace MediaEngineLib
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("2CF4C355-C922-41FC-AA71-46FA48EA1D53")]
     public class MediaEngineClass : IMediaEngine, MediaEngine, IValidationErrors
     {
+        [DispId(1)] public virtual extern Endpoint Endpoint { [DispId(1)] get; }
+        [DispId(2)] public virtual extern AddressBook AddressBook { [DispId(2)] get; }
+        [DispId(3)] public virtual extern DebugLogging DebugLogging { [DispId(3)] get; }
         [DispId(4)]
         public virtual extern void Initialize([In, MarshalAs(UnmanagedType.BStr)] string applicationProfile);
         [DispId(5)]
         public virtual extern void Terminate();
+        [DispId(6)] public virtual extern HardwareCaps HardwareCaps { [DispId(6)] get; }
+        [DispId(7)] public virtual extern Licensing Licensing { [DispId(7)] get; }
+        [DispId(8)] public virtual extern DVRemoteMode RemoteMode { [DispId(8)] get; }
+        [DispId(9)] public virtual extern MediaEngineMode RemoteModeConstraint { [DispId(9)] get; [DispId(9)] set; }
         [DispId(12)]
         public virtual extern bool IsModeAllowed([In] MediaEngineMode Mode);
+        [DispId(0)] extern IValidationError IValidationErrors.this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] extern int IValidationErrors.Count { [DispId(1)] get; }
+        [DispId(2)] extern string IValidationErrors.MethodName { [DispId(2)] get; }
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
     }
@@ -182,6 +246,37 @@ namespace MediaEngineLib
     [ComImport, Guid("B90E18A0-5421-4AEB-9E0E-C159549C9723"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class NetworkingClass : INetworking, Networking, IValidationErrors
     {
+        [DispId(1)] public virtual extern DVNetworkingState State { [DispId(1)] get; }
+        [DispId(2)] public virtual extern DVNetworkingReasonCode reasonCode { [DispId(2)] get; }
+        [DispId(3)] public virtual extern string contactUrl { [DispId(3)] get; }
+        [DispId(4)] public virtual extern string secureContactUrl { [DispId(4)] get; }
+        [DispId(5)] public virtual extern string currentSipProxy { [DispId(5)] get; }
+        [DispId(6)] public virtual extern NetworkInterfaces NetworkInterfaces { [DispId(6)] get; }
+        [DispId(7)] public virtual extern string PreferredInterface { [DispId(7)] get; }
+        [DispId(8)] public virtual extern string ActiveInterface { [DispId(8)] get; }
+        [DispId(9)] public virtual extern int UseOtherInterfacesIfPreferredNotAvailable { [DispId(9)] get; }
+        [DispId(10)] public virtual extern string SIPDisplayName { [DispId(10)] get; }
+        [DispId(11)] public virtual extern int PreferredSIPPort { [DispId(11)] get; }
+        [DispId(12)] public virtual extern DVSIPTransport SIPTransport { [DispId(12)] get; }
+        [DispId(13)] public virtual extern int MaximumSIPRequestSizeForUDP { [DispId(13)] get; }
+        [DispId(14)] public virtual extern int PreferredSecureSIPPort { [DispId(14)] get; }
+        [DispId(15)] public virtual extern DVSIPSecureTransport SecureSIPTransport { [DispId(15)] get; }
+        [DispId(16)] public virtual extern DVSIPProxyMode SIPProxyMode { [DispId(16)] get; }
+        [DispId(17)] public virtual extern string SIPProxy { [DispId(17)] get; }
+        [DispId(18)] public virtual extern string AlternativeSIPProxy { [DispId(18)] get; }
+        [DispId(19)] public virtual extern string SIPProxyUser { [DispId(19)] get; }
+        [DispId(20)] public virtual extern string SIPProxyPassword { [DispId(20)] get; }
+        [DispId(21)] public virtual extern int RTPFirstPort { [DispId(21)] get; }
+        [DispId(22)] public virtual extern int RTPLastPort { [DispId(22)] get; }
+        [DispId(23)] public virtual extern int MaximumRTPPacketSize { [DispId(23)] get; }
+        [DispId(24)] public virtual extern int AudioTOS { [DispId(24)] get; }
+        [DispId(25)] public virtual extern int VideoTOS { [DispId(25)] get; }
+        [DispId(26)] public virtual extern int RtcpTOS { [DispId(26)] get; }
+        [DispId(27)] public virtual extern string SIPUserAgent { [DispId(27)] get; }
+        [DispId(28)] public virtual extern DVSIPCompatibilityMode SIPCompatibilityMode { [DispId(28)] get; [DispId(28)] set; }
+        [DispId(29)] public virtual extern DVMediaEncryptionPolicy MediaEncryptionPolicy { [DispId(29)] get; [DispId(29)] set; }
+        [DispId(30)] public virtual extern int EnableLifeSizeDualVideo { [DispId(30)] get; }
+        [DispId(31)] public virtual extern int FavorPrimaryVideo { [DispId(31)] get; }
         [DispId(100)]
         public virtual extern void SetPreferredInterface([In, Optional, MarshalAs(UnmanagedType.Struct)] object PreferredInterface, [In, MarshalAs(UnmanagedType.Struct), Optional] object UseOtherInterfacesIfPreferredNotAvailable);
         [DispId(0x65)]
@@ -202,6 +297,9 @@ namespace MediaEngineLib
         public virtual extern void SetSIPDefaults([In, Optional, MarshalAs(UnmanagedType.Struct)] object SIPDisplayName, [In, MarshalAs(UnmanagedType.Struct), Optional] object sipPort, [In, MarshalAs(UnmanagedType.Struct), Optional] object SIPTransport, [In, Optional, MarshalAs(UnmanagedType.Struct)] object MaximumSIPRequestSizeForUDP);
         [DispId(300)]
         public virtual extern void SetDualVideo([In, Optional, MarshalAs(UnmanagedType.Struct)] object EnablePeltaNoDualVideo, [Optional, In, MarshalAs(UnmanagedType.Struct)] object FavorPrimaryVideo);
+        [DispId(0)] extern IValidationError IValidationErrors.this[[In, MarshalAs(UnmanagedType.Struct)] object index] { [DispId(0)] get; }
+        [DispId(1)] extern int IValidationErrors.Count { [DispId(1)] get; }
+        [DispId(2)] extern string IValidationErrors.MethodName { [DispId(2)] get; }
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
     }

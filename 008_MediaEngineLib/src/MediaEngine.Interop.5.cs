@@ -400,6 +400,12 @@ namespace MediaEngineLib {
         void OnOutgoingCall([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Call pCall);
         
         /// <summary>
+        ///  Notification that a new incoming call has been received (the caller's OnIncomingCallAsin).
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(10)]
+        void OnIncomingCallAsin([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Call pCall, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Optional()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object pConference);
+        
+        /// <summary>
         ///  Audio Input(MIC) volume has been changed.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(11)]
@@ -434,6 +440,12 @@ namespace MediaEngineLib {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(16)]
         void OnCalledIntoConference([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Conference pConference, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Call pCall);
+        
+        /// <summary>
+        ///  Notification that a call has been received from a conference.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(17)]
+        void OnReceivedCallFromConference([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Conference pConference);
         
         /// <summary>
         ///  Conference Service is provisioned from the server.

@@ -25,8 +25,14 @@ namespace MediaEngineLib {
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IDeviceProfile {
 
+        [DispId(1)] string Name { [DispId(1)] get; [DispId(1)] set; }
+        [DispId(2)] device PreferredVideoInput { [DispId(2)] get; [DispId(2)] set; }
+        [DispId(3)] device PreferredAudioInput { [DispId(3)] get; [DispId(3)] set; }
+        [DispId(4)] device PreferredAudioOutput { [DispId(4)] get; [DispId(4)] set; }
         [DispId(5)]
         void Delete();
+        [DispId(6)] bool AcousticEchoCancellation { [DispId(6)] get; [DispId(6)] set; }
+        [DispId(7)] bool MicrophoneGainControl { [DispId(7)] get; [DispId(7)] set; }
     }
 
 
@@ -43,8 +49,14 @@ namespace MediaEngineLib {
     [ClassInterface(ClassInterfaceType.None)]
     public class DeviceProfileClass : IDeviceProfile, DeviceProfile {
 
+        [DispId(1)] public virtual extern string Name { [DispId(1)] get; [DispId(1)] set; }
+        [DispId(2)] public virtual extern device PreferredVideoInput { [DispId(2)] get; [DispId(2)] set; }
+        [DispId(3)] public virtual extern device PreferredAudioInput { [DispId(3)] get; [DispId(3)] set; }
+        [DispId(4)] public virtual extern device PreferredAudioOutput { [DispId(4)] get; [DispId(4)] set; }
         [DispId(5)]
         public virtual extern void Delete();
+        [DispId(6)] public virtual extern bool AcousticEchoCancellation { [DispId(6)] get; [DispId(6)] set; }
+        [DispId(7)] public virtual extern bool MicrophoneGainControl { [DispId(7)] get; [DispId(7)] set; }
     }
 
 
