@@ -449,6 +449,7 @@ namespace GARTAREL.Properties
         public static string ManagementTab_AudioGroup_DeviceSelectionPrompt { get { return ResourceManager.GetString("ManagementTab_AudioGroup_DeviceSelectionPrompt", resourceCulture); } }
         public static string ManagementTab_AudioGroup_ErrorMessage { get { return ResourceManager.GetString("ManagementTab_AudioGroup_ErrorMessage", resourceCulture); } }
         public static string ManagementTab_AudioGroup_ErrorTitle { get { return ResourceManager.GetString("ManagementTab_AudioGroup_ErrorTitle", resourceCulture); } }
+        public static string ManagementTab_AudioGroup_InitMessage { get { return ResourceManager.GetString("ManagementTab_AudioGroup_InitMessage", resourceCulture); } }
         public static string ManagementTab_AudioGroup_Microphone { get { return ResourceManager.GetString("ManagementTab_AudioGroup_Microphone", resourceCulture); } }
         public static string ManagementTab_AudioGroup_MoveDown { get { return ResourceManager.GetString("ManagementTab_AudioGroup_MoveDown", resourceCulture); } }
         public static string ManagementTab_AudioGroup_MoveUp { get { return ResourceManager.GetString("ManagementTab_AudioGroup_MoveUp", resourceCulture); } }
@@ -616,6 +617,7 @@ namespace GARTAREL.Properties
         public static string SessionStatus_InCall { get { return ResourceManager.GetString("SessionStatus_InCall", resourceCulture); } }
         public static string SessionStatus_RemoteHold { get { return ResourceManager.GetString("SessionStatus_RemoteHold", resourceCulture); } }
         public static string SessionStatus_Ringing { get { return ResourceManager.GetString("SessionStatus_Ringing", resourceCulture); } }
+        public static string SessionWindow_TitleEmergencyCall { get { return ResourceManager.GetString("SessionWindow_TitleEmergencyCall", resourceCulture); } }
         public static string SessionWindow_TitleGroupFormat { get { return ResourceManager.GetString("SessionWindow_TitleGroupFormat", resourceCulture); } }
         public static string SessionWindow_TitleP2PFormat { get { return ResourceManager.GetString("SessionWindow_TitleP2PFormat", resourceCulture); } }
         public static string SessionWindowMenu_CallHold { get { return ResourceManager.GetString("SessionWindowMenu_CallHold", resourceCulture); } }
@@ -728,6 +730,7 @@ namespace GARTAREL.Properties
         public static string ToastWindow_AudioOutputAvailable { get { return ResourceManager.GetString("ToastWindow_AudioOutputAvailable", resourceCulture); } }
         public static string ToastWindow_AudioOutputUnavailable { get { return ResourceManager.GetString("ToastWindow_AudioOutputUnavailable", resourceCulture); } }
         public static string ToastWindow_Down { get { return ResourceManager.GetString("ToastWindow_Down", resourceCulture); } }
+        public static string ToastWindow_ForceDisconnected { get { return ResourceManager.GetString("ToastWindow_ForceDisconnected", resourceCulture); } }
         public static string ToastWindow_Title { get { return ResourceManager.GetString("ToastWindow_Title", resourceCulture); } }
         public static string ToastWindow_Up { get { return ResourceManager.GetString("ToastWindow_Up", resourceCulture); } }
         public static string ToastWindow_VideoInputAbsent { get { return ResourceManager.GetString("ToastWindow_VideoInputAbsent", resourceCulture); } }
@@ -763,6 +766,7 @@ namespace GARTAREL.Properties
         public static string Warning_CallingDisabled_Reason_Auth { get { return ResourceManager.GetString("Warning_CallingDisabled_Reason_Auth", resourceCulture); } }
         public static string Warning_CallingDisabled_Reason_ErrCode { get { return ResourceManager.GetString("Warning_CallingDisabled_Reason_ErrCode", resourceCulture); } }
         public static string Warning_CallingDisabled_Reason_NoLocal { get { return ResourceManager.GetString("Warning_CallingDisabled_Reason_NoLocal", resourceCulture); } }
+        public static string Warning_CallingRequireCredentials { get { return ResourceManager.GetString("Warning_CallingRequireCredentials", resourceCulture); } }
         public static string Warning_CallResumeError { get { return ResourceManager.GetString("Warning_CallResumeError", resourceCulture); } }
         public static string Warning_CallStartError { get { return ResourceManager.GetString("Warning_CallStartError", resourceCulture); } }
         public static string Warning_CannotCreateDataFolder { get { return ResourceManager.GetString("Warning_CannotCreateDataFolder", resourceCulture); } }
