@@ -1,5 +1,3 @@
-using ConferenceEngine.Internals.MecLog;
-using ConferenceEngine.Internals.MediaEngine;
 using ConferenceEngine.Internals.MECommon;
 using ConferenceEngineInternals = ConferenceEngine.Internals;
 using MediaEngineLib;

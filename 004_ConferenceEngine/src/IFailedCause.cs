@@ -1,5 +1,3 @@
-using CorrelatorDataInternal = ConferenceEngine.Internals.CorrelatorData;
-
 namespace ConferenceEngine
 {
     public interface IFailedCause

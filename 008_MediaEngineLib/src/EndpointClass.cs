@@ -19,6 +19,7 @@ namespace MediaEngineLib
         [DispId(10)] public virtual extern ConferenceServices ConferenceServices { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(10)] get; }
         [DispId(11)] public virtual extern string InstanceUUID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(11)] get; }
         [DispId(12)] public virtual extern string epid { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(12)] get; }
+        [DispId(14)] public virtual extern Conferences Conferences { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(14)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern Settings GetSettings([In, MarshalAs(UnmanagedType.BStr)] string settingsKey);

@@ -41,7 +41,10 @@ namespace MediaEngineLib
         DVARC_StillActive = 1,
         DVARC_Success = 0,
         DVARC_Unknown = 9,
-        DVARC_WrongSessionState = 8
+        DVARC_WrongSessionState = 8,
+        DVARC_BadMethod = 10,
+        DVARC_ServerUnavailable = 11,
+        DVARC_TrunkBusy = 12
     }
 
     public enum DVCallLogFilter
@@ -120,7 +123,8 @@ namespace MediaEngineLib
         DVCS_RECV_RINGING = 5,
         DVCS_TRANSFER_ACCEPTED = 14,
         DVCS_TRANSFER_IN_PROGRESS = 12,
-        DVCS_TRANSFER_OFFERED = 13
+        DVCS_TRANSFER_OFFERED = 13,
+        DVCS_CANCELING = 17
     }
 
     public enum DVCallType

@@ -55,5 +55,7 @@ namespace MediaEngineLib
         [DispId(30)] IncomingPresentation IncomingPresentation { [DispId(30)] get; }
         [DispId(31)] OutgoingPresentation OutgoingPresentation { [DispId(31)] get; }
         [DispId(32)] certificate RemoteCertificate { [DispId(32)] get; }
+        [DispId(33)] int UseRemoteOffer { [DispId(33)] get; [DispId(33)] set; }
+        [DispId(34)] DVMediaMode AllowedAudioMode { [DispId(34)] get; [DispId(34)] set; }
     }
 }

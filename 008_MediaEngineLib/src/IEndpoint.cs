@@ -20,6 +20,7 @@ namespace MediaEngineLib
 		[DispId(10)] ConferenceServices ConferenceServices { [DispId(10)] get; }
 		[DispId(11)] string InstanceUUID { [DispId(11)] get; }
 		[DispId(12)] string epid { [DispId(12)] get; }
+		[DispId(14)] Conferences Conferences { [DispId(14)] get; }
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[DispId(13)]
 		Settings GetSettings([In][MarshalAs(UnmanagedType.BStr)] string settingsKey);

@@ -95,6 +95,9 @@ namespace MediaEngineLib
         [DispId(7)] CallRTPCurrentInfo CurrentReceiving { [DispId(7)] get; }
         [DispId(8)] CallRTPTotalInfo TotalSending { [DispId(8)] get; }
         [DispId(9)] CallRTPTotalInfo TotalReceiving { [DispId(9)] get; }
+        [DispId(10)] string MediaType { [DispId(10)] get; }
+        [DispId(11)] int LocalRTCPPort { [DispId(11)] get; }
+        [DispId(12)] int RemoteRTCPPort { [DispId(12)] get; }
     }
 
     [ComImport, Guid("3524E6BB-1966-4C77-BE60-7A53012BF36B"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
@@ -104,6 +107,9 @@ namespace MediaEngineLib
         [DispId(2)] double PayloadDataRate { [DispId(2)] get; }
         [DispId(3)] double FrameRate { [DispId(3)] get; }
         [DispId(4)] double Jitter { [DispId(4)] get; }
+        [DispId(5)] double WireDataRate { [DispId(5)] get; }
+        [DispId(6)] double PacketRate { [DispId(6)] get; }
+        [DispId(7)] double PacketLossFraction { [DispId(7)] get; }
     }
 
     [ComImport, Guid("64652955-0A9D-4CA5-AD07-396F7295C6FD"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
@@ -116,6 +122,11 @@ namespace MediaEngineLib
         [DispId(5)] ulong DroppedPackets { [DispId(5)] get; }
         [DispId(6)] ulong DroppedFrames { [DispId(6)] get; }
         [DispId(7)] ulong SkippedFrames { [DispId(7)] get; }
+        [DispId(8)] string Codec { [DispId(8)] get; }
+        [DispId(9)] double Duration { [DispId(9)] get; }
+        [DispId(10)] ulong WireBytes { [DispId(10)] get; }
+        [DispId(11)] ulong PayloadBytes { [DispId(11)] get; }
+        [DispId(12)] double AverageJitter { [DispId(12)] get; }
     }
 
     [ComImport, Guid("D5502EAE-FF48-478D-95C8-CC8F05A0FBC3"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]

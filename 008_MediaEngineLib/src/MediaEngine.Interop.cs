@@ -72,6 +72,8 @@ public class CallClass
 		[DispId(30)] public virtual extern IncomingPresentation IncomingPresentation { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(30)] get; }
 		[DispId(31)] public virtual extern OutgoingPresentation OutgoingPresentation { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(31)] get; }
 		[DispId(32)] public virtual extern certificate RemoteCertificate { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(32)] get; }
+		[DispId(33)] public virtual extern int UseRemoteOffer { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(33)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(33)] set; }
+		[DispId(34)] public virtual extern DVMediaMode AllowedAudioMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(34)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [DispId(34)] set; }
 		public virtual extern event _ICallEvents_OnCallStateEventHandler OnCallState;
 		public virtual extern event _ICallEvents_OnUpdatedInfoEventHandler OnUpdatedInfo;
 		public virtual extern event _ICallEvents_OnTransferOfferedEventHandler OnTransferOffered;

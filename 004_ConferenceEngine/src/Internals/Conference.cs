@@ -45,7 +45,7 @@ namespace ConferenceEngine.Internals
             {
                 _CorrelatorData = new CSTALib.CorrelatorDataPrivate
                 {
-                    action = CSTALib.ConferenceEngineAction.cstaMakeCall,
+                    action = CSTALib.ConferenceEngineAction.None,
                     ActionInitiatorURI = _SelfParticipantURI.URI
                 };
             }
@@ -226,13 +226,13 @@ namespace ConferenceEngine.Internals
         {
             switch (action)
             {
-                case CSTALib.ConferenceEngineAction.cstaMakeConnection:
+                case CSTALib.ConferenceEngineAction.CreateConference:
                     _Manager.OnCreateConferenceFailed(URIs, failure);
                     break;
-                case CSTALib.ConferenceEngineAction.cstaConstructConference:
+                case CSTALib.ConferenceEngineAction.ConvertCallToConference:
                     _Manager.OnConvertCallToConferenceFailed(URIs, failure);
                     break;
-                case CSTALib.ConferenceEngineAction.cstaConferenceCalls:
+                case CSTALib.ConferenceEngineAction.MergeIntoConference:
                     ICollection<String> callIDs = new List<String>(callsForConvert.Select(call => call.CallID));
                     _Manager.OnMergeCallIntoConferenceFailed(callIDs, URIs, failure);
                     break;
@@ -440,7 +440,7 @@ namespace ConferenceEngine.Internals
         }
         void InviteParticipants()
         {
-            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaAddParticipant);
+            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.InviteParticipant);
             if (_InvitingParticipants.Count <= 0)
             {
                 return;
@@ -710,17 +710,17 @@ namespace ConferenceEngine.Internals
             {
                 if (!isStarted)
                 {
-                    _Session.ClearConnection("0", ConferenceURI.URI, _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaEndCall));
+                    _Session.ClearConnection("0", ConferenceURI.URI, _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.ClearConference));
                 }
                 return;
             }
 
             if (!isStarted && isTerminating)
             {
-                _Session.ClearConnection("0", ConferenceURI.URI, _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaEndCall));
+                _Session.ClearConnection("0", ConferenceURI.URI, _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.ClearConference));
                 return;
             }
-            if (State == ConferenceState.INVALID)
+            if (State == ConferenceState.PENDING)
             {
                 CallController prevCall = null;
 
@@ -759,12 +759,12 @@ namespace ConferenceEngine.Internals
         {
             switch (_CorrelatorData.action)
             {
-                case CSTALib.ConferenceEngineAction.cstaConstructConference:
-                case CSTALib.ConferenceEngineAction.cstaMakeConnection:
-                case CSTALib.ConferenceEngineAction.cstaConferenceCalls:
+                case CSTALib.ConferenceEngineAction.ConvertCallToConference:
+                case CSTALib.ConferenceEngineAction.CreateConference:
+                case CSTALib.ConferenceEngineAction.MergeIntoConference:
                     ConferenceCreationFailureCase();
                     return;
-                case CSTALib.ConferenceEngineAction.cstaAddParticipant:
+                case CSTALib.ConferenceEngineAction.InviteParticipant:
                     OnAddParticipantFailed(this, null, new FailedCause(resultCode,
                         new PublicCorrelatorData(_CorrelatorData, _SelfParticipantURI.URI)));
                     break;
@@ -777,7 +777,7 @@ namespace ConferenceEngine.Internals
                 CSTALib.CorrelatorDataPrivate correlatorData = (CSTALib.CorrelatorDataPrivate)failure.correlatorData.Item;
                 switch (correlatorData.action)
                 {
-                    case CSTALib.ConferenceEngineAction.cstaAddParticipant:
+                    case CSTALib.ConferenceEngineAction.InviteParticipant:
                         {
                             string callID = GetCallID(failure.failedConnection);
                             Participant participant = FindParticipant(callID);
@@ -802,7 +802,7 @@ namespace ConferenceEngine.Internals
             {
                 CSTALib.SystemResourceAvailabilityErrors availabilityError =
                     (CSTALib.SystemResourceAvailabilityErrors)((CSTALib.UniversalFailure)failure).Item;
-                if (availabilityError == CSTALib.SystemResourceAvailabilityErrors.ConferenceMemberLimitExceeded)
+                if (availabilityError == CSTALib.SystemResourceAvailabilityErrors.conferenceMemberLimitExceeded)
                 {
                     err = ConferenceEngineError.CEE_CAPACITY_OVERFLOW;
                 }
@@ -818,7 +818,7 @@ namespace ConferenceEngine.Internals
             }
             switch (_CorrelatorData.action)
             {
-                case CSTALib.ConferenceEngineAction.cstaAddParticipant:
+                case CSTALib.ConferenceEngineAction.InviteParticipant:
                     if (request is CSTALib.MakeCall)
                     {
                         CSTALib.MakeCall makeCall = request as CSTALib.MakeCall;
@@ -827,7 +827,7 @@ namespace ConferenceEngine.Internals
                             new FailedCause(err, publicCorreatorData));
                     }
                     break;
-                case CSTALib.ConferenceEngineAction.cstaEndCall:
+                case CSTALib.ConferenceEngineAction.ClearConference:
                     OnTerminateConferenceFailed(this, new FailedCause(err, publicCorreatorData));
                     ClearConference();
                     break;
@@ -838,7 +838,7 @@ namespace ConferenceEngine.Internals
             if (response.Command is CSTALib.RequestSystemStatusResponse)
             {
                 CSTALib.RequestSystemStatusResponse data = (CSTALib.RequestSystemStatusResponse)response.Command;
-                if (data.systemStatus != CSTALib.SystemStatusValue.SSNormal)
+                if (data.systemStatus != CSTALib.SystemStatusValue.normal)
                 {
                     ConferenceCreationFailureCase();
                     return;
@@ -916,7 +916,7 @@ namespace ConferenceEngine.Internals
                 }
                 CSTALib.CorrelatorDataPrivate correlatorData = command.correlatorData.Item as CSTALib.CorrelatorDataPrivate;
 
-                if ((correlatorData != null) && (correlatorData.action == CSTALib.ConferenceEngineAction.cstaEndCall))
+                if ((correlatorData != null) && (correlatorData.action == CSTALib.ConferenceEngineAction.ClearConference))
                 {
                     ClearConference(); 
                 }
@@ -1170,7 +1170,7 @@ namespace ConferenceEngine.Internals
             {
                 return ConferenceEngineError.CEE_WRONG_PARAMETERS;
             }
-            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaHoldConferenceCall);
+            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.HoldCall);
             if ((_SupportedFeatures != null) && !_SupportedFeatures.isHoldSupported())
             {
                 return ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED;
@@ -1188,7 +1188,7 @@ namespace ConferenceEngine.Internals
             {
                 return ConferenceEngineError.CEE_WRONG_PARAMETERS;
             }
-            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaRetrieveConference);
+            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.RetrieveCall);
             if ((_SupportedFeatures != null) && !_SupportedFeatures.isResumeSupported())
             {
                 return ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED;
@@ -1207,7 +1207,7 @@ namespace ConferenceEngine.Internals
             {
                 return ConferenceEngineError.CEE_WRONG_PARAMETERS;
             }
-            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaClearConnection);
+            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.HangupParticipant);
             if ((_SupportedFeatures != null) && !_SupportedFeatures.isHangUpSupported())
             {
                 return ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED;
@@ -1309,7 +1309,7 @@ namespace ConferenceEngine.Internals
 
         ConferenceEngineError AddParticipantsInternal(ICollection<ParticipantURI> participantURIs)
         {
-            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.cstaAddParticipant);
+            _CorrelatorData.UpdateAction(CSTALib.ConferenceEngineAction.InviteParticipant);
             if ((_SupportedFeatures != null) && !_SupportedFeatures.isMakeCallSupported())
             {
                 return ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED;

@@ -34,7 +34,7 @@ namespace ConferenceEngine.Internals
 
         void Endpoint_OnNewCallAllowedState(bool newState, MediaEngineLib.DVNewCallAllowedReasonCode reasonCode)
         {
-            if (reasonCode == DVNewCallAllowedReasonCode.ACReason_NONE)
+            if (reasonCode == DVNewCallAllowedReasonCode.DVNCA_Success)
             {
                 _SelfParticipantURI = new ConferenceEngine.Common.ParticipantURI(_Endpoint.Networking.SIPRegistered ? _Endpoint.Networking.RegisteredAddress : _Endpoint.Networking.ContactURL,
                                                                                  _Endpoint.Networking.DisplayName);
@@ -77,7 +77,7 @@ namespace ConferenceEngine.Internals
                         break;
                     InitCCConnection(callController,
                                      (CallController)_PendingHeldCalls[callController],
-                                     CreateCorrelatorData(ConferenceEngineAction.EA_CCPartyJoin_Out),
+                                     CreateCorrelatorData(ConferenceEngineAction.JoinConference),
                                      null, 
                                      null,
                                      null);
@@ -127,7 +127,7 @@ namespace ConferenceEngine.Internals
             _Logger.debug("CreateConference: participants=" + ((participantURIs == null) ? "(null)" : Conference.ListToString(participantURIs)) + ", conferenceDuration=" + ((duration == null) ? "(null)" : duration.ToString()) + ", options=" + callOptions ?? "(null)");
             return InitCCConnection(null, 
                                     null, 
-                                    CreateCorrelatorData(ConferenceEngineAction.EA_Create), 
+                                    CreateCorrelatorData(ConferenceEngineAction.CreateConference), 
                                     participantURIs,
                                     callOptions,
                                     duration);
@@ -152,7 +152,7 @@ namespace ConferenceEngine.Internals
 
             return InitCCConnection(activeCallController,
                            null,
-                           CreateCorrelatorData(ConferenceEngineAction.EA_CCPartyJoin_Self),
+                           CreateCorrelatorData(ConferenceEngineAction.ConvertCallToConference),
                            participantURIs,
                            null,
                            duration);
@@ -186,7 +186,7 @@ namespace ConferenceEngine.Internals
             {
                 return InitCCConnection(ActiveCall, 
                                         HeldOrRingingCall, 
-                                        CreateCorrelatorData(ConferenceEngineAction.EA_CCSingleStepConference), 
+                                        CreateCorrelatorData(ConferenceEngineAction.MergeIntoConference), 
                                         participantURIs,
                                         null,
                                         duration);

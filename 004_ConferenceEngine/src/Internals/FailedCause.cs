@@ -85,7 +85,7 @@ namespace ConferenceEngine.Internals
                 case EventCause.callNotAnswered:
                     this.Cause = ConferenceEngineError.CEE_CALL_NOT_ANSWERED;
                     break;
-                case EventCause.destinationNotObtainable:
+                case EventCause.destNotObtainable:
                     this.Cause = ConferenceEngineError.CEE_DESTINATION_NOT_OBTAINABLE;
                     break;
                 case EventCause.incompatibleDestination:

@@ -37,9 +37,9 @@ namespace ConferenceEngine.Internals
         }
         private void UnsubscribeEvents()
         {
-            _Session.OnSuccessResponse.cleanup();
-            _Session.OnFailedResponse.cleanup();
-            _Session.OnSIPTransportError.cleanup();
+            _Session.OnSuccessResponse.EventHandler -= OnSuccessResponse;
+            _Session.OnFailedResponse.EventHandler -= OnFailedResponse;
+            _Session.OnSIPTransportError.EventHandler -= OnSIPTransportError;
         }
         private void SubscribeEvents()
         {

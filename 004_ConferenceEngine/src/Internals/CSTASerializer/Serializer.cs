@@ -124,7 +124,7 @@ namespace ConferenceEngine.Internals.CSTASerializer
             {
                 return null;
             }
-            var rootElementName = element.Name;
+            var rootElementName = element.LocalName;
             return rootElementName;
         }
         private static string UTF8ByteArrayToString(byte[] characters)

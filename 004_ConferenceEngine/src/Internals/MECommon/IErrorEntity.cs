@@ -122,31 +122,31 @@ namespace ConferenceEngine.Internals.MECommon
         {
             switch (code)
             {
-                case DVValidationErrorCode.EmptyString:
+                case DVValidationErrorCode.DVVE_EmptyString:
                     return ValidationErrorCode.EmptyString;
-                case DVValidationErrorCode.StringTooLong:
+                case DVValidationErrorCode.DVVE_StringTooLong:
                     return ValidationErrorCode.StringTooLong;
-                case DVValidationErrorCode.InvalidSyntax:
+                case DVValidationErrorCode.DVVE_InvalidSyntax:
                     return ValidationErrorCode.InvalidSyntax;
-                case DVValidationErrorCode.InvalidCharacter:
+                case DVValidationErrorCode.DVVE_InvalidCharacter:
                     return ValidationErrorCode.InvalidCharacter;
-                case DVValidationErrorCode.IntegerNegative:
+                case DVValidationErrorCode.DVVE_IntegerNegative:
                     return ValidationErrorCode.IntegerNegative;
-                case DVValidationErrorCode.IntegerNonPositive:
+                case DVValidationErrorCode.DVVE_IntegerNonPositive:
                     return ValidationErrorCode.IntegerNonPositive;
-                case DVValidationErrorCode.IntegerOutOfRange:
+                case DVValidationErrorCode.DVVE_IntegerOutOfRange:
                     return ValidationErrorCode.IntegerOutOfRange;
-                case DVValidationErrorCode.EnumerationOutOfRange:
+                case DVValidationErrorCode.DVVE_EnumerationOutOfRange:
                     return ValidationErrorCode.EnumerationOutOfRange;
-                case DVValidationErrorCode.InvalidArgumentType:
+                case DVValidationErrorCode.DVVE_InvalidArgumentType:
                     return ValidationErrorCode.InvalidArgumentType;
-                case DVValidationErrorCode.InvalidValue:
+                case DVValidationErrorCode.DVVE_InvalidValue:
                     return ValidationErrorCode.InvalidValue;
-                case DVValidationErrorCode.MissingArgument:
+                case DVValidationErrorCode.DVVE_MissingArgument:
                     return ValidationErrorCode.MissingArgument;
-                case DVValidationErrorCode.AlreadyExists:
+                case DVValidationErrorCode.DVVE_AlreadyExists:
                     return ValidationErrorCode.AlreadyExists;
-                case DVValidationErrorCode.NullPointer:
+                case DVValidationErrorCode.DVVE_NullPointer:
                     return ValidationErrorCode.NullPointer;
                 default:
                     return ValidationErrorCode.NullPointer;

@@ -76,62 +76,62 @@ namespace ConferenceEngine.Internals.MECommon
 
         public static void Fatal(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_FATAL, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Fatal, category, message, false);
         }
 
         public static void Fatal(object category, Exception exception)
         {
-            Logger.Log(DVLogLevel.DV_LOG_FATAL, category, exception);
+            Logger.Log(DVLogLevel.DVLL_Fatal, category, exception);
         }
 
         public static void Critical(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_CRITICAL, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Critical, category, message, false);
         }
 
         public static void Critical(object category, Exception exception)
         {
-            Logger.Log(DVLogLevel.DV_LOG_CRITICAL, category, exception);
+            Logger.Log(DVLogLevel.DVLL_Critical, category, exception);
         }
 
         public static void Error(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_ERROR, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Error, category, message, false);
         }
 
         public static void Error(object category, Exception exception)
         {
-            Logger.Log(DVLogLevel.DV_LOG_ERROR, category, exception);
+            Logger.Log(DVLogLevel.DVLL_Error, category, exception);
         }
 
         public static void Warn(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_WARN, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Warn, category, message, false);
         }
 
         public static void Notice(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_NOTICE, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Notice, category, message, false);
         }
 
         public static void Info(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_INFO, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Info, category, message, false);
         }
 
         public static void Debug(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_DEBUG, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Debug, category, message, false);
         }
 
         public static void Debug(object category, string message, bool dumpStack)
         {
-            Logger.Log(DVLogLevel.DV_LOG_DEBUG, category, message, dumpStack);
+            Logger.Log(DVLogLevel.DVLL_Debug, category, message, dumpStack);
         }
 
         public static void Trace(object category, string message)
         {
-            Logger.Log(DVLogLevel.DV_LOG_TRACE, category, message, false);
+            Logger.Log(DVLogLevel.DVLL_Trace, category, message, false);
         }
 
         private static void Log(DVLogLevel level, object category, Exception exception)
@@ -164,21 +164,21 @@ namespace ConferenceEngine.Internals.MECommon
         {
             switch (level)
             {
-                case DVLogLevel.DV_LOG_FATAL:
+                case DVLogLevel.DVLL_Fatal:
                     return "fatal";
-                case DVLogLevel.DV_LOG_CRITICAL:
+                case DVLogLevel.DVLL_Critical:
                     return "critical";
-                case DVLogLevel.DV_LOG_ERROR:
+                case DVLogLevel.DVLL_Error:
                     return "error";
-                case DVLogLevel.DV_LOG_WARN:
+                case DVLogLevel.DVLL_Warn:
                     return "warn";
-                case DVLogLevel.DV_LOG_NOTICE:
+                case DVLogLevel.DVLL_Notice:
                     return "notice";
-                case DVLogLevel.DV_LOG_INFO:
+                case DVLogLevel.DVLL_Info:
                     return "info";
-                case DVLogLevel.DV_LOG_DEBUG:
+                case DVLogLevel.DVLL_Debug:
                     return "debug";
-                case DVLogLevel.DV_LOG_TRACE:
+                case DVLogLevel.DVLL_Trace:
                     return "trace";
                 default:
                     return "debug";

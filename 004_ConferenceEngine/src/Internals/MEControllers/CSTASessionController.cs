@@ -130,6 +130,74 @@ namespace ConferenceEngine.Internals.MEControllers
 
         #endregion
 
+        #region Ctor
+
+        internal CSTASessionController(CSTASession session, SydenixExtensions extensions, string uri, bool isNewSession)
+        {
+            _Logger = new Logger(this);
+            _Session = session;
+            _extensions = extensions;
+            _URI = uri;
+            NeedCSTASessionReplacement = isNewSession;
+
+            OnInternalRequest = CustomEventFactory.CreateCustomEvent<int, string>();
+            OnInternalResponse = CustomEventFactory.CreateCustomEvent<int, string, string>();
+            OnInternalSessionState = CustomEventFactory.CreateCustomEvent<CSTASession, CSTASessionState, DVCSTAReasonCode>();
+            OnCSTASessionStateChanged = CustomEventFactory.CreateCustomEvent<CSTASessionStatus>();
+            OnFailedEvent = CustomEventFactory.CreateCustomEvent<FailedEvent>();
+            OnFailedResponse = CustomEventFactory.CreateCustomEvent<CSTAErrorCode, CSTACommand>();
+            OnRequest = CustomEventFactory.CreateCustomEvent<CSTAAction>();
+            OnSIPTransportError = CustomEventFactory.CreateCustomEvent<SipResultCode>();
+            OnSuccessEvent = CustomEventFactory.CreateCustomEvent<CSTAAction>();
+            OnSuccessResponse = CustomEventFactory.CreateCustomEvent<CSTAAction, CSTAAction>();
+
+            OnInternalRequest.EventHandler += onInternalRequest;
+            OnInternalResponse.EventHandler += onInternalResponse;
+            OnInternalSessionState.EventHandler += onInternalSessionState;
+
+            _Session.OnCSTASessionState += session_OnCSTASessionState;
+            _Session.OnIncomingRequest += session_OnRequest;
+            _Session.OnIncomingRequestTimeout += session_OnSendResponseTimeout;
+            _Session.OnIncomingResponseFailure += session_OnSIPFailedResponseReceived;
+            _Session.OnIncomingResponse += session_OnResponse;
+        }
+
+        internal void cleanup()
+        {
+            if (_Session != null)
+            {
+                try
+                {
+                    _Session.OnCSTASessionState -= session_OnCSTASessionState;
+                    _Session.OnIncomingRequest -= session_OnRequest;
+                    _Session.OnIncomingRequestTimeout -= session_OnSendResponseTimeout;
+                    _Session.OnIncomingResponseFailure -= session_OnSIPFailedResponseReceived;
+                    _Session.OnIncomingResponse -= session_OnResponse;
+                    if (IsValid)
+                    {
+                        _Session.Hangup();
+                    }
+                }
+                catch (Exception exc)
+                {
+                    _Logger.error(exc);
+                }
+            }
+            OnInternalRequest.cleanup();
+            OnInternalResponse.cleanup();
+            OnInternalSessionState.cleanup();
+            OnCSTASessionStateChanged.cleanup();
+            OnFailedEvent.cleanup();
+            OnFailedResponse.cleanup();
+            OnRequest.cleanup();
+            OnSIPTransportError.cleanup();
+            OnSuccessEvent.cleanup();
+            OnSuccessResponse.cleanup();
+            _Session = null;
+        }
+
+        #endregion
+
         #region Private Methods
 
         private bool CheckSessionState()
@@ -307,25 +375,25 @@ namespace ConferenceEngine.Internals.MEControllers
             {
                 CSTASessionStatus newStatus = CSTASessionController.TranslateState(newState);
                 this.OnCSTASessionStateChanged.fire(newStatus);
-                if (newStatus == CSTASessionStatus.Finished && reasonCode != DVCSTAReasonCode.CSTA_RC_NULL)
+                if (newStatus == CSTASessionStatus.Finished && reasonCode != DVCSTAReasonCode.DVARC_Success)
                 {
                     switch (reasonCode)
                     {
-                        case DVCSTAReasonCode.CSTA_RC_BAD_CONNECTION:
+                        case DVCSTAReasonCode.DVARC_NoConnection:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.CLIERR_LOOP_DETECTED); break;
-                        case DVCSTAReasonCode.CSTA_RC_BAD_METHOD:
+                        case DVCSTAReasonCode.DVARC_BadMethod:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.CLIERR_NOT_FOUND); break;
-                        case DVCSTAReasonCode.CSTA_RC_CALL_DECLINED:
+                        case DVCSTAReasonCode.DVARC_InviteRejected:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.FAIL_DECLINE); break;
-                        case DVCSTAReasonCode.CSTA_RC_NO_ANSWER:
+                        case DVCSTAReasonCode.DVARC_InviteTimeout:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.CLIERR_REQUEST_TIMEOUT); break;
-                        case DVCSTAReasonCode.CSTA_RC_NOT_FOUND:
+                        case DVCSTAReasonCode.DVARC_DNSLookupFailed:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.CLIERR_NOT_FOUND); break;
-                        case DVCSTAReasonCode.CSTA_RC_SERVER_UNAVAILABLE:
+                        case DVCSTAReasonCode.DVARC_ServerUnavailable:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.LOWEST_CLIENT_ERROR); break;
-                        case DVCSTAReasonCode.CSTA_RC_TRUNK_BUSY:
+                        case DVCSTAReasonCode.DVARC_TrunkBusy:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.LOWEST_SERVER_ERROR); break;
-                        case DVCSTAReasonCode.CSTA_RC_UNSPECIFIED:
+                        case DVCSTAReasonCode.DVARC_Unknown:
                             this.OnSIPTransportFailure(null, CSTASessionController.SipResultCode.LOWEST_SERVER_ERROR); break;
                     }
                 }
@@ -504,7 +572,7 @@ namespace ConferenceEngine.Internals.MEControllers
                 MakeConnection command = new MakeConnection
                 {
                     initiatingDevice = new DeviceID { Value = _URI },
-                    autoOriginate = AutoOriginate.DoNotPrompt,
+                    autoOriginate = AutoOriginate.doNotPrompt,
                     maxDevices = initialDevicesCount.ToString(),
                     correlatorData = new CorrelatorData { Item = data }
                 };
@@ -560,7 +628,8 @@ namespace ConferenceEngine.Internals.MEControllers
                     return;
                 MonitorStart command = new MonitorStart()
                 {
-                    monitorType = MonitorType.Device,
+                    monitorType = MonitorType.device,
+                    monitorTypeSpecified = true,
                     monitorObject = new MonitorObject()
                     {
                         Item = new DeviceID()
@@ -616,7 +685,7 @@ namespace ConferenceEngine.Internals.MEControllers
                     return;
                 MakeCall message = new MakeCall
                 {
-                    autoOriginate = AutoOriginate.DoNotPrompt,
+                    autoOriginate = AutoOriginate.doNotPrompt,
                     calledDirectoryNumber = new DeviceID { Value = uri },
                     callingDevice = new DeviceID { Value = conferenceID },
                     correlatorData = new CorrelatorData { Item = data }

@@ -21,13 +21,41 @@ namespace ConferenceEngine.Internals.MEControllers
         {
         }
 
+        internal CallController(Call call, bool isSelfOutgoingCall)
+        {
+            _Logger = new Logger(this);
+            _Call = call;
+            IsSelfOutgoingCall = isSelfOutgoingCall;
+            OnStatusChanged = CustomEventFactory.CreateCustomEvent<CallController, SessionStatus>();
+            _Call.OnCallState += callSession_OnCallState;
+            _Call.OnUpdatedInfo += callSession_OnUpdatedInfo;
+        }
+
+        internal void cleanup()
+        {
+            if (_Call != null)
+            {
+                try
+                {
+                    _Call.OnCallState -= callSession_OnCallState;
+                    _Call.OnUpdatedInfo -= callSession_OnUpdatedInfo;
+                }
+                catch (System.Exception exc)
+                {
+                    _Logger.error(exc);
+                }
+            }
+            OnStatusChanged.cleanup();
+            _Call = null;
+        }
+
         #endregion
 
         #region Private methods
 
         void callSession_OnCallState(Call pCall, DVCallState nState, DVCallMode nMode, DVCallMode nNextMode, DVCallReasonCode reasonCode, int SIPResultCode)
         {
-            if (nState == DVCallState.CS_GONE || nState == DVCallState.CS_IDLE)
+            if (nState == DVCallState.DVCS_FINISHED || nState == DVCallState.DVCS_IDLE)
             {
                 CallsController.CallEnded.fire(this);
             }
@@ -49,14 +77,14 @@ namespace ConferenceEngine.Internals.MEControllers
                 try
                 {
                     if (_Call == null)
-                        return DVCallState.CS_GONE;
+                        return DVCallState.DVCS_FINISHED;
 
                     return _Call.State;
                 }
                 catch (System.Exception exc)
                 {
                     _Logger.error(exc);
-                    return DVCallState.CS_GONE;
+                    return DVCallState.DVCS_FINISHED;
                 }
             }
         }
@@ -142,14 +170,14 @@ namespace ConferenceEngine.Internals.MEControllers
                 try
                 {
                     if (_Call == null)
-                        return DVCallMode.CM_SENDRECV;
+                        return DVCallMode.DVCM_ACTIVE;
 
                     return _Call.Mode;
                 }
                 catch (System.Exception exc)
                 {
                     _Logger.error(exc);
-                    return DVCallMode.CM_SENDRECV;
+                    return DVCallMode.DVCM_ACTIVE;
                 }
             }
         }
@@ -172,28 +200,28 @@ namespace ConferenceEngine.Internals.MEControllers
             switch (state)
             {
                 // Calling
-                case DVCallState.CS_INVITING:
-                case DVCallState.CS_PROCEEDING:
-                case DVCallState.CS_PROGRESS:
+                case DVCallState.DVCS_CALL_INVITING:
+                case DVCallState.DVCS_CALL_PREPARING:
+                case DVCallState.DVCS_CALL_RINGING:
                     return SessionStatus.Calling;
-                case DVCallState.CS_INCOMING:
+                case DVCallState.DVCS_RECV_RINGING:
                     return SessionStatus.Ringing;
-                case DVCallState.CS_ACCEPTING:
-                case DVCallState.CS_ESTABLISHING:
-                case DVCallState.CS_CANCELING:
+                case DVCallState.DVCS_RECV_ACCEPTING:
+                case DVCallState.DVCS_RECV_PREPARING:
+                case DVCallState.DVCS_CANCELING:
                     return SessionStatus.Connecting;
-                case DVCallState.CS_ESTABLISHED:
-                case DVCallState.CS_RENEGOTIATING:
-                case DVCallState.CS_RENEGOTIATING_RESUME:
-                case DVCallState.CS_SENDONLY_RENEGOTIATING_HOLD:
-                    if (mode == DVCallMode.CM_INACTIVE) return SessionStatus.Hold;
-                    if (mode == DVCallMode.CM_RECVONLY) return SessionStatus.RemoteHold;
+                case DVCallState.DVCS_ESTABLISHED:
+                case DVCallState.DVCS_MODE_OFFERING:
+                case DVCallState.DVCS_MODE_REPLYING:
+                case DVCallState.DVCS_MODE_PREPARING:
+                    if (mode == DVCallMode.DVCM_LOCAL_HOLD) return SessionStatus.Hold;
+                    if (mode == DVCallMode.DVCM_REMOTE_HOLD) return SessionStatus.RemoteHold;
                     return SessionStatus.InCall;
-                case DVCallState.CS_TRANSFER_ACCEPTED:
+                case DVCallState.DVCS_TRANSFER_ACCEPTED:
                     return SessionStatus.TransferAccepted;
-                case DVCallState.CS_TRANSFER_OFFERED:
+                case DVCallState.DVCS_TRANSFER_OFFERED:
                     return SessionStatus.TransferOffered;
-                case DVCallState.CS_TRANSFERRING:
+                case DVCallState.DVCS_TRANSFER_IN_PROGRESS:
                     return SessionStatus.TransferInProgress;
                 default:
                     return SessionStatus.Finished;

@@ -28,6 +28,56 @@ namespace ConferenceEngine.Internals.MEControllers
         public ICustomEvent<CallController> OnOutgoingSessionCreated;
         public ICustomEvent<bool, DVNewCallAllowedReasonCode> OnNewCallAllowedStateEvent;
 
+        internal CallsController(Endpoint endpoint)
+        {
+            _Logger = new Logger(this);
+            sessions = new List<CallController>();
+            thisLock = new object();
+            selfCallIdQueue = new Queue();
+            OnIncomingSessionCreated = CustomEventFactory.CreateCustomEvent<CallController>();
+            OnOutgoingSessionCreated = CustomEventFactory.CreateCustomEvent<CallController>();
+            OnNewCallAllowedStateEvent = CustomEventFactory.CreateCustomEvent<bool, DVNewCallAllowedReasonCode>();
+            IncomingCallInternalEvent.EventHandler += OnIncomingCallInternalEvent;
+            OutgoingCallInternalEvent.EventHandler += OnOutgoingCallInternalEvent;
+            CallEnded.EventHandler += OnCallEnded;
+            this.endpoint = endpoint;
+            calls = endpoint.Calls;
+            endpoint.OnIncomingCall += OnIncomingCall;
+            endpoint.OnOutgoingCall += OnOutgoingCall;
+            endpoint.OnNewCallAllowedState += OnNewCallAllowedState;
+        }
+
+        internal void shutdown()
+        {
+            if (endpoint != null)
+            {
+                try
+                {
+                    endpoint.OnIncomingCall -= OnIncomingCall;
+                    endpoint.OnOutgoingCall -= OnOutgoingCall;
+                    endpoint.OnNewCallAllowedState -= OnNewCallAllowedState;
+                }
+                catch (Exception e)
+                {
+                    _Logger.error(e);
+                }
+            }
+            IncomingCallInternalEvent.EventHandler -= OnIncomingCallInternalEvent;
+            OutgoingCallInternalEvent.EventHandler -= OnOutgoingCallInternalEvent;
+            CallEnded.EventHandler -= OnCallEnded;
+            lock (thisLock)
+            {
+                foreach (CallController callController in sessions)
+                {
+                    callController.cleanup();
+                }
+                sessions.Clear();
+                selfCallIdQueue.Clear();
+            }
+            calls = null;
+            endpoint = null;
+        }
+
 
         private void OnCallEnded(CallController callController)
         {

@@ -53,7 +53,7 @@ namespace ConferenceEngine.Internals.MEControllers
             {
                 try
                 {
-                    return (_SIPRegistration.State == DVSIPRegistrationState.DV_SIP_REG_REGISTERED);
+                    return (_SIPRegistration.State == DVSIPRegistrationState.DV_Registered);
                 }
                 catch (Exception e)
                 {

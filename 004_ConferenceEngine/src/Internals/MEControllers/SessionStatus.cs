@@ -1,9 +1,6 @@
 using __MediaEngineLib = MediaEngineLib;
 using ConferenceEngine.Internals.MECommon;
-using ConferenceEngine.Internals.MediaEngine;
-using ConferenceEngine.Internals.Misc;
 using ConferenceEngineInternals = ConferenceEngine.Internals;
-using ConferenceEngine.Internals.MeCall;
 using ConferenceEngine.Common;
 
 namespace ConferenceEngine.Internals.MEControllers
