@@ -1,12 +1,37 @@
 using System;
 using System.Windows.Threading;
 using System.Windows;
+using System.Runtime.CompilerServices;
 
 namespace Shared.Events
 {
     public static class CustomEvent
     {
-        public static Dispatcher Dispatcher = Application.Current != null ? Application.Current.Dispatcher : null;
+        public static Dispatcher Dispatcher = GetDispatcher();
+
+        /// <summary>
+        /// The dispatcher of the WPF application, or of the current thread when there is none
+        /// (no WPF Application, or PresentationFramework absent as under Mono).
+        /// </summary>
+        private static Dispatcher GetDispatcher()
+        {
+            try
+            {
+                Dispatcher dispatcher = GetApplicationDispatcher();
+                if (dispatcher != null)
+                    return dispatcher;
+            }
+            catch (Exception)
+            {
+            }
+            return System.Windows.Threading.Dispatcher.CurrentDispatcher;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Dispatcher GetApplicationDispatcher()
+        {
+            return Application.Current != null ? Application.Current.Dispatcher : null;
+        }
     }
 
 
@@ -15,6 +40,8 @@ namespace Shared.Events
     {
         public CustomEventHandler<TSender> EventHandler { get; set; }
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
         public void fire( TSender sender)
         {
             DispatcherOperationCallback callback = new DispatcherOperationCallback(delegate (object arg)
@@ -43,6 +70,8 @@ namespace Shared.Events
     {
         public CustomEventHandler<TSender, TP1> EventHandler { get; set; }
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
         public void fire(TSender sender ,TP1 param)
         {
             DispatcherOperationCallback callback = new DispatcherOperationCallback(delegate (object arg)
@@ -72,6 +101,8 @@ namespace Shared.Events
         public CustomEventHandler<TSender, TP1, TP2> EventHandler { get; set; }
 
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
 
         public void fire(TSender sender, TP1 p1, TP2 p2)
         {
@@ -94,6 +125,8 @@ namespace Shared.Events
         public CustomEventHandler<TSender, TP1, TP2, TP3> EventHandler { get; set; }
 
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
 
         public void fire(TSender sender, TP1 p1, TP2 p2, TP3 p3)
         {
@@ -116,6 +149,8 @@ namespace Shared.Events
         public CustomEventHandler<TSender, TP1, TP2, TP3, TP4> EventHandler { get; set; }
 
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
 
         public void fire(TSender sender, TP1 p1, TP2 p2, TP3 p3, TP4 p4)
         {
@@ -128,7 +163,7 @@ namespace Shared.Events
                 return null;
             });
 
-            System.Windows.Threading.Dispatcher dispatcher = Application.Current.Dispatcher;
+            System.Windows.Threading.Dispatcher dispatcher = CustomEvent.Dispatcher;
             dispatcher.BeginInvoke(DispatcherPriority.Normal, callback, sender);
 
               
@@ -142,6 +177,8 @@ namespace Shared.Events
         public CustomEventHandler<TSender, TP1, TP2, TP3, TP4, TP5> EventHandler { get; set; }
 
         public CustomEvent() { }
+        public CustomEvent(string name) { Name = name; }
+        public string Name { get; private set; }
 
         public void fire(TSender sender, TP1 p1, TP2 p2, TP3 p3, TP4 p4, TP5 p5)
         {

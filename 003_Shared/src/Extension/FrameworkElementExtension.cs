@@ -12,7 +12,7 @@ namespace Shared.Extension
 {
     public static class FrameworkElementExtension
     {
-        private static Logger logger = new Logger(typeof(FrameworkElementExtension));
+        private static Logger.Logger logger = new Logger.Logger(typeof(FrameworkElementExtension));
 
         public static Rect getElementRect(this FrameworkElement element)
         {

@@ -106,77 +106,77 @@ namespace Shared.Logger
 
         public static void Fatal(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelFatal, category, message);
+            Log(DVLogLevel.DVLL_Fatal, category, message);
         }
 
         public static void Fatal(object category, Exception exception)
         {
-            Log(DVLogLevel.DVLogLevelFatal, category, exception);
+            Log(DVLogLevel.DVLL_Fatal, category, exception);
         }
 
         public static void Critical(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelCritical, category, message);
+            Log(DVLogLevel.DVLL_Critical, category, message);
         }
 
         public static void Critical(object category, Exception exception)
         {
-            Log(DVLogLevel.DVLogLevelCritical, category, exception);
+            Log(DVLogLevel.DVLL_Critical, category, exception);
         }
 
         public static void Error(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelError, category, message);
+            Log(DVLogLevel.DVLL_Error, category, message);
         }
 
         public static void Error(object category, Exception exception)
         {
-            Log(DVLogLevel.DVLogLevelError, category, exception);
+            Log(DVLogLevel.DVLL_Error, category, exception);
         }
 
         public static void Error(object category, string message, params object[] list)
         {
-            Log(DVLogLevel.DVLogLevelError, category, message, list);
+            Log(DVLogLevel.DVLL_Error, category, message, list);
         }
 
         public static void Warn(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelWarn, category, message);
+            Log(DVLogLevel.DVLL_Warn, category, message);
         }
 
         public static void Notice(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelNotice, category, message);
+            Log(DVLogLevel.DVLL_Notice, category, message);
         }
 
         public static void Info(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelInfo, category, message);
+            Log(DVLogLevel.DVLL_Info, category, message);
         }
 
         public static void Debug(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelDebug, category, message);
+            Log(DVLogLevel.DVLL_Debug, category, message);
         }
 
         public static void Debug(object category, string message, params object[] list)
         {
-            Log(DVLogLevel.DVLogLevelDebug, category, message, list);
+            Log(DVLogLevel.DVLL_Debug, category, message, list);
         }
 
         public static void ThreadDebug(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelDebug, category, " [" + Thread.CurrentThread.ManagedThreadId + "] " + message);
+            Log(DVLogLevel.DVLL_Debug, category, " [" + Thread.CurrentThread.ManagedThreadId + "] " + message);
         }
 
         public static void ThreadDebug(object category, string message, params object[] list)
         {
-            Log(DVLogLevel.DVLogLevelDebug, category, " [" + Thread.CurrentThread.ManagedThreadId + "] " + message, list);
+            Log(DVLogLevel.DVLL_Debug, category, " [" + Thread.CurrentThread.ManagedThreadId + "] " + message, list);
         }
 
         public static void Trace(object category, string message)
         {
-            Log(DVLogLevel.DVLogLevelTrace, category, message);
+            Log(DVLogLevel.DVLL_Trace, category, message);
         }
 
         public static void Log(DVLogLevel level, object category, Exception exception)
@@ -248,21 +248,21 @@ namespace Shared.Logger
         {
             switch (level)
             {
-                case DVLogLevel.DVLogLevelFatal:
+                case DVLogLevel.DVLL_Fatal:
                     return "fatal";
-                case DVLogLevel.DVLogLevelCritical:
+                case DVLogLevel.DVLL_Critical:
                     return "critical";
-                case DVLogLevel.DVLogLevelError:
+                case DVLogLevel.DVLL_Error:
                     return "error";
-                case DVLogLevel.DVLogLevelWarn:
+                case DVLogLevel.DVLL_Warn:
                     return "warn";
-                case DVLogLevel.DVLogLevelNotice:
+                case DVLogLevel.DVLL_Notice:
                     return "notice";
-                case DVLogLevel.DVLogLevelInfo:
+                case DVLogLevel.DVLL_Info:
                     return "info";
-                case DVLogLevel.DVLogLevelDebug:
+                case DVLogLevel.DVLL_Debug:
                     return "debug";
-                case DVLogLevel.DVLogLevelTrace:
+                case DVLogLevel.DVLL_Trace:
                     return "trace";
                 default:
                     return "debug";

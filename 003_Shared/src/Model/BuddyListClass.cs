@@ -7,7 +7,6 @@ using Shared.Events;
 using Shared.Logger;
 using Shared.Model;
 using Shared.Model.Common;
-using Shared.Model.WebService;
 
 namespace Shared.Model
 {

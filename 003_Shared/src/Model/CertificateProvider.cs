@@ -15,6 +15,21 @@ namespace Shared.Model
 
         private static Shared.Logger.Logger logger = new Shared.Logger.Logger(typeof (CertificateProvider));
 
+        public CertificateProvider(MediaEngineLib.Endpoint endpoint)
+        {
+            this.endpoint = endpoint;
+            certificateProvider = endpoint.CertificateProvider;
+            OnCertificateRetrievalStateChange =
+                new CustomEvent<CertificateProvider, CertificateRetrievalState, CertificateRetrievalReasonCode>();
+            endpoint.OnCertificateRetrievalState += OnCertificateRetrievalState;
+        }
+
+        public void Shutdown()
+        {
+            endpoint.OnCertificateRetrievalState -= OnCertificateRetrievalState;
+            certificateProvider = null;
+            endpoint = null;
+        }
 
         public void Reset()
         {
@@ -84,13 +99,13 @@ namespace Shared.Model
         {
             switch (state)
             {
-                case DVCertificateRetrievalState.DVCRS_DISABLED:
+                case DVCertificateRetrievalState.DVCR_Disabled:
                     return CertificateRetrievalState.Disabled;
-                case DVCertificateRetrievalState.DVCRS_NOT_OBTAINED:
+                case DVCertificateRetrievalState.DVCR_NotObtained:
                     return CertificateRetrievalState.NotObtained;
-                case DVCertificateRetrievalState.DVCRS_OBTAINING:
+                case DVCertificateRetrievalState.DVCR_Obtaining:
                     return CertificateRetrievalState.Obtaining;
-                case DVCertificateRetrievalState.DVCRS_OBTAINED:
+                case DVCertificateRetrievalState.DVCR_Obtained:
                     return CertificateRetrievalState.Obtained;
             }
 
@@ -102,16 +117,16 @@ namespace Shared.Model
         {
             switch (code)
             {
-                case DVCertificateRetrievalReasonCode.DVCRRC_OK:
+                case DVCertificateRetrievalReasonCode.DVCR_Success:
                     return CertificateRetrievalReasonCode.Ok;
-                case DVCertificateRetrievalReasonCode.DVCRRC_AUTHENTICATION_FAILED:
+                case DVCertificateRetrievalReasonCode.DVCR_AuthenticationFailed:
                     return CertificateRetrievalReasonCode.AuthenticationFailed;
-                case DVCertificateRetrievalReasonCode.DVCRRC_INVALID_PARAMS:
-                case DVCertificateRetrievalReasonCode.DVCRRC_CONNECTION_FAILED:
-                case DVCertificateRetrievalReasonCode.DVCRRC_CERTIFICATE_REVOKED:
-                case DVCertificateRetrievalReasonCode.DVCRRC_STS_AUTH_POLICY_NOT_SUPPORTED:
-                case DVCertificateRetrievalReasonCode.DVCRRC_ADAL_ENDUSER_CONSENT_FAILED:
-                case DVCertificateRetrievalReasonCode.DVCRRC_GENERAL_FAILURE:
+                case DVCertificateRetrievalReasonCode.DVCR_StsURINotDefined:
+                case DVCertificateRetrievalReasonCode.DVCR_ServiceUnavailable:
+                case DVCertificateRetrievalReasonCode.DVCR_CertificateRevoked:
+                case DVCertificateRetrievalReasonCode.DVCR_StsAuthPolicyNotSupported:
+                case DVCertificateRetrievalReasonCode.DVCR_AdalEndUserConsentFailed:
+                case DVCertificateRetrievalReasonCode.DVCR_UnknownReason:
                     return CertificateRetrievalReasonCode.Failed;
             }
 

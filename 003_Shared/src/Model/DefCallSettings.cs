@@ -153,25 +153,25 @@ namespace Shared.Model {
 		public static MediaEngineLib.DVMediaMode toDVMediaMode (MediaMode value) {
 			MediaEngineLib.DVMediaMode dvMediaMode = 0;
 			if ((value & DefCallSettings.MediaMode.RecvOnly) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_RECVONLY;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_RECVONLY;
 			}
 			if ((value & DefCallSettings.MediaMode.SendOnly) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_SENDONLY;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_SENDONLY;
 			}
 			if ((value & DefCallSettings.MediaMode.SendRecv) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_SENDRECV;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_SENDRECV;
 			}
 			if ((value & DefCallSettings.MediaMode.LocalLoopback) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_LOCAL_LOOPBACK;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_LOCALLOOPBACK;
 			}
 			if ((value & DefCallSettings.MediaMode.RemoteLoopback) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_REMOTE_LOOPBACK;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_REMOTELOOPBACK;
 			}
 			if ((value & DefCallSettings.MediaMode.Inactive) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_INACTIVE;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_INACTIVE;
 			}
 			if ((value & DefCallSettings.MediaMode.AnyMode) != 0) {
-				dvMediaMode |= MediaEngineLib.DVMediaMode.DV_MEDIAMODE_ANY;
+				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_ANYMODE;
 			}
 			return dvMediaMode;
 		}

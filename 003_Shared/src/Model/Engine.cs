@@ -8,9 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows;
 using System.Xml;
-using SharedControl;
 using Shared.Common;
-using Shared.Common.Resourses;
 using Shared.Events;
 using Shared.Logger;
 using Shared.Extension;
@@ -22,7 +20,6 @@ using Shared.Model.Session2;
 using Shared.Model.Conference2;
 using Shared.Model.Conference2.Lync;
 using Shared.Model.Common;
-using Shared.Model.Session2.Status;
 using System.Windows.Controls;
 using System.Windows.Forms;
 
@@ -65,6 +62,68 @@ namespace Shared.Model
         // Global handler for device audio channel mute event
         //
         public CustomEvent<Engine, bool> OnDeviceAudioMute = new CustomEvent<Engine, bool>("Engine.OnDeviceAudioMute");
+
+        public Engine(IMediaEngine meEngine, Endpoint meEndpoint, Calls meCalls, Conference2.IConferenceManager conferenceManager)
+        {
+            sessions = new List<Session>();
+            incomingSessions = new List<Session>();
+            this.meEndpoint = meEndpoint;
+            this.meCalls = meCalls;
+            this.conferenceManager = conferenceManager;
+
+            meEndpoint.OnIncomingCallAsin += meEndpoint_OnIncomingCallAsync;
+            meEndpoint.OnOffHook += meEndpoint_OnOffHook;
+            meEndpoint.OnAudioMute += meEndpoint_OnAudioMute;
+
+            if (conferenceManager != null)
+            {
+                conferenceManager.OnConferenceCreated += conferenceManager_OnConferenceCreated;
+                conferenceManager.OnIncomingConference += conferenceManager_OnIncomingConference;
+                conferenceManager.OnTransformConferenceAsync += ConferenceAsyncManagerOnTransformConferenceAsync;
+                conferenceManager.OnTransformConferenceSync += ConferenceAsyncManagerOnTransformConferenceSync;
+                conferenceManager.OnConferenceCreateFailed += conferenceManager_OnConferenceCreateFailed;
+                conferenceManager.OnConferenceConvertFailed += conferenceManager_OnConferenceConvertFailed;
+                conferenceManager.OnConferenceMergeFailed += conferenceManager_OnConferenceMergeFailed;
+            }
+
+            IsCallsAllowed = true;
+        }
+
+        public void Shutdown()
+        {
+            logger.debug("Shutdown");
+            ClearAllSession();
+            foreach (Session item in new List<Session>(sessions))
+            {
+                try
+                {
+                    PopSession(item);
+                    item.Shutdown();
+                }
+                catch (Exception ex)
+                {
+                    logger.error(ex);
+                }
+            }
+            ActiveSession = null;
+
+            try
+            {
+                meEndpoint.OnOffHook -= meEndpoint_OnOffHook;
+                meEndpoint.OnAudioMute -= meEndpoint_OnAudioMute;
+                if (conferenceManager != null)
+                {
+                    conferenceManager.OnTransformConferenceAsync -= ConferenceAsyncManagerOnTransformConferenceAsync;
+                    conferenceManager.OnTransformConferenceSync -= ConferenceAsyncManagerOnTransformConferenceSync;
+                }
+                Dispose();
+            }
+            catch (Exception ex)
+            {
+                logger.error(ex);
+            }
+            conferenceManager = null;
+        }
         
         public void InitDefaultSettings()
         {
@@ -219,7 +278,7 @@ namespace Shared.Model
             }
         }
 
-        internal Session CreateSession(Call call, IConference conference)
+        internal Session CreateSession(Call call, Conference2.IConference conference)
         {
             try
             {
@@ -235,7 +294,7 @@ namespace Shared.Model
             }
         }
         
-        internal Session CreateIncomingConferenceSession(IConference conference, MediaMode mediaMode)
+        internal Session CreateIncomingConferenceSession(Conference2.IConference conference, MediaMode mediaMode)
         {
             Licensing lic = ServiceFactory.getLicensingService();
             if (lic.IsInProcess)
@@ -289,7 +348,7 @@ namespace Shared.Model
                 try
                 {
                     Call callST = ActiveSession.CallSession;
-                    if(callST.State == DVCallState.dvCallState_IdleRemoteHold)
+                    if(callST.State == DVCallState.DVCS_FINISHED)
                     {
                         return true;
                     }
@@ -312,7 +371,7 @@ namespace Shared.Model
                 bool isSessionCountPermit = false;
                 try
                 {
-                    isInCall = (meCalls.reasonCode == DVNewCallAllowedReasonCode.dvReason_NewCallAllowed);
+                    isInCall = (meCalls.reasonCode == DVNewCallAllowedReasonCode.DVNCA_Success);
                     isAllowNewCallExist = IsAllSessionsAreInHoldInCall;
                     isSessionCountPermit = Sessions.Count < SessionMaxCount;
                 }
@@ -696,9 +755,9 @@ namespace Shared.Model
             }
             try
             {
-                if (inboundCallSession.State != DVCallState.dvCallState_Ringing &&
-                    inboundCallSession.State != DVCallState.dvCallState_Connected &&
-                    inboundCallSession.State != DVCallState.dvCallState_IdleCallSuccessEnd)
+                if (inboundCallSession.State != DVCallState.DVCS_RECV_RINGING &&
+                    inboundCallSession.State != DVCallState.DVCS_ESTABLISHED &&
+                    inboundCallSession.State != DVCallState.DVCS_IDLE)
                 {
                     logger.debug("The call state has been changed to {0}, Incoming contact abort!", inboundCallSession.State);
                     return;
@@ -736,11 +795,11 @@ namespace Shared.Model
             }
         }
 
-        void conferenceManager_OnConferenceCreated(IConference conference) { }
-        void conferenceManager_OnIncomingConference(IConference conference) { }
+        void conferenceManager_OnConferenceCreated(Conference2.IConference conference) { }
+        void conferenceManager_OnIncomingConference(Conference2.IConference conference) { }
 
         void ConferenceAsyncManagerOnTransformConferenceAsync(
-                Call oldCall, Call newCall, IConference newConference, MediaMode mediaMode)
+                Call oldCall, Call newCall, Conference2.IConference newConference, MediaMode mediaMode)
         {
             Engine engine = ServiceFactory.getEngineService();
 
@@ -749,7 +808,7 @@ namespace Shared.Model
             action.AsyncCall();
         }
         void ConferenceAsyncManagerOnTransformConferenceSync(
-                Call oldCall, Call newCall, IConference newConference, MediaMode mediaMode)
+                Call oldCall, Call newCall, Conference2.IConference newConference, MediaMode mediaMode)
         {
             Engine engine = ServiceFactory.getEngineService();
 
@@ -835,6 +894,7 @@ namespace Shared.Model
                 }
 
                 inboundSession.Initialize(inboundCallSession, conference);
+                return true;
             }
 
             inboundSession.Initialize(inboundCallSession);
@@ -882,7 +942,7 @@ namespace Shared.Model
                     || LyncConferenceServiceSettings.IsNewConferenceAllowed;
             }
         }
-        internal void TransformP2PCalltoConference(Call oldCall, Call newCall, IConference newConference, MediaMode mediaMode)
+        internal void TransformP2PCalltoConference(Call oldCall, Call newCall, Conference2.IConference newConference, MediaMode mediaMode)
         {
             logger.debug("TransformP2PCalltoConference {0}, {1}, {2}", oldCall, newCall, newConference);
             Engine engine = ServiceFactory.getEngineService();
@@ -1136,7 +1196,7 @@ namespace Shared.Model
             {
                 conferenceManager.OnConferenceCreated -= conferenceManager_OnConferenceCreated;
                 conferenceManager.OnIncomingConference -= conferenceManager_OnIncomingConference;
-                conferenceManager.OnCreateConferenceFailed -= conferenceManager_OnConferenceCreateFailed;
+                conferenceManager.OnConferenceCreateFailed -= conferenceManager_OnConferenceCreateFailed;
                 conferenceManager.OnConferenceConvertFailed -= conferenceManager_OnConferenceConvertFailed;
                 conferenceManager.OnConferenceMergeFailed -= conferenceManager_OnConferenceMergeFailed;
             }

@@ -1,5 +1,4 @@
 using System;
-using Conference.Net;
 using MediaEngineLib;
 using Shared.Events;
 
@@ -84,6 +83,19 @@ namespace Shared.Model
 
         }
 
+        private void AddEvents()
+        {
+            endpoint.OnNewCallAllowedState += endpoint_OnNewCallAllowedState;
+            endpoint.OnNewConferenceAllowedState += endpoint_OnNewConferenceAllowedState;
+            endpoint.OnSIPRegistrationState += endpoint_OnSIPRegistrationState;
+            endpoint.OnNetworkingState += endpoint_OnNetworkingState;
+            endpoint.OnFirewallTraversalState += endpoint_OnFirewallTraversalState;
+            endpoint.OnDeviceSelectionChanged += endpoint_OnDeviceSelectionChanged;
+            ServiceFactory.getLDAPSettingsService().OnStateChange.EventHandler += controller_LDAPStateChange;
+            ServiceFactory.getEngineService().OnSessionCreated.EventHandler += controller_OnSessionCreated;
+            ServiceFactory.getEngineService().OnSessionRemoved.EventHandler += controller_OnSessionRemoved;
+        }
+
         public void init()
         {
             if (initialized) return;
@@ -95,12 +107,12 @@ namespace Shared.Model
             else
                 networkingStateController.Value = NetworkingState.NetworkActive;
             firewallReasonCode = ServiceFactory.getFirewallService().Reason;
-            if (endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_DISABLED)
+            if (endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_NoFirewall)
                 FirewallState = FirewallState.Disabled;
             else
             {
-                if (endpoint.FirewallTraversal.reasonCode == DVFirewallTraversalReasonCode.DV_TRRC_SUCCESS &&
-                    endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_CONNECTED)
+                if (endpoint.FirewallTraversal.reasonCode == DVFirewallTraversalReasonCode.DV_Success &&
+                    endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_ConnectedToFirewallTraversalServer)
                     FirewallState = FirewallState.Success;
                 else
                     FirewallState = FirewallState.Failed;
@@ -298,9 +310,9 @@ namespace Shared.Model
         {
             get
             {
-                var badFirewall = endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_CONNECTED ||
-                                  endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_PENDING_INIT;
-                var badSip = endpoint.SIPRegistration.State == DVSIPRegistrationState.DV_RS_NOT_REGISTERED;
+                var badFirewall = endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_ConnectedToFirewallTraversalServer ||
+                                  endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_ConnectingToFirewallTraversalServer;
+                var badSip = endpoint.SIPRegistration.State == DVSIPRegistrationState.DV_NotRegistered;
                 return badFirewall && badSip;
             }
         }
@@ -351,12 +363,12 @@ namespace Shared.Model
             if (NetworkState == NetworkingState.NetworkDown)
                 return;
             FirewallReasonCode = Firewall.getFirewallTraversalReasonCode(reasonCode);
-            if (endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_DISABLED)
+            if (endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_NoFirewall)
                 FirewallState = FirewallState.Disabled;
             else
             {
-                if (endpoint.FirewallTraversal.reasonCode == DVFirewallTraversalReasonCode.DV_TRRC_SUCCESS &&
-                    endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_TS_CONNECTED)
+                if (endpoint.FirewallTraversal.reasonCode == DVFirewallTraversalReasonCode.DV_Success &&
+                    endpoint.FirewallTraversal.State == DVFirewallTraversalState.DV_ConnectedToFirewallTraversalServer)
                     FirewallState = FirewallState.Success;
                 else
                     FirewallState = FirewallState.Failed;

@@ -40,6 +40,16 @@ namespace Shared.Model
             }
         }
 
+        private void AddEvents(Endpoint endpoint)
+        {
+            endpoint.OnFirewallTraversalState += OnFirewallTraversalState;
+        }
+
+        internal void RemoveEvents(Endpoint endpoint)
+        {
+            endpoint.OnFirewallTraversalState -= OnFirewallTraversalState;
+        }
+
         private void OnFirewallTraversalState(DVFirewallTraversalState newState, DVFirewallTraversalReasonCode reasonCode, DVFirewallType firewallType)
         {
             OnStateChange.fire(this, this.State);
@@ -106,7 +116,7 @@ namespace Shared.Model
         {
             get
             {
-                DVFirewallTraversalState state = DVFirewallTraversalState.NoFirewall;
+                DVFirewallTraversalState state = DVFirewallTraversalState.DV_NoFirewall;
                 try
                 {
                     state = firewall.State;
@@ -123,7 +133,7 @@ namespace Shared.Model
         {
             get
             {
-                DVFirewallTraversalReasonCode code = DVFirewallTraversalReasonCode.ReasonHTTPProxyConnectFailed;
+                DVFirewallTraversalReasonCode code = DVFirewallTraversalReasonCode.DV_HTTPProxyConnectFailed;
                 try
                 {
                     code = this.firewall.reasonCode;
@@ -148,7 +158,7 @@ namespace Shared.Model
         {
             get
             {
-                DVFirewallType type = DVFirewallType.Unknown;
+                DVFirewallType type = DVFirewallType.DV_Unknown;
                 try
                 {
                     type = this.firewall.firewallType;
@@ -213,7 +223,7 @@ namespace Shared.Model
         {
             get
             {
-                DVFirewallTraversalSignalingMode mode = DVFirewallTraversalSignalingMode.AutoFirewallMode;
+                DVFirewallTraversalSignalingMode mode = DVFirewallTraversalSignalingMode.DVFTS_Auto;
                 try
                 {
                     mode = firewall.SignalingMode;
@@ -371,28 +381,28 @@ namespace Shared.Model
         {
             switch (type)
             {
-                case DVFirewallType.TypeUDPBlocked:
+                case DVFirewallType.DV_UDPBlocked:
                     return FirewallType.UDPBlocked;
 
-                case DVFirewallType.TypeOpenInternet:
+                case DVFirewallType.DV_OpenInternet:
                     return FirewallType.OpenInternet;
 
-                case DVFirewallType.TypeSymmetricUdpFirewall:
+                case DVFirewallType.DV_SymmetricUdpFirewall:
                     return FirewallType.SymmetricUdpFirewall;
 
-                case DVFirewallType.TypeFullConeNat:
+                case DVFirewallType.DV_FullConeNat:
                     return FirewallType.FullConeNat;
 
-                case DVFirewallType.TypeSymmetricNat:
+                case DVFirewallType.DV_SymmetricNat:
                     return FirewallType.SymmetricNat;
 
-                case DVFirewallType.TypeRestrictedNat:
+                case DVFirewallType.DV_RestrictedNat:
                     return FirewallType.RestrictedNat;
 
-                case DVFirewallType.TypePortRestrictedNat:
+                case DVFirewallType.DV_PortRestrictedNat:
                     return FirewallType.PortRestrictedNat;
 
-                case DVFirewallType.Unknown:
+                case DVFirewallType.DV_Unknown:
                 default:
                     return FirewallType.Unknown;
             }
@@ -402,19 +412,19 @@ namespace Shared.Model
         {
             switch (state)
             {
-                case DVFirewallTraversalState.NoFirewall:
+                case DVFirewallTraversalState.DV_NoFirewall:
                     return FirewallTraversalState.NoFirewall;
 
-                case DVFirewallTraversalState.NotConnected:
+                case DVFirewallTraversalState.DV_NotConnectedToFirewallTraversalServer:
                     return FirewallTraversalState.NotConnected;
 
-                case DVFirewallTraversalState.Connecting:
+                case DVFirewallTraversalState.DV_ConnectingToFirewallTraversalServer:
                     return FirewallTraversalState.Connecting;
 
-                case DVFirewallTraversalState.Connected:
+                case DVFirewallTraversalState.DV_ConnectedToFirewallTraversalServer:
                     return FirewallTraversalState.Connected;
 
-                case DVFirewallTraversalState.Disconnecting:
+                case DVFirewallTraversalState.DV_DisconnectingFromFirewallTraversalServer:
                     return FirewallTraversalState.Disconnecting;
             }
             return FirewallTraversalState.NoFirewall;
@@ -424,76 +434,76 @@ namespace Shared.Model
         {
             switch (code)
             {
-                case DVFirewallTraversalReasonCode.ReasonSuccess:
+                case DVFirewallTraversalReasonCode.DV_Success:
                     return FirewallTraversalReasonCode.Success;
 
-                case DVFirewallTraversalReasonCode.ReasonTCPConnectionLost:
+                case DVFirewallTraversalReasonCode.DV_TCPConnectionLost:
                     return FirewallTraversalReasonCode.TCPConnectionLost;
 
-                case DVFirewallTraversalReasonCode.ReasonTCPConnectFailed:
+                case DVFirewallTraversalReasonCode.DV_TCPConnectFailed:
                     return FirewallTraversalReasonCode.TCPConnectFailed;
 
-                case DVFirewallTraversalReasonCode.ReasonTCPBindFailed:
+                case DVFirewallTraversalReasonCode.DV_TCPBindFailed:
                     return FirewallTraversalReasonCode.TCPBindFailed;
 
-                case DVFirewallTraversalReasonCode.ReasonKeepAliveMissing:
+                case DVFirewallTraversalReasonCode.DV_KeepAliveMissing:
                     return FirewallTraversalReasonCode.KeepAliveMissing;
 
-                case DVFirewallTraversalReasonCode.ReasonAuthDataMissing:
+                case DVFirewallTraversalReasonCode.DV_AuthDataMissing:
                     return FirewallTraversalReasonCode.AuthDataMissing;
 
-                case DVFirewallTraversalReasonCode.ReasonAuthReject:
+                case DVFirewallTraversalReasonCode.DV_AuthReject:
                     return FirewallTraversalReasonCode.AuthReject;
 
-                case DVFirewallTraversalReasonCode.ReasonUnexpectedAuthResp:
+                case DVFirewallTraversalReasonCode.DV_UnexpectedAuthResp:
                     return FirewallTraversalReasonCode.UnexpectedAuthResp;
 
-                case DVFirewallTraversalReasonCode.ReasonUnexpectedAuthRespProxy:
+                case DVFirewallTraversalReasonCode.DV_UnexpectedAuthRespProxy:
                     return FirewallTraversalReasonCode.UnexpectedAuthRespProxy;
 
-                case DVFirewallTraversalReasonCode.ReasonProxyAuthRequested:
+                case DVFirewallTraversalReasonCode.DV_ProxyAuthRequested:
                     return FirewallTraversalReasonCode.ProxyAuthRequested;
 
-                case DVFirewallTraversalReasonCode.ReasonNotConnected:
+                case DVFirewallTraversalReasonCode.DV_NotConnected:
                     return FirewallTraversalReasonCode.NotConnected;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPSFailed:
+                case DVFirewallTraversalReasonCode.DV_HTTPSFailed:
                     return FirewallTraversalReasonCode.HTTPSFailed;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPProxyConnectFailed:
+                case DVFirewallTraversalReasonCode.DV_HTTPProxyConnectFailed:
                     return FirewallTraversalReasonCode.HTTPProxyConnectFailed;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPProxyAuthDataMissing:
+                case DVFirewallTraversalReasonCode.DV_HTTPProxyAuthDataMissing:
                     return FirewallTraversalReasonCode.HTTPProxyAuthDataMissing;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPProxyServiceUnavailable:
+                case DVFirewallTraversalReasonCode.DV_HTTPProxyServiceUnavailable:
                     return FirewallTraversalReasonCode.HTTPProxyServiceUnavailable;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPProxyBadRequest:
+                case DVFirewallTraversalReasonCode.DV_HTTPProxyBadRequest:
                     return FirewallTraversalReasonCode.HTTPProxyBadRequest;
 
-                case DVFirewallTraversalReasonCode.ReasonHTTPProxyMethodNotAllowed:
+                case DVFirewallTraversalReasonCode.DV_HTTPProxyMethodNotAllowed:
                     return FirewallTraversalReasonCode.HTTPProxyMethodNotAllowed;
 
-                case DVFirewallTraversalReasonCode.ReasonConfigUpdated:
+                case DVFirewallTraversalReasonCode.DV_ConfigUpdated:
                     return FirewallTraversalReasonCode.ConfigUpdated;
 
-                case DVFirewallTraversalReasonCode.ReasonDisabledBySignalingServer:
+                case DVFirewallTraversalReasonCode.DV_DisabledBySignalingServer:
                     return FirewallTraversalReasonCode.DisabledBySignalingServer;
 
-                case DVFirewallTraversalReasonCode.ReasonSIPPortUnavailable:
+                case DVFirewallTraversalReasonCode.DV_SIPPortUnavailable:
                     return FirewallTraversalReasonCode.SIPPortUnavailable;
 
-                case DVFirewallTraversalReasonCode.ReasonBadServerAddress:
+                case DVFirewallTraversalReasonCode.DV_BadServerAddress:
                     return FirewallTraversalReasonCode.BadServerAddress;
 
-                case DVFirewallTraversalReasonCode.ReasonNetworkDown:
+                case DVFirewallTraversalReasonCode.DV_NetworkDown:
                     return FirewallTraversalReasonCode.NetworkDown;
 
-                case DVFirewallTraversalReasonCode.ReasonMissingFirewallTraversalLibrary:
+                case DVFirewallTraversalReasonCode.DV_MissingFirewallTraversalLibrary:
                     return FirewallTraversalReasonCode.MissingFirewallTraversalLibrary;
 
-                case DVFirewallTraversalReasonCode.ReasonNetworkReset:
+                case DVFirewallTraversalReasonCode.DV_NetworkReset:
                     return FirewallTraversalReasonCode.NetworkReset;
             }
             return FirewallTraversalReasonCode.Success;
@@ -503,16 +513,16 @@ namespace Shared.Model
         {
             switch (mode)
             {
-                case DVFirewallTraversalSignalingMode.AutoFirewallMode:
+                case DVFirewallTraversalSignalingMode.DVFTS_Auto:
                     return FirewallTraversalSignalingMode.Auto;
 
-                case DVFirewallTraversalSignalingMode.TCPFirewallMode:
+                case DVFirewallTraversalSignalingMode.DVFTS_TCP:
                     return FirewallTraversalSignalingMode.TCP;
 
-                case DVFirewallTraversalSignalingMode.TunneledFirewallMode:
+                case DVFirewallTraversalSignalingMode.DVFTS_Tunneled:
                     return FirewallTraversalSignalingMode.Tunneled;
 
-                case DVFirewallTraversalSignalingMode.UDPFirewallMode:
+                case DVFirewallTraversalSignalingMode.DVFTS_UDP:
                     return FirewallTraversalSignalingMode.UDP;
             }
             return FirewallTraversalSignalingMode.Auto;
@@ -523,18 +533,18 @@ namespace Shared.Model
             switch (mode)
             {
                 case FirewallTraversalSignalingMode.Auto:
-                    return DVFirewallTraversalSignalingMode.AutoFirewallMode;
+                    return DVFirewallTraversalSignalingMode.DVFTS_Auto;
 
                 case FirewallTraversalSignalingMode.TCP:
-                    return DVFirewallTraversalSignalingMode.TCPFirewallMode;
+                    return DVFirewallTraversalSignalingMode.DVFTS_TCP;
 
                 case FirewallTraversalSignalingMode.Tunneled:
-                    return DVFirewallTraversalSignalingMode.TunneledFirewallMode;
+                    return DVFirewallTraversalSignalingMode.DVFTS_Tunneled;
 
                 case FirewallTraversalSignalingMode.UDP:
-                    return DVFirewallTraversalSignalingMode.UDPFirewallMode;
+                    return DVFirewallTraversalSignalingMode.DVFTS_UDP;
             }
-            return DVFirewallTraversalSignalingMode.AutoFirewallMode;
+            return DVFirewallTraversalSignalingMode.DVFTS_Auto;
         }
     }
 }

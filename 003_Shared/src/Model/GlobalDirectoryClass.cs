@@ -24,6 +24,11 @@ namespace Shared.Model
             this.directory = rootGlobalDirectory.Subdirectories["LDAP"];
         }
 
+        internal void AddEvents(MediaEngineLib.AddressBook addressBook)
+        {
+            addressBook.OnDirectoryUpdated += addressBook_OnDirectoryUpdated;
+        }
+
         private void addressBook_OnDirectoryUpdated(Directory pDirectory)
         {
             OnChanged.fire(this);

@@ -227,13 +227,13 @@ namespace Shared.Model {
 
 		public static HTTPProxyMode getHTTPProxyMode (MediaEngineLib.DVHTTPProxyMode mode) {
 			switch (mode) {
-				case MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_NONE:
+				case MediaEngineLib.DVHTTPProxyMode.DV_None:
 					return HTTPProxyMode.None;
-				case MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_AUTO_DETECT:
+				case MediaEngineLib.DVHTTPProxyMode.DV_AutoDetect:
 					return HTTPProxyMode.AutoDetect;
-				case MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_ADDRESS:
+				case MediaEngineLib.DVHTTPProxyMode.DV_Address:
 					return HTTPProxyMode.Address;
-				case MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_SCRIPT:
+				case MediaEngineLib.DVHTTPProxyMode.DV_Script:
 					return HTTPProxyMode.Script;
 				default:
 					return HTTPProxyMode.None;
@@ -243,15 +243,15 @@ namespace Shared.Model {
 		public static MediaEngineLib.DVHTTPProxyMode getDVHTTPProxyMode (HTTPProxyMode mode) {
 			switch (mode) {
 				case HTTPProxyMode.Address:
-					return MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_ADDRESS;
+					return MediaEngineLib.DVHTTPProxyMode.DV_Address;
 				case HTTPProxyMode.AutoDetect:
-					return MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_AUTO_DETECT;
+					return MediaEngineLib.DVHTTPProxyMode.DV_AutoDetect;
 				case HTTPProxyMode.None:
-					return MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_NONE;
+					return MediaEngineLib.DVHTTPProxyMode.DV_None;
 				case HTTPProxyMode.Script:
-					return MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_SCRIPT;
+					return MediaEngineLib.DVHTTPProxyMode.DV_Script;
 				default:
-					return MediaEngineLib.DVHTTPProxyMode.DV_HTTP_PROXY_NONE;
+					return MediaEngineLib.DVHTTPProxyMode.DV_None;
 			}
 		}
 	}

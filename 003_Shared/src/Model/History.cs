@@ -87,7 +87,7 @@ namespace Shared.Model {
 		public List <ICallInfo> SelectUnsynchronized () {
 			List<ICallInfo> ret = new List<ICallInfo>();
 			try {
-				MediaEngineLib.CallInfos callLogInfos = callLog.Query(MediaEngineLib.DVCallLogFilter.DV_CALLLOG_UNSYNCHRONIZED, MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DATETIMEDESC);
+				MediaEngineLib.CallInfos callLogInfos = callLog.Query(MediaEngineLib.DVCallLogFilter.DVCLF_Unsynchronized, MediaEngineLib.DVCallLogSortOrder.DVCLSO_StartDateDescending);
 				foreach (MediaEngineLib.CallInfo item in callLogInfos) {
 					try {
 						ret.Add(new CallInfoImpl(item));
@@ -106,7 +106,7 @@ namespace Shared.Model {
 			MediaEngineLib.DVCallLogSortOrder sortOrder = getCallLogSortOrder(sortMode);
 			try {
 				MediaEngineLib.CallInfos callLogInfos = callLog.Query(filter, sortOrder);
-				if (filter == MediaEngineLib.DVCallLogFilter.DV_CALLLOG_INCOMING)
+				if (filter == MediaEngineLib.DVCallLogFilter.DVCLF_Inbound)
 					//Exclude all missed Calls
 					return callLogInfos.toList().FindAll(item => item.IsSuccess).toGroups();
 				return callLogInfos.toGroups();
@@ -162,7 +162,7 @@ namespace Shared.Model {
 		}
 
 		private MediaEngineLib.CallInfo getCallInfoByCallID(string CallID) {
-			MediaEngineLib.CallInfos callLogInfos = this.callLog.Query(MediaEngineLib.DVCallLogFilter.DV_CALLLOG_ALL, MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DATETIMEDESC);
+			MediaEngineLib.CallInfos callLogInfos = this.callLog.Query(MediaEngineLib.DVCallLogFilter.DVCLF_Any, MediaEngineLib.DVCallLogSortOrder.DVCLSO_StartDateDescending);
 			foreach (MediaEngineLib.CallInfo item in callLogInfos) {
 				if (item.CallID == CallID) {
 					return item;
@@ -174,32 +174,32 @@ namespace Shared.Model {
 		private static MediaEngineLib.DVCallLogFilter getCallLogFilter(ViewMode mode) {
 			switch (mode) {
 				case ViewMode.ViewAll:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_ALL;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Any;
 				case ViewMode.IncomingCalls:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_INCOMING;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Inbound;
 				case ViewMode.OutgoingCalls:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_OUTGOING;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Outbound;
 				case ViewMode.MissedCalls:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_MISSED;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Missed;
 				case ViewMode.UnsynchronizedCalls:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_UNSYNCHRONIZED;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Unsynchronized;
 				default:
-					return MediaEngineLib.DVCallLogFilter.DV_CALLLOG_ALL;
+					return MediaEngineLib.DVCallLogFilter.DVCLF_Any;
 			}
 		}
 
 		private static MediaEngineLib.DVCallLogSortOrder getCallLogSortOrder(SortMode mode) {
 			switch (mode) {
 				case SortMode.SortByDateAsc:
-					return MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DATETIMEASC;
+					return MediaEngineLib.DVCallLogSortOrder.DVCLSO_StartDateAscending;
 				case SortMode.SortByDateDesc:
-					return MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DATETIMEDESC;
+					return MediaEngineLib.DVCallLogSortOrder.DVCLSO_StartDateDescending;
 				case SortMode.SortByNameAsc:
-					return MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DISPLAYASC;
+					return MediaEngineLib.DVCallLogSortOrder.DVCLSO_DisplayNameAscending;
 				case SortMode.SortByNameDesc:
-					return MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DISPLAYDESC;
+					return MediaEngineLib.DVCallLogSortOrder.DVCLSO_DisplayNameDescending;
 				default:
-					return MediaEngineLib.DVCallLogSortOrder.DV_CALLLOG_SORT_DATETIMEDESC;
+					return MediaEngineLib.DVCallLogSortOrder.DVCLSO_StartDateDescending;
 			}
 		}
 	}

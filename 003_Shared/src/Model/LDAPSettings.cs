@@ -18,6 +18,13 @@ namespace Shared.Model
          public CustomEvent<LDAPSettings, LDAP_Status, DateTime> OnStateChange = new CustomEvent<LDAPSettings, LDAP_Status, DateTime>();
          #endregion
 
+         public LDAPSettings(MediaEngineLib.LDAPSettings ldapSettings)
+         {
+             this.ldapSettings = ldapSettings;
+             Error = new ErrorsContainer(ldapSettings as IValidationErrors);
+             this.ldapSettings.OnLDAPRefreshState += OnLDAPRefreshState;
+         }
+
          #region Data Accessors
          public ErrorsContainer Error { get; private set; }
          void OnLDAPRefreshState(DVLdapStatus RefreshStatus, System.DateTime RefreshTime)
@@ -303,19 +310,19 @@ namespace Shared.Model
         {
             switch(status)
             {
-                case DVLdapStatus.DVLdapStatusDisabled:
+                case DVLdapStatus.DVLDAP_Disabled:
                     return LDAP_Status.Disabled;
-                case DVLdapStatus.DVLdapStatusSuccess:
+                case DVLdapStatus.DVLDAP_Success:
                     return LDAP_Status.Success;
-                case DVLdapStatus.DVLdapStatusInProgress:
+                case DVLdapStatus.DVLDAP_InProgress:
                     return LDAP_Status.InProgress;
-                case DVLdapStatus.DVLdapStatusCannotConnectToServer:
+                case DVLdapStatus.DVLDAP_CannotConnectToServer:
                     return LDAP_Status.CannotConnectToServer;
-                case DVLdapStatus.DVLdapStatusInvalidCredentials:
+                case DVLdapStatus.DVLDAP_InvalidCredentials:
                     return LDAP_Status.InvalidCredentials;
-                case DVLdapStatus.DVLdapStatusTimeout:
+                case DVLdapStatus.DVLDAP_Timeout:
                     return LDAP_Status.Timeout;
-                case DVLdapStatus.DVLdapStatusUnknownError:
+                case DVLdapStatus.DVLDAP_UnknownError:
                     return LDAP_Status.UnknownError;
                 default:
                     return LDAP_Status.UnknownError;
@@ -326,9 +333,9 @@ namespace Shared.Model
         {
             switch (type)
             {
-                case DVLdapAuthenticationType.DVLdapAuthenticationTypeBasic:
+                case DVLdapAuthenticationType.DVLdap_Auth_Basic:
                     return LDAP_AuthType.Basic;
-                case DVLdapAuthenticationType.DVLdapAuthenticationTypeNone:
+                case DVLdapAuthenticationType.DVLdap_Auth_None:
                 default:
                     return LDAP_AuthType.None;
             }
@@ -339,10 +346,10 @@ namespace Shared.Model
             switch (type)
             {
                 case LDAP_AuthType.Basic:
-                    return DVLdapAuthenticationType.DVLdapAuthenticationTypeBasic;
+                    return DVLdapAuthenticationType.DVLdap_Auth_Basic;
                 case LDAP_AuthType.None:
                 default:
-                    return DVLdapAuthenticationType.DVLdapAuthenticationTypeNone;
+                    return DVLdapAuthenticationType.DVLdap_Auth_None;
             }
         }
 
@@ -350,9 +357,9 @@ namespace Shared.Model
         {
             switch (type)
             {
-                case DVLdapDirectoryType.DVLdapDirectoryTypeH350EndpointDirectory:
+                case DVLdapDirectoryType.DVLdap_H350EndpointDirectory:
                     return LDAP_DirectoryType.H350EndpointDirectory;
-                case DVLdapDirectoryType.DVLdapDirectoryType350UserDirecory:
+                case DVLdapDirectoryType.DVLdap_H350UserDirectory:
                 default:
                     return LDAP_DirectoryType.H350UserDirectory;
             }
@@ -363,10 +370,10 @@ namespace Shared.Model
             switch (type)
             {
                 case LDAP_DirectoryType.H350EndpointDirectory:
-                    return DVLdapDirectoryType.DVLdapDirectoryTypeH350EndpointDirectory;
+                    return DVLdapDirectoryType.DVLdap_H350EndpointDirectory;
                 case LDAP_DirectoryType.H350UserDirectory:
                 default:
-                    return DVLdapDirectoryType.DVLdapDirectoryType350UserDirecory;
+                    return DVLdapDirectoryType.DVLdap_H350UserDirectory;
             }
         }
         #endregion 

@@ -6,7 +6,6 @@ using Shared.Extension;
 using System.Threading;
 using Shared.Events;
 using Shared.Logger;
-using Shared.Model.WebService;
 using Shared.Model;
 using Shared.Model.Common;
 

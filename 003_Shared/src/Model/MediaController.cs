@@ -8,7 +8,6 @@ using Shared.Model.Common;
 using System.Windows;
 using Shared.Extension;
 using System.Windows.Forms;
-using Shared.DependenceGC;
 using Shared.Events;
 using System.Threading;
 
@@ -80,6 +79,21 @@ namespace Shared.Model
             set;
         }
 
+        /// <summary>
+        /// Receives all prioritized lists from endpoint (it can take a while), then marks them as ready
+        /// </summary>
+        private void DoUpdatePrioritizedLists()
+        {
+            logger.info("DoUpdatePrioritizedLists starts.");
+            IsPrioritizedListsReady = false;
+            ResetOldPreferences();
+            logger.debug("Prioritized devices: video in={0}, audio in={1}, audio out={2}, ringing={3}",
+                PreferredVideoInList.Count, PreferredAudioInList.Count, PreferredAudioOutList.Count, PreferredListRingingDevices.Count);
+            IsPrioritizedListsReady = true;
+            OnPrioritizedListStateChanged.fire(this, IsPrioritizedListsReady);
+            logger.info("DoUpdatePrioritizedLists ends.");
+        }
+
         private void ResetOldPreferences()
         {
             try
@@ -118,6 +132,24 @@ namespace Shared.Model
                 && PrioritizedListUpdater.IsBusy) {
                 PrioritizedListUpdater.CancelAsync();
             }
+        }
+
+        private void AddEvents()
+        {
+            meEndpoint.OnDeviceAvailabilityChanged += meEndpoint_OnDeviceAvailabilityChanged;
+            meEndpoint.OnDeviceSelectionChanged += meEndpoint_OnDeviceSelectionChanged;
+            meEndpoint.OnAudioOutputVolumeChanged += meEndpoint_OnAudioOutputVolumeChanged;
+            meEndpoint.OnRingingVolumeChanged += meEndpoint_OnRingingVolumeChanged;
+            meEndpoint.OnAudioInputVolumeChanged += meEndpoint_OnAudioInputVolumeChanged;
+        }
+
+        internal void RemoveEvents()
+        {
+            meEndpoint.OnDeviceAvailabilityChanged -= meEndpoint_OnDeviceAvailabilityChanged;
+            meEndpoint.OnDeviceSelectionChanged -= meEndpoint_OnDeviceSelectionChanged;
+            meEndpoint.OnAudioOutputVolumeChanged -= meEndpoint_OnAudioOutputVolumeChanged;
+            meEndpoint.OnRingingVolumeChanged -= meEndpoint_OnRingingVolumeChanged;
+            meEndpoint.OnAudioInputVolumeChanged -= meEndpoint_OnAudioInputVolumeChanged;
         }
 
         private void meEndpoint_OnDeviceAvailabilityChanged()
@@ -261,19 +293,19 @@ namespace Shared.Model
         /// Returns list of all audio input devices
         /// </summary>
         public List<DeviceItem> AudioInList {
-            get { return GetDeviceItems(DVDeviceType.DVAudioInput); }
+            get { return GetDeviceItems(DVDeviceType.DVDT_AudioCapture); }
         }
         public List<DeviceItem> PreferredAudioInList {
-            get { return GetPrioritizedDeviceItems(DVDeviceType.DVAudioInput); }
+            get { return GetPrioritizedDeviceItems(DVDeviceType.DVDT_AudioCapture); }
         }
         public DeviceItem ActiveAudioIn
         {
-            get { return GetActiveDevice(DVDeviceType.DVAudioInput); }
+            get { return GetActiveDevice(DVDeviceType.DVDT_AudioCapture); }
         }
         public DeviceItem PreferredAudioIn
         {
-            get { return GetPreferredDevice(DVDeviceType.DVAudioInput); }
-            set { SetPreferredDevice(DVDeviceType.DVAudioInput, value); }
+            get { return GetPreferredDevice(DVDeviceType.DVDT_AudioCapture); }
+            set { SetPreferredDevice(DVDeviceType.DVDT_AudioCapture, value); }
         }
         #endregion
 
@@ -282,19 +314,19 @@ namespace Shared.Model
         /// Returns list of all audio output devices
         /// </summary>
         public List<DeviceItem> AudioOutList {
-            get { return GetDeviceItems(DVDeviceType.DVAudioOutput); }
+            get { return GetDeviceItems(DVDeviceType.DVDT_AudioRender); }
         }
         public List<DeviceItem> PreferredAudioOutList {
-            get { return GetPrioritizedDeviceItems(DVDeviceType.DVAudioOutput); }
+            get { return GetPrioritizedDeviceItems(DVDeviceType.DVDT_AudioRender); }
         }
         public DeviceItem ActiveAudioOut
         {
-            get { return GetActiveDevice(DVDeviceType.DVAudioOutput); }
+            get { return GetActiveDevice(DVDeviceType.DVDT_AudioRender); }
         }
         public DeviceItem PreferredAudioOut
         {
-            get { return GetPreferredDevice(DVDeviceType.DVAudioOutput); }
-            set { SetPreferredDevice(DVDeviceType.DVAudioOutput, value); }
+            get { return GetPreferredDevice(DVDeviceType.DVDT_AudioRender); }
+            set { SetPreferredDevice(DVDeviceType.DVDT_AudioRender, value); }
         }
         #endregion
 
@@ -304,23 +336,23 @@ namespace Shared.Model
         /// </summary>
         public List<DeviceItem> ListRingingDevices
         {
-            get { return GetDeviceItems(DVDeviceType.DVAudioRingingDevice); }
+            get { return GetDeviceItems(DVDeviceType.DVDT_RingingDevice); }
         }
 
         public List<DeviceItem> PreferredListRingingDevices
         {
-            get { return GetPrioritizedDeviceItems(DVDeviceType.DVAudioRingingDevice); }
+            get { return GetPrioritizedDeviceItems(DVDeviceType.DVDT_RingingDevice); }
         }
 
         public DeviceItem ActiveRingingDevice
         {
-            get { return GetActiveDevice(DVDeviceType.DVAudioRingingDevice); }
+            get { return GetActiveDevice(DVDeviceType.DVDT_RingingDevice); }
         }
 
         public DeviceItem PreferredRingingDevice
         {
-            get { return GetPreferredDevice(DVDeviceType.DVAudioRingingDevice); }
-            set { SetPreferredDevice(DVDeviceType.DVAudioRingingDevice, value); }
+            get { return GetPreferredDevice(DVDeviceType.DVDT_RingingDevice); }
+            set { SetPreferredDevice(DVDeviceType.DVDT_RingingDevice, value); }
         }
 
         public String RingtoneFile
@@ -376,7 +408,7 @@ namespace Shared.Model
                 catch (Exception ex)
                 {
                     logger.error(ex);
-                    return DVNewDevicePriorityPolicy.DVDoNotChange;
+                    return DVNewDevicePriorityPolicy.DVNDPP_LeaveUnassigned;
                 }
 
             }
@@ -497,19 +529,19 @@ namespace Shared.Model
 
         #region Camera
         public List<DeviceItem> VideoInList {
-            get { return GetDeviceItems(DVDeviceType.DVVideoInput); }
+            get { return GetDeviceItems(DVDeviceType.DVDT_VideoCapture); }
         }
         public List<DeviceItem> PreferredVideoInList {
-            get { return GetPrioritizedDeviceItems(DVDeviceType.DVVideoInput); }
+            get { return GetPrioritizedDeviceItems(DVDeviceType.DVDT_VideoCapture); }
         }
         public DeviceItem ActiveVideoIn
         {
-            get { return GetActiveDevice(DVDeviceType.DVVideoInput); }
+            get { return GetActiveDevice(DVDeviceType.DVDT_VideoCapture); }
         }
         public DeviceItem PreferredVideoIn
         {
-            get { return GetPreferredDevice(DVDeviceType.DVVideoInput); }
-            set { SetPreferredDevice(DVDeviceType.DVVideoInput, value); }
+            get { return GetPreferredDevice(DVDeviceType.DVDT_VideoCapture); }
+            set { SetPreferredDevice(DVDeviceType.DVDT_VideoCapture, value); }
         }
         #endregion
 
@@ -981,15 +1013,15 @@ namespace Shared.Model
             {
                 switch (type)
                 {
-                    case DVDeviceType.DVAudioInput:
+                    case DVDeviceType.DVDT_AudioCapture:
                         return mediaControls.AvailableAudioInputDevices.toDeviceItems();
-                    case DVDeviceType.DVAudioOutput:
+                    case DVDeviceType.DVDT_AudioRender:
                         return mediaControls.AvailableAudioOutputDevices.toDeviceItems();
-                    case DVDeviceType.DVVideoInput:
+                    case DVDeviceType.DVDT_VideoCapture:
                         return mediaControls.AvailableVideoInputDevices.toDeviceItems();
-                    case DVDeviceType.DVAudioRingingDevice:
+                    case DVDeviceType.DVDT_RingingDevice:
                         return mediaControls.AvailableAudioRingingDevices.toDeviceItems();
-                    case DVDeviceType.DVDevice_Unknown:
+                    case DVDeviceType.DVDT_Unknown:
                         return new List<DeviceItem>();
                     default:
                         break;
@@ -1009,15 +1041,15 @@ namespace Shared.Model
             {
                 switch (type)
                 {
-                    case DVDeviceType.DVAudioInput:
+                    case DVDeviceType.DVDT_AudioCapture:
                         return mediaControls.PrioritizedAudioInputDevices.toDeviceItems();
-                    case DVDeviceType.DVAudioOutput:
+                    case DVDeviceType.DVDT_AudioRender:
                         return mediaControls.PrioritizedAudioOutputDevices.toDeviceItems();
-                    case DVDeviceType.DVVideoInput:
+                    case DVDeviceType.DVDT_VideoCapture:
                         return mediaControls.PrioritizedVideoInputDevices.toDeviceItems();
-                    case DVDeviceType.DVAudioRingingDevice:
+                    case DVDeviceType.DVDT_RingingDevice:
                         return mediaControls.PrioritizedAudioRingingDevices.toDeviceItems();
-                    case DVDeviceType.DVDevice_Unknown:
+                    case DVDeviceType.DVDT_Unknown:
                         return new List<DeviceItem>();
                     default:
                         break;
@@ -1038,16 +1070,16 @@ namespace Shared.Model
             {
                 switch (type)
                 {
-                    case DVDeviceType.DVAudioInput:
+                    case DVDeviceType.DVDT_AudioCapture:
                         iDevice = mediaControls.ActiveAudioInput;
                         break;
-                    case DVDeviceType.DVAudioOutput:
+                    case DVDeviceType.DVDT_AudioRender:
                         iDevice = mediaControls.ActiveAudioOutput;
                         break;
-                    case DVDeviceType.DVAudioRingingDevice:
+                    case DVDeviceType.DVDT_RingingDevice:
                         iDevice = mediaControls.ActiveRingingDevice;        
                         break;
-                    case DVDeviceType.DVVideoInput:
+                    case DVDeviceType.DVDT_VideoCapture:
                         iDevice = mediaControls.ActiveVideoInput;
                         break;
                 }
@@ -1070,16 +1102,16 @@ namespace Shared.Model
             {
                 switch (type)
                 {
-                    case DVDeviceType.DVAudioInput:
+                    case DVDeviceType.DVDT_AudioCapture:
                         iDevice = mediaControls.PreferredAudioInput;
                         break;
-                    case DVDeviceType.DVAudioOutput:
+                    case DVDeviceType.DVDT_AudioRender:
                         iDevice = mediaControls.PreferredAudioOutput;
                         break;
-                    case DVDeviceType.DVAudioRingingDevice:
+                    case DVDeviceType.DVDT_RingingDevice:
                         iDevice = mediaControls.PreferredRingingDevice;
                         break;
-                    case DVDeviceType.DVVideoInput:
+                    case DVDeviceType.DVDT_VideoCapture:
                         iDevice = mediaControls.PreferredVideoInput;
                         break;
                 }
@@ -1111,11 +1143,11 @@ namespace Shared.Model
         {
             switch (mode)
             {
-                case DVVideoRenderingMode.DVEVR:
+                case DVVideoRenderingMode.DVRM_PreferEVR:
                     return RenderingMode.EVR;
-                case DVVideoRenderingMode.DVVMR7:
+                case DVVideoRenderingMode.DVRM_PreferVMR7:
                     return RenderingMode.VMR7;
-                case DVVideoRenderingMode.DVVMR9:
+                case DVVideoRenderingMode.DVRM_PreferVMR9:
                     return RenderingMode.VMR9;
                 default:
                     return RenderingMode.VMR9;
@@ -1128,13 +1160,13 @@ namespace Shared.Model
             switch (mode)
             {
                 case RenderingMode.EVR:
-                    return DVVideoRenderingMode.DVEVR;
+                    return DVVideoRenderingMode.DVRM_PreferEVR;
                 case RenderingMode.VMR7:
-                    return DVVideoRenderingMode.DVVMR7;
+                    return DVVideoRenderingMode.DVRM_PreferVMR7;
                 case RenderingMode.VMR9:
-                    return DVVideoRenderingMode.DVVMR9;
+                    return DVVideoRenderingMode.DVRM_PreferVMR9;
                 default:
-                    return DVVideoRenderingMode.DVVMR9;
+                    return DVVideoRenderingMode.DVRM_PreferVMR9;
             }
         }
 

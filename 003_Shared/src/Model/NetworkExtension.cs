@@ -9,9 +9,9 @@ namespace Shared.Model
 
             switch (state)
             {
-                case DVNetworkingState.DV_NS_ACTIVE:
+                case DVNetworkingState.NetworkActive:
                     return NetworkingState.NetworkActive;
-                case DVNetworkingState.DV_NS_DOWN:
+                case DVNetworkingState.NetworkDown:
                     return NetworkingState.NetworkDown;
                 default:
                     return NetworkingState.NetworkDown;
@@ -22,35 +22,35 @@ namespace Shared.Model
         {
             switch (state)
             {
-                case DVNetworkingReasonCode.DV_NRC_SUCCESS:
+                case DVNetworkingReasonCode.DVN_Success:
                     return NetworkingReasonCode.Success;
-                case DVNetworkingReasonCode.DV_NRC_RESET:
+                case DVNetworkingReasonCode.DVN_Reset:
                     return NetworkingReasonCode.Reset;
-                case DVNetworkingReasonCode.DV_NRC_LOAD_SETTINGS_FAILED:
+                case DVNetworkingReasonCode.DVN_LoadSettingsFailed:
                     return NetworkingReasonCode.LoadSettingsFailed;
-                case DVNetworkingReasonCode.DV_NRC_NO_NETWORK_CONNECTIONS:
+                case DVNetworkingReasonCode.DVN_NoNetworkConnections:
                     return NetworkingReasonCode.NoNetworkConnections;
-                case DVNetworkingReasonCode.DV_NRC_PREFERRED_INTERFACE_NOTAVAILABLE:
+                case DVNetworkingReasonCode.DVN_PreferredInterfaceNotAvailable:
                     return NetworkingReasonCode.PreferredInterfaceNotAvailable;
-                case DVNetworkingReasonCode.DV_NRC_SIP_PORTS_NOTAVAILABLE:
+                case DVNetworkingReasonCode.DVN_SIPPortNotAvailable:
                     return NetworkingReasonCode.SIPPortNotAvailable;
-                case DVNetworkingReasonCode.DV_NRC_SECURE_SIP_PORTS_NOTAVAILABLE:
+                case DVNetworkingReasonCode.DVN_SecureSIPPortNotAvailable:
                     return NetworkingReasonCode.SecureSIPPortNotAvailable;
-                case DVNetworkingReasonCode.DV_NRC_SIP_INIT_ERROR:
+                case DVNetworkingReasonCode.DVN_SIPInitializeError:
                     return NetworkingReasonCode.SIPInitializeError;
-                case DVNetworkingReasonCode.DV_NRC_RTP_PORTS_NOTAVAILABLE:
+                case DVNetworkingReasonCode.DVN_RTPPortsNotAvailable:
                     return NetworkingReasonCode.RTPPortsNotAvailable;
-                case DVNetworkingReasonCode.DV_NRC_RTP_INIT_ERROR:
+                case DVNetworkingReasonCode.DVN_RTPInitializeError:
                     return NetworkingReasonCode.RTPInitializeError;
-                case DVNetworkingReasonCode.DV_NRC_INIT_PENDING:
+                case DVNetworkingReasonCode.DVN_InitializationPending:
                     return NetworkingReasonCode.InitializationPending;
-                case DVNetworkingReasonCode.DV_NRC_RMEP_VERSION_MISMATCH:
+                case DVNetworkingReasonCode.DVN_RmepVersionMismatch:
                     return NetworkingReasonCode.RmepVersionMismatch;
-                case DVNetworkingReasonCode.DV_NRC_RMEP_DISCONNECTED:
+                case DVNetworkingReasonCode.DVN_RmepDisconnected:
                     return NetworkingReasonCode.RmepDisconnected;
-                case DVNetworkingReasonCode.DV_NRC_RMEP_MORETHANONESESSION:
+                case DVNetworkingReasonCode.DVN_RmepMoreThanOneSession:
                     return NetworkingReasonCode.RmepMoreThanOneSession;
-                case DVNetworkingReasonCode.DV_NRC_MEHOST_NOTFOUND:
+                case DVNetworkingReasonCode.DVN_MEHostNotFound:
                     return NetworkingReasonCode.MEHostNotFound;
                 default:
                     return NetworkingReasonCode.Reset;
@@ -61,15 +61,15 @@ namespace Shared.Model
         {
             switch (code)
             {
-                case DVNewCallAllowedReasonCode.DV_NCARC_FIREWTRANS_NOTCONNECTED:
+                case DVNewCallAllowedReasonCode.DVNCA_FirewallTraversalNotConnected:
                     return NewCallAllowedReasonCode.FirewallTraversalNotConnected;
-                case DVNewCallAllowedReasonCode.DV_NCARC_NETWORK_DOWN:
+                case DVNewCallAllowedReasonCode.DVNCA_NetworkDown:
                     return NewCallAllowedReasonCode.NetworkDown;
-                case DVNewCallAllowedReasonCode.DV_NCARC_SIP_NOTREGISTERED:
+                case DVNewCallAllowedReasonCode.DVNCA_SIPRegistration_NotRegistered:
                     return NewCallAllowedReasonCode.SIPRegistration_NotRegistered;
-                case DVNewCallAllowedReasonCode.DV_NCARC_SECURE_CONNECTION_IS_NOT_ALLOWED:
+                case DVNewCallAllowedReasonCode.DVNCA_SecureConnectionIsNotAllowed:
                     return NewCallAllowedReasonCode.SecureConnectionIsNotAllowed;
-                case DVNewCallAllowedReasonCode.DV_NCARC_SUCCESS:
+                case DVNewCallAllowedReasonCode.DVNCA_Success:
                     return NewCallAllowedReasonCode.Success;
                 default:
                     return NewCallAllowedReasonCode.Success;
@@ -81,17 +81,17 @@ namespace Shared.Model
         {
             switch (code)
             {
-                case DVNewConferenceAllowedReasonCode.DV_NC_SUCCESS:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_Success:
                     return NewConferenceAllowedReasonCode.Success;
-                case DVNewConferenceAllowedReasonCode.DV_NC_SIP_NOTREGISTERED:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_SIPNotRegistered:
                     return NewConferenceAllowedReasonCode.SipNotRegistered;
-                case DVNewConferenceAllowedReasonCode.DV_NC_FIREWTRANS_NOTCONNECTED:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_FirewallTraversalNotConnected:
                     return NewConferenceAllowedReasonCode.FirewallTraversalNotConnected;
-                case DVNewConferenceAllowedReasonCode.DV_NC_CONF_SERVICE_DATA_PENDING:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_ConferenceServiceDataPending:
                     return NewConferenceAllowedReasonCode.ConferenceServiceDataPending;
-                case DVNewConferenceAllowedReasonCode.DV_NC_OP_CONF_NSDATA_FAILED:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_ObtainingConferenceProvisioningDataFailed:
                     return NewConferenceAllowedReasonCode.ObtainingConferenceProvisioningDataFailed;
-                case DVNewConferenceAllowedReasonCode.DV_NC_NETWORK_DOWN:
+                case DVNewConferenceAllowedReasonCode.DVNCARC_NetworkDown:
                     return NewConferenceAllowedReasonCode.NetworkDown;
                 default:
                     return NewConferenceAllowedReasonCode.Unknown;

@@ -545,9 +545,9 @@ namespace Shared.Model
         private SIPCompatibilityMode getSIPCompatibilityMode(DVSIPCompatibilityMode mode) {
             switch(mode)
             {
-                case DVSIPCompatibilityMode.LyncServer:
+                case DVSIPCompatibilityMode.DVCM_LyncServer:
                     return SIPCompatibilityMode.LyncServer;
-                case DVSIPCompatibilityMode.Standard:
+                case DVSIPCompatibilityMode.DVCM_Standard:
                 default:
                     return SIPCompatibilityMode.Standard;
             }
@@ -558,10 +558,10 @@ namespace Shared.Model
             switch (mode)
             {
                 case SIPCompatibilityMode.LyncServer:
-                    return DVSIPCompatibilityMode.LyncServer;
+                    return DVSIPCompatibilityMode.DVCM_LyncServer;
                 case SIPCompatibilityMode.Standard:
                 default:
-                    return DVSIPCompatibilityMode.Standard;
+                    return DVSIPCompatibilityMode.DVCM_Standard;
             }
         }
     }

@@ -176,7 +176,7 @@ namespace Shared.Model
         {
             get
             {
-                return MediaEngineRemoteMode == MediaEngineLib.DVRemoteMode.DV_RM_HIGHPERFORMANCE_REMOTEDESKTOP;
+                return MediaEngineRemoteMode == MediaEngineLib.DVRemoteMode.DVRM_HPRGS;
             }
         }
 
@@ -184,7 +184,7 @@ namespace Shared.Model
         {
             get
             {
-                if (ServiceFactory.meEngine == null) return MediaEngineLib.DVRemoteMode.DV_RM_NONE;
+                if (ServiceFactory.meEngine == null) return MediaEngineLib.DVRemoteMode.DVRM_NONE;
                 return ServiceFactory.meEngine.RemoteMode;
             }
         }

@@ -62,6 +62,18 @@ namespace Shared.Model
 
         public CertificateProvider CertificateProvider { get; private set; }
 
+        private void AddEvents()
+        {
+            endpoint.OnSIPRegistrationState += OnSIPRegistrationState;
+            endpoint.OnNetworkingState += OnNetworkingState;
+        }
+
+        private void RemoveEvents()
+        {
+            endpoint.OnSIPRegistrationState -= OnSIPRegistrationState;
+            endpoint.OnNetworkingState -= OnNetworkingState;
+        }
+
         public string MsSecurityTokenServiceUri
         {
             get { return this.registration.MSSecurityTokenServiceURI; }
@@ -276,7 +288,7 @@ namespace Shared.Model
             {
                 try
                 {
-                    if (this.registration.State == DVSIPRegistrationState.DVSIPRegistrationStateRegistered)
+                    if (this.registration.State == DVSIPRegistrationState.DV_Registered)
                     {
                         MediaEngineLib.certificate cert = this.registration.ServerCertificate;
                         if (cert != null) return new Certificate(cert);
@@ -298,7 +310,7 @@ namespace Shared.Model
                     {
                         this.registration.Enable();
                     }
-                    else if (this.registration.State != DVSIPRegistrationState.DVSIPRegistrationStateDisabled)
+                    else if (this.registration.State != DVSIPRegistrationState.DV_RegistrationDisabled)
                     {
                         this.registration.Disable();
                     }
@@ -368,7 +380,7 @@ namespace Shared.Model
         {
             get
             {
-                DVSIPRegistrationReasonCode regReason = DVSIPRegistrationReasonCode.DVSIPRegistrationReasonNone;
+                DVSIPRegistrationReasonCode regReason = DVSIPRegistrationReasonCode.DVSR_UnknownReason;
                 try
                 {
                     regReason = this.registration.reasonCode;
@@ -392,7 +404,7 @@ namespace Shared.Model
         {
             get
             {
-                DVSIPRegistrationState regState = DVSIPRegistrationState.DVSIPRegistrationStateDisabled;
+                DVSIPRegistrationState regState = DVSIPRegistrationState.DV_RegistrationDisabled;
                 try
                 {
                     regState = this.registration.State;
@@ -426,13 +438,13 @@ namespace Shared.Model
         {
             get
             {
-                if (this.networking.SIPProxyMode == DVSIPProxyMode.DVSIPDisableProxy)
+                if (this.networking.SIPProxyMode == DVSIPProxyMode.DVSPM_NoProxy)
                 {
                     return SIPProxyMode.NoProxy;
                 }
                 else
                 {
-                    if (this.networking.SIPProxyMode == DVSIPProxyMode.DVSIPEnableProxy)
+                    if (this.networking.SIPProxyMode == DVSIPProxyMode.DVSPM_UseConfiguredProxy)
                     {
                         return SIPProxyMode.UseConfiguredProxy;
                     }
@@ -598,11 +610,11 @@ namespace Shared.Model
             }
         }
 
-        public void SetSIPProxy(SIPProxyMode proxyMode, string proxyWithPort, string altProxyWithPort, string user, string password, bool? savePassword)
+        public void SetSIPProxy(SIPProxyMode proxyMode, string proxyWithPort, string altProxyWithPort, string user = null, string password = null, bool? savePassword = null)
         {
             try
             {
-                DVSIPProxyMode proxy = ((proxyMode == SIPProxyMode.UseAutomaticProxy) ? DVSIPProxyMode.DVSIPAutomaticProxy : ((proxyMode == SIPProxyMode.UseConfiguredProxy) ? DVSIPProxyMode.DVSIPEnableProxy : DVSIPProxyMode.DVSIPDisableProxy));
+                DVSIPProxyMode proxy = ((proxyMode == SIPProxyMode.UseAutomaticProxy) ? DVSIPProxyMode.DVSPM_UseAutomaticProxy : ((proxyMode == SIPProxyMode.UseConfiguredProxy) ? DVSIPProxyMode.DVSPM_UseConfiguredProxy : DVSIPProxyMode.DVSPM_NoProxy));
 
                 this.networking.SetSIPProxy(proxy, proxyWithPort, altProxyWithPort, user, password, savePassword);
             }
@@ -750,13 +762,13 @@ namespace Shared.Model
         {
             switch (state)
             {
-                case DVSIPRegistrationState.DVSIPRegistrationStateDisabled:
+                case DVSIPRegistrationState.DV_RegistrationDisabled:
                     return SIPRegistrationState.Disabled;
-                case DVSIPRegistrationState.DVSIPRegistrationStateNotRegistered:
+                case DVSIPRegistrationState.DV_NotRegistered:
                     return SIPRegistrationState.NotRegistered;
-                case DVSIPRegistrationState.DVSIPRegistrationStateRegistering:
+                case DVSIPRegistrationState.DV_Registering:
                     return SIPRegistrationState.Registering;
-                case DVSIPRegistrationState.DVSIPRegistrationStateRegistered:
+                case DVSIPRegistrationState.DV_Registered:
                     return SIPRegistrationState.Registered;
                 default:
                     return SIPRegistrationState.Disabled;
@@ -767,13 +779,13 @@ namespace Shared.Model
         {
             switch (transport)
             {
-                case DVSIPTransport.DVSIPTransportBoth:
+                case DVSIPTransport.DVSIPT_Both:
                     return SIPTransport.Both;
-                case DVSIPTransport.DVSIPTransportTCP:
+                case DVSIPTransport.DVSIPT_TCP:
                     return SIPTransport.TCP;
-                case DVSIPTransport.DVSIPTransportUDP:
+                case DVSIPTransport.DVSIPT_UDP:
                     return SIPTransport.UDP;
-                case DVSIPTransport.DVSIPTransportNone:
+                case DVSIPTransport.DVSIPT_None:
                     return SIPTransport.None;
                 default:
                     return SIPTransport.None;
@@ -785,15 +797,15 @@ namespace Shared.Model
             switch (transport)
             {
                 case SIPTransport.Both:
-                    return DVSIPTransport.DVSIPTransportBoth;
+                    return DVSIPTransport.DVSIPT_Both;
                 case SIPTransport.TCP:
-                    return DVSIPTransport.DVSIPTransportTCP;
+                    return DVSIPTransport.DVSIPT_TCP;
                 case SIPTransport.UDP:
-                    return DVSIPTransport.DVSIPTransportUDP;
+                    return DVSIPTransport.DVSIPT_UDP;
                 case SIPTransport.None:
-                    return DVSIPTransport.DVSIPTransportNone;
+                    return DVSIPTransport.DVSIPT_None;
                 default:
-                    return DVSIPTransport.DVSIPTransportNone;
+                    return DVSIPTransport.DVSIPT_None;
             }
         }
 
@@ -801,51 +813,51 @@ namespace Shared.Model
         {
             switch (code)
             {
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonSuccess:
+                case DVSIPRegistrationReasonCode.DVSR_Success:
                     return SIPRegistrationReasonCode.Success;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonTimeout:
+                case DVSIPRegistrationReasonCode.DVSR_Timeout:
                     return SIPRegistrationReasonCode.Timeout;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReason423:
+                case DVSIPRegistrationReasonCode.DVSR_IntervalBrief:
                     return SIPRegistrationReasonCode.IntervalBrief;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReason407:
+                case DVSIPRegistrationReasonCode.DVSR_AuthenticationFailed:
                     return SIPRegistrationReasonCode.AuthenticationFailed;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReason403:
+                case DVSIPRegistrationReasonCode.DVSR_Forbidden:
                     return SIPRegistrationReasonCode.Forbidden;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReason404:
+                case DVSIPRegistrationReasonCode.DVSR_InvalidAOR:
                     return SIPRegistrationReasonCode.InvalidAOR;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReason400:
+                case DVSIPRegistrationReasonCode.DVSR_InvalidRequest:
                     return SIPRegistrationReasonCode.InvalidRequest;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonServerError:
+                case DVSIPRegistrationReasonCode.DVSR_ServerError:
                     return SIPRegistrationReasonCode.ServerError;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonShortExpireTime:
+                case DVSIPRegistrationReasonCode.DVSR_ShortExpireTimeResponse:
                     return SIPRegistrationReasonCode.ShortExpireTimeResponse;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonInvalidResponse:
+                case DVSIPRegistrationReasonCode.DVSR_InvalidServerResponse:
                     return SIPRegistrationReasonCode.InvalidServerResponse;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonAORNotDefined:
+                case DVSIPRegistrationReasonCode.DVSR_AORNotDefined:
                     return SIPRegistrationReasonCode.AORNotDefined;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonNetworkDown:
+                case DVSIPRegistrationReasonCode.DVSR_NetworkDown:
                     return SIPRegistrationReasonCode.NetworkDown;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonFirewallTraversalDown:
+                case DVSIPRegistrationReasonCode.DVSR_FirewallTraversalDown:
                     return SIPRegistrationReasonCode.FirewallTraversalDown;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonUnknownHost:
+                case DVSIPRegistrationReasonCode.DVSR_DnsLookupFailure:
                     return SIPRegistrationReasonCode.HostnameNotFound;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonNone:
+                case DVSIPRegistrationReasonCode.DVSR_UnknownReason:
                     return SIPRegistrationReasonCode.UnknownReason;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonNotSupp:
+                case DVSIPRegistrationReasonCode.DVSR_UnsupportedURIScheme:
                     return SIPRegistrationReasonCode.UnsupportedURIScheme;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonSecureConnectionIsNotAllowed:
+                case DVSIPRegistrationReasonCode.DVSR_SecureConnectionIsNotAllowed:
                     return SIPRegistrationReasonCode.SecureConnectionIsNotAllowed;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonProxyConnectionIsNotSecure:
+                case DVSIPRegistrationReasonCode.DVSR_ProxyConnectionIsNotSecure:
                     return SIPRegistrationReasonCode.ProxyConnectionIsNotSecure;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonSecureConnectionDisabled:
+                case DVSIPRegistrationReasonCode.DVSR_SecureConnectionDisabled:
                     return SIPRegistrationReasonCode.SecureConnectionDisabled;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonInvalidTransportType:
+                case DVSIPRegistrationReasonCode.DVSR_InvalidTransportType:
                     return SIPRegistrationReasonCode.InvalidTransportType;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonServiceUnavailable:
+                case DVSIPRegistrationReasonCode.DVSR_ServiceUnavailable:
                     return SIPRegistrationReasonCode.ServiceUnavailable;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonNetworkReset:
+                case DVSIPRegistrationReasonCode.DVSR_NetworkReset:
                     return SIPRegistrationReasonCode.NetworkReset;
-                case DVSIPRegistrationReasonCode.DVSIPRegistrationReasonAuthenticating:
+                case DVSIPRegistrationReasonCode.DVSR_Authenticating:
                     return SIPRegistrationReasonCode.Authenticating;
                 default:
                     return SIPRegistrationReasonCode.UnknownReason;
@@ -857,11 +869,11 @@ namespace Shared.Model
             switch (code)
             {
                 case SipTLSTransportMode.TLSv10:
-                    return DVSIPSecureTransport.DVSIPSecureTransportTLSv10;
+                    return DVSIPSecureTransport.DVSIPST_TLSv10;
                 case SipTLSTransportMode.SSLv23:
-                    return DVSIPSecureTransport.DVSIPSecureTransportSSLv23;
+                    return DVSIPSecureTransport.DVSIPST_SSLv23;
                 default:
-                    return DVSIPSecureTransport.DVSIPSecureTransportNone;
+                    return DVSIPSecureTransport.DVSIPST_Disabled;
             }
         }
 
@@ -869,9 +881,9 @@ namespace Shared.Model
         {
             switch(code)
             {
-                case DVSIPSecureTransport.DVSIPSecureTransportTLSv10:
+                case DVSIPSecureTransport.DVSIPST_TLSv10:
                     return SipTLSTransportMode.TLSv10;
-                case DVSIPSecureTransport.DVSIPSecureTransportSSLv23:
+                case DVSIPSecureTransport.DVSIPST_SSLv23:
                     return SipTLSTransportMode.SSLv23;
                 default:
                     return SipTLSTransportMode.None;

@@ -23,6 +23,11 @@ namespace Shared.Model
         internal static MediaEngineLib.IMediaEngine meEngine = null;
 
         /// <summary>
+        /// Creates the Media Engine instance (the COM class unless replaced, e.g. by tests)
+        /// </summary>
+        internal static Func<MediaEngineLib.IMediaEngine> MediaEngineFactory = () => new MediaEngineLib.MediaEngineClass();
+
+        /// <summary>
         /// Raw reference to Endpoint instance
         /// </summary>
         internal static MediaEngineLib.Endpoint meEndpoit = null;
@@ -173,7 +178,7 @@ namespace Shared.Model
 
             try
             {
-                meEngine = new MediaEngineLib.MediaEngineClass();
+                meEngine = MediaEngineFactory();
             }
             catch (System.Exception e)
             {
@@ -405,7 +410,8 @@ namespace Shared.Model
                     if (meEngine != null)
                     {
                         meEngine.Terminate();
-                        refCount = System.Runtime.InteropServices.Marshal.ReleaseComObject(meEngine);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(meEngine))
+                            refCount = System.Runtime.InteropServices.Marshal.ReleaseComObject(meEngine);
                     }
 
                     logger.debug("MediaEngine COM reference count ={0}", refCount);

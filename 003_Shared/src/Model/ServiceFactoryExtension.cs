@@ -9,10 +9,10 @@ namespace Shared.Model
         {
             switch (engineMode)
             {
-                case EngineMode.FullLocalModeOnly: return MediaEngineMode.DV_MEM_FULL_LOCAL_ONLY;
-                case EngineMode.ConstrainedLocalModeOnly: return MediaEngineMode.DV_MEM_CONSTRAINED_LOCAL_ONLY;
-                case EngineMode.AutomaticRemoteMode: return MediaEngineMode.DV_MEM_AUTOMATIC_REMOTE;
-                default: return MediaEngineMode.DV_MEM_AUTOMATIC_REMOTE;
+                case EngineMode.FullLocalModeOnly: return MediaEngineMode.ME_FullLocalModeOnly;
+                case EngineMode.ConstrainedLocalModeOnly: return MediaEngineMode.ME_ConstrainedLocalModeOnly;
+                case EngineMode.AutomaticRemoteMode: return MediaEngineMode.ME_AutomaticRemoteMode;
+                default: return MediaEngineMode.ME_AutomaticRemoteMode;
             }
         }
     }

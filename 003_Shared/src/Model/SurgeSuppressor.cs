@@ -8,14 +8,13 @@ namespace Shared.Model
         private T newValue;
         private T oldValue;
         private DateTime lastUpdateTime = DateTime.MaxValue;
-        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 1000, Enabled = true };
+        private readonly System.Threading.Timer timer;
         private readonly CustomEvent<T, T> updateEvent;
 
         public SurgeSuppressor(CustomEvent<T, T> updateEvent)
         {
             this.updateEvent = updateEvent;
-            timer.Tick += timer_Tick;
-            timer.Start();
+            timer = new System.Threading.Timer(state => timer_Tick(this, EventArgs.Empty), null, 1000, 1000);
         }
 
         public T Value

@@ -18,7 +18,7 @@ namespace Shared.Utils
         private const String SlideShowBeginEventName = "SlideShowBegin";
         private const String SlideShowEndEventName = "SlideShowEnd";
 
-        private Logger logger = new Logger(typeof(PowerPointApplication));
+        private Logger.Logger logger = new Logger.Logger(typeof(PowerPointApplication));
 
         private Boolean IsInitialized;
 
@@ -90,7 +90,7 @@ namespace Shared.Utils
             try
             {
                 ObjDriver driver = new ObjDriver(slideShowWindow);
-                IntPtr windowHandle = ObjDriverExtension.GetHWND(driver, "SlideShowWindow");
+                IntPtr windowHandle = (IntPtr)ObjDriverExtension.GetHWND(driver, "SlideShowWindow");
                 Object o = driver.GetProperty("Presentation");
                 this.OnSlideShowBegin(this, new SlideShowEventArgs
                 {
@@ -121,7 +121,7 @@ namespace Shared.Utils
 
                     if (o == presentationObj)
                     {
-                        IntPtr windowHandle = ObjDriverExtension.GetHWND(window, "DocumentWindow");
+                        IntPtr windowHandle = (IntPtr)ObjDriverExtension.GetHWND(window, "DocumentWindow");
                         this.OnSlideShowEnd(this, new SlideShowEventArgs
                         {
                             Presentation = presentationObj,

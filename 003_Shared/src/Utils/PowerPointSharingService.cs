@@ -7,7 +7,7 @@ namespace Shared.Utils
 {
     class PowerPointSharingService
     {
-        private Logger logger = new Logger(typeof(PowerPointSharingService));
+        private Logger.Logger logger = new Logger.Logger(typeof(PowerPointSharingService));
 
         private PowerPointApplication PowerPoint;
 

@@ -16,13 +16,13 @@ namespace Shared.Model.Common
 
       switch (info.Type)
       {
-        case DVCallType.Inbound:
+        case DVCallType.DVCT_Inbound:
           type = Session2.CallType.Inbound;
           break;
-        case DVCallType.Outbound:
+        case DVCallType.DVCT_Outbound:
           type = Session2.CallType.Outbound;
           break;
-        case DVCallType.Missed:
+        case DVCallType.DVCT_Missed:
           type = Session2.CallType.Missed;
           break;
       }

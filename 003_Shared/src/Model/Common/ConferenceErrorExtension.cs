@@ -31,7 +31,7 @@ namespace Shared.Model.Common
                 case ConferenceEngine.ConferenceEngineError.CEE_SIP_TRANSPORT_FAILURE:       return ConferenceEngineError.CEE_SIP_TRANSPORT_FAILURE;
                 case ConferenceEngine.ConferenceEngineError.CEE_LISTENER_ALREADY_EXISTS:     return ConferenceEngineError.CEE_LISTENER_ALREADY_EXISTS;
                 case ConferenceEngine.ConferenceEngineError.CEE_INCONSISTENT_CONFERENCE_STATE: return ConferenceEngineError.CEE_INCONSISTENT_CONFERENCE_STATE;
-                case ConferenceEngine.ConferenceEngineError.CEE_ALREADY_INVITED:             return ConferenceEngineError.CEE_ALREADY_INVITED;
+                case ConferenceEngine.ConferenceEngineError.CEE_CALL_TO_SELF:                return ConferenceEngineError.CEE_ALREADY_INVITED;
             }
 
             return ConferenceEngineError.CEE_UNKNOWN_ERROR;
@@ -42,78 +42,78 @@ namespace Shared.Model.Common
             var status = code;
             switch (status)
             {
-                case DVConferenceConnectionReasonCode.DVCCRC_SUCCESS:
-                case DVConferenceConnectionReasonCode.DVCCRC_EXISTING_PARTICIPANT:
+                case DVConferenceConnectionReasonCode.DVCCRC_Success:
+                case DVConferenceConnectionReasonCode.DVCCRC_ExistingParticipant:
                     return ConferenceEngineError.CEE_OK;
-                case DVConferenceConnectionReasonCode.DVCCRC_INTERNAL_ERROR:
-                case DVConferenceConnectionReasonCode.DVCCRC_CONTENT_NEGOTIATION_FAILED:
-                case DVConferenceConnectionReasonCode.DVCCRC_ADDRESS_NOT_FOUND:
-                case DVConferenceConnectionReasonCode.DVCCRC_ADDRESS_INCOMPLETE:
-                case DVConferenceConnectionReasonCode.DVCCRC_FILTERED:
-                case DVConferenceConnectionReasonCode.DVCCRC_ADDRESS_NOT_ALLOWED:
-                case DVConferenceConnectionReasonCode.DVCCRC_UNAVAILABLE:
-                case DVConferenceConnectionReasonCode.DVCCRC_UNACCEPTABLE:
-                case DVConferenceConnectionReasonCode.DVCCRC_UNRESOLVABLE:
-                case DVConferenceConnectionReasonCode.DVCCRC_TIMEOUT:
-                case DVConferenceConnectionReasonCode.DVCCRC_REDIRECTION_FAILED:
-                case DVConferenceConnectionReasonCode.DVCCRC_FORWARDING_FAILED:
-                case DVConferenceConnectionReasonCode.DVCCRC_PARTIAL_FAILURE:
-                case DVConferenceConnectionReasonCode.DVCCRC_CONFERENCE_CALL_CAPACITY_EXCEEDED:
-                case DVConferenceConnectionReasonCode.DVCCRC_CONFERENCE_PARTICIPANT_CAPACITY_EXCEEDED:
-                case DVConferenceConnectionReasonCode.DVCCRC_RESOURCES_UNAVAILABLE:
-                case DVConferenceConnectionReasonCode.DVCCRC_CALL_PARTY_NOT_FOUND:
-                case DVConferenceConnectionReasonCode.DVCCRC_CALL_PARTY_EXISTS:
-                case DVConferenceConnectionReasonCode.DVCCRC_MISSING_PRIMARY_CALL_LEG:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_INPUT:
-                case DVConferenceConnectionReasonCode.DVCCRC_PEER_INTERWORKING_ERROR:
-                case DVConferenceConnectionReasonCode.DVCCRC_OTHER_ERROR:
-                case DVConferenceConnectionReasonCode.DVCCRC_NOT_IMPLEMENTED_YET:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_CONFERENCE_ID:
-                case DVConferenceConnectionReasonCode.DVCCRC_WRONG_STATE:
-                case DVConferenceConnectionReasonCode.DVCCRC_DESTINATION_NOT_OBTAINABLE:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_ADDRESS:
-                case DVConferenceConnectionReasonCode.DVCCRC_INCOMPATIBLE_ADDRESS:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVITATION_CANCELLED:
+                case DVConferenceConnectionReasonCode.DVCCRC_Err:
+                case DVConferenceConnectionReasonCode.DVCCRC_ContentNegotiationFailed:
+                case DVConferenceConnectionReasonCode.DVCCRC_AddressNotFound:
+                case DVConferenceConnectionReasonCode.DVCCRC_AddressIncomplete:
+                case DVConferenceConnectionReasonCode.DVCCRC_Filtered:
+                case DVConferenceConnectionReasonCode.DVCCRC_AddressNotAllowed:
+                case DVConferenceConnectionReasonCode.DVCCRC_Unavailable:
+                case DVConferenceConnectionReasonCode.DVCCRC_Unacceptable:
+                case DVConferenceConnectionReasonCode.DVCCRC_Unresolvable:
+                case DVConferenceConnectionReasonCode.DVCCRC_Timeout:
+                case DVConferenceConnectionReasonCode.DVCCRC_RedirectionFailed:
+                case DVConferenceConnectionReasonCode.DVCCRC_ForwardingFailed:
+                case DVConferenceConnectionReasonCode.DVCCRC_PartialFailure:
+                case DVConferenceConnectionReasonCode.DVCCRC_ConferenceCallCapacityExceeded:
+                case DVConferenceConnectionReasonCode.DVCCRC_MaxMeetingSizeExceeded:
+                case DVConferenceConnectionReasonCode.DVCCRC_ResourcesUnavailable:
+                case DVConferenceConnectionReasonCode.DVCCRC_CallPartyNotFound:
+                case DVConferenceConnectionReasonCode.DVCCRC_CallPartyExists:
+                case DVConferenceConnectionReasonCode.DVCCRC_MissingPrimaryCallLeg:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidInput:
+                case DVConferenceConnectionReasonCode.DVCCRC_PeerInterworkingError:
+                case DVConferenceConnectionReasonCode.DVCCRC_OtherFailure:
+                case DVConferenceConnectionReasonCode.DVCCRC_NotImplementedYet:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidConferenceId:
+                case DVConferenceConnectionReasonCode.DVCCRC_WrongState:
+                case DVConferenceConnectionReasonCode.DVCCRC_DestinationNotObtainable:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidAddress:
+                case DVConferenceConnectionReasonCode.DVCCRC_IncompatibleAddress:
+                case DVConferenceConnectionReasonCode.DVCCRC_Err_IncomingInviteCanceled:
                     return ConferenceEngineError.CEE_UNKNOWN_ERROR;
-                case DVConferenceConnectionReasonCode.DVCCRC_PEER_RESPONSE_TIMEOUT:
-                case DVConferenceConnectionReasonCode.DVCCRC_PEER_RESPONSE_TRANSPORT_FAILURE:
+                case DVConferenceConnectionReasonCode.DVCCRC_PeerResponseTimeout:
+                case DVConferenceConnectionReasonCode.DVCCRC_PeerResponseTransportFailure:
                     return ConferenceEngineError.CEE_SIP_TRANSPORT_FAILURE;
-                case DVConferenceConnectionReasonCode.DVCCRC_WRONG_PARAMETER:
+                case DVConferenceConnectionReasonCode.DVCCRC_WrongParameter:
                     return ConferenceEngineError.CEE_WRONG_PARAMETERS;
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_CALL_CONTROL_URI:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidCallControlUri:
                     return ConferenceEngineError.CEE_UNABLE_TO_CONNECT_TO_CC;
-                case DVConferenceConnectionReasonCode.DVCCRC_CANCELED:
+                case DVConferenceConnectionReasonCode.DVCCRC_Canceled:
                     return ConferenceEngineError.CEE_CALL_CANCELED;
-                case DVConferenceConnectionReasonCode.DVCCRC_ALREADY_INVITED:
+                case DVConferenceConnectionReasonCode.DVCCRC_AlreadyInvited:
                     return ConferenceEngineError.CEE_ALREADY_INVITED;
-                case DVConferenceConnectionReasonCode.DVCCRC_USER_BLOCKED:
+                case DVConferenceConnectionReasonCode.DVCCRC_UserBlocked:
                     return ConferenceEngineError.CEE_BLOCKED;
-                case DVConferenceConnectionReasonCode.DVCCRC_BAD_URL:
+                case DVConferenceConnectionReasonCode.DVCCRC_BadUrl:
                     return ConferenceEngineError.CEE_BAD_URI;
-                case DVConferenceConnectionReasonCode.DVCCRC_INVITATION_TIMED_OUT:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvitationTimedOut:
                     return ConferenceEngineError.CEE_ALERT_TIME_EXPIRED;
-                case DVConferenceConnectionReasonCode.DVCCRC_INCONSISTENT_CONFERENCE_STATE:
-                case DVConferenceConnectionReasonCode.DVCCRC_INCONSISTENT_PARTICIPANT_STATE:
-                case DVConferenceConnectionReasonCode.DVCCRC_FOCUS_IDENTITY_NOT_KNOWN:
+                case DVConferenceConnectionReasonCode.DVCCRC_InconsistentConferenceState:
+                case DVConferenceConnectionReasonCode.DVCCRC_InconsistentParticipantState:
+                case DVConferenceConnectionReasonCode.DVCCRC_FocusIdentityNotKnown:
                     return ConferenceEngineError.CEE_WRONG_PARAMETERS;
-                case DVConferenceConnectionReasonCode.DVCCRC_TOO_BUSY:
+                case DVConferenceConnectionReasonCode.DVCCRC_TooBusy:
                     return ConferenceEngineError.CEE_CAPACITY_OVERFLOW;
-                case DVConferenceConnectionReasonCode.DVCCRC_OUT_OF_MEMORY:
+                case DVConferenceConnectionReasonCode.DVCCRC_OutOfMemory:
                     return ConferenceEngineError.CEE_RESOURCES_NOT_AVAILABLE;
-                case DVConferenceConnectionReasonCode.DVCCRC_INTERNAL_MEDIA_INITIALIZATION_ERROR:
-                case DVConferenceConnectionReasonCode.DVCCRC_USER_MEDIA_INITIALIZATION_ERROR:
+                case DVConferenceConnectionReasonCode.DVCCRC_InternalMediaInitializationError:
+                case DVConferenceConnectionReasonCode.DVCCRC_UserMediaInitializationError:
                     return ConferenceEngineError.CEE_WRONG_PARAMETERS;
-                case DVConferenceConnectionReasonCode.DVCCRC_INTERNAL_MEDIA_TERMINATION_ERROR:
+                case DVConferenceConnectionReasonCode.DVCCRC_InternalMediaTerminationError:
                     return ConferenceEngineError.CEE_UNKNOWN_ERROR;
-                case DVConferenceConnectionReasonCode.DVCCRC_NOT_SUPPORTED_BY_FOCUS:
+                case DVConferenceConnectionReasonCode.DVCCRC_NotSupportedByFocus:
                     return ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED;
-                case DVConferenceConnectionReasonCode.DVCCRC_CONFERENCE_EXISTS:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_CONTENT_TYPE:
-                case DVConferenceConnectionReasonCode.DVCCRC_UNSUPPORTED_SERVICE:
-                case DVConferenceConnectionReasonCode.DVCCRC_REQUEST_HANDLED_BY_ANOTHER_CALL_CONTROL:
-                case DVConferenceConnectionReasonCode.DVCCRC_ADDRESS_MAX_TRUNK_NUM_REACHED:
-                case DVConferenceConnectionReasonCode.DVCCRC_INVALID_CALL_HANDLER_MODE:
-                case DVConferenceConnectionReasonCode.DVCCRC_LOCAL_WIRELESS_LOST:
+                case DVConferenceConnectionReasonCode.DVCCRC_ConferenceExistsAlready:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidContentType:
+                case DVConferenceConnectionReasonCode.DVCCRC_ServiceNotSupported:
+                case DVConferenceConnectionReasonCode.DVCCRC_RequestHandledByAnotherCallControl:
+                case DVConferenceConnectionReasonCode.DVCCRC_AddressMaxTrunkNumReached:
+                case DVConferenceConnectionReasonCode.DVCCRC_InvalidCallHandlerMode:
+                case DVConferenceConnectionReasonCode.DVCCRC_LocalWirelessLost:
                     return ConferenceEngineError.CEE_WRONG_PARAMETERS;
                 default:
                     return ConferenceEngineError.CEE_UNKNOWN_ERROR;

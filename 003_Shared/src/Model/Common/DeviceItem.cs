@@ -94,19 +94,19 @@ namespace Shared.Model.Common
                 DeviceItemType result = DeviceItemType.Unknown;
                 switch (Device.Type)
                 {
-                    case MediaEngineLib.DVDeviceType.DVDEV_VIDEO_CAPTURE:
+                    case MediaEngineLib.DVDeviceType.DVDT_VideoCapture:
                         result = DeviceItemType.VideoCapture;
                         break;
-                    case MediaEngineLib.DVDeviceType.DVDEV_AUDIO_CAPTURE:
+                    case MediaEngineLib.DVDeviceType.DVDT_AudioCapture:
                         result = DeviceItemType.AudioCapture;
                         break;
-                    case MediaEngineLib.DVDeviceType.DVDEV_AUDIO_RENDER:
+                    case MediaEngineLib.DVDeviceType.DVDT_AudioRender:
                         result = DeviceItemType.AudioRender;
                         break;
-                    case MediaEngineLib.DVDeviceType.DVDEV_RINGING:
+                    case MediaEngineLib.DVDeviceType.DVDT_RingingDevice:
                         result = DeviceItemType.RingingDevice;
                         break;
-                    case MediaEngineLib.DVDeviceType.DVDEV_NONE:
+                    case MediaEngineLib.DVDeviceType.DVDT_Unknown:
                     default:
                         result = DeviceItemType.Unknown;
                         break;

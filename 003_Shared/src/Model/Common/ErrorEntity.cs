@@ -81,19 +81,19 @@ namespace Shared.Model.Common
         {
             switch(code)
             {
-                case MediaEngineLib.DVValidationErrorCode.EmptyString: return ValidationErrorCode.EmptyString;
-                case MediaEngineLib.DVValidationErrorCode.StringTooLong: return ValidationErrorCode.StringTooLong;
-                case MediaEngineLib.DVValidationErrorCode.InvalidSyntax: return ValidationErrorCode.InvalidSyntax;
-                case MediaEngineLib.DVValidationErrorCode.InvalidCharacter: return ValidationErrorCode.InvalidCharacter;
-                case MediaEngineLib.DVValidationErrorCode.IntegerNegative: return ValidationErrorCode.IntegerNegative;
-                case MediaEngineLib.DVValidationErrorCode.IntegerNonPositive: return ValidationErrorCode.IntegerNonPositive;
-                case MediaEngineLib.DVValidationErrorCode.IntegerOutOfRange: return ValidationErrorCode.IntegerOutOfRange;
-                case MediaEngineLib.DVValidationErrorCode.EnumerationOutOfRange: return ValidationErrorCode.EnumerationOutOfRange;
-                case MediaEngineLib.DVValidationErrorCode.InvalidArgumentType: return ValidationErrorCode.InvalidArgumentType;
-                case MediaEngineLib.DVValidationErrorCode.InvalidValue: return ValidationErrorCode.InvalidValue;
-                case MediaEngineLib.DVValidationErrorCode.MissingArgument: return ValidationErrorCode.MissingArgument;
-                case MediaEngineLib.DVValidationErrorCode.AlreadyExists: return ValidationErrorCode.AlreadyExists;
-                case MediaEngineLib.DVValidationErrorCode.NullPointer: return ValidationErrorCode.NullPointer;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_EmptyString: return ValidationErrorCode.EmptyString;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_StringTooLong: return ValidationErrorCode.StringTooLong;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_InvalidSyntax: return ValidationErrorCode.InvalidSyntax;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_InvalidCharacter: return ValidationErrorCode.InvalidCharacter;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_IntegerNegative: return ValidationErrorCode.IntegerNegative;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_IntegerNonPositive: return ValidationErrorCode.IntegerNonPositive;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_IntegerOutOfRange: return ValidationErrorCode.IntegerOutOfRange;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_EnumerationOutOfRange: return ValidationErrorCode.EnumerationOutOfRange;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_InvalidArgumentType: return ValidationErrorCode.InvalidArgumentType;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_InvalidValue: return ValidationErrorCode.InvalidValue;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_MissingArgument: return ValidationErrorCode.MissingArgument;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_AlreadyExists: return ValidationErrorCode.AlreadyExists;
+                case MediaEngineLib.DVValidationErrorCode.DVVE_NullPointer: return ValidationErrorCode.NullPointer;
 
                 default: return ValidationErrorCode.NullPointer;
             }

@@ -11,8 +11,8 @@ namespace Shared.Model.Common {
         public HistoryItem(CallInfo info) {
             try {
                 this.CallID = info.CallID;
-                this.IsSuccess = info.Type != DVCallType.DV_CALL_TYPE_NONANSWERED;
-                this.IsOutbound = info.Type == DVCallType.DV_CALL_TYPE_OUTGOING;
+                this.IsSuccess = info.Type != DVCallType.DVCT_Missed;
+                this.IsOutbound = info.Type == DVCallType.DVCT_Outbound;
             } catch (Exception ex) {
                 logger.error(ex);
                 this.CallID = null;

@@ -58,7 +58,7 @@ namespace Shared.Model.Common
             try
             {
                 bool isSentPresentImportant = call == null ||
-                    call.OutgoingPresentation.PresentationState == DVPresentationState.DVPSTATE_STOPPED;
+                    call.OutgoingPresentation.PresentationState == DVPresentationState.DVPS_INACTIVE;
                 this.DefaultPresentation = isSentPresentImportant ? this.PresentationSent : this.PresentationReceived;
             }
             catch (Exception exc)
@@ -86,7 +86,7 @@ namespace Shared.Model.Common
             string end = info.EndTime!=null ? info.EndTime.ToShortTimeString() : NA;
             result.Replace("{CallEndTime}", end);
             string localContact, remoteContact;
-            if (info.Type == DVCallType.DVCALL_OUT)
+            if (info.Type == DVCallType.DVCT_Outbound)
             {
                 localContact = getLocalContact();
                 remoteContact = info.RemoteContact;

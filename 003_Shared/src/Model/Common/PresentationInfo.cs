@@ -4,10 +4,10 @@ namespace Shared.Model.Common
 {
     internal class PresentationInfo : IResolutionInfo
     {
-        private ICallRTPCurrentInfo video;
-        private ICallMediaInfo media;
+        private MediaEngineLib.ICallRTPCurrentInfo video;
+        private MediaEngineLib.ICallMediaInfo media;
         private bool sent;
-        public PresentationInfo(ICallRTPCurrentInfo video, ICallMediaInfo media, bool sent)
+        public PresentationInfo(MediaEngineLib.ICallRTPCurrentInfo video, MediaEngineLib.ICallMediaInfo media, bool sent)
         {
             this.video = video;
             this.media = media;

@@ -7,15 +7,15 @@ namespace Shared.Model.Common
         public static ResolutionConstraintType getReceiveResolutionConstraintType(this MERxResolutionConstraint type)
         {
             ResolutionConstraintType result = ResolutionConstraintType.None;
-            if ((type & MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_BANDWIDTH) == MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_BANDWIDTH)
+            if ((type & MERxResolutionConstraint.ME_RXRES_Bandwidth) == MERxResolutionConstraint.ME_RXRES_Bandwidth)
             {
                 result = ResolutionConstraintType.Bandwidth;
             }
-            else if ((type & MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_CODEC) == MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_CODEC)
+            else if ((type & MERxResolutionConstraint.ME_RXRES_Codec) == MERxResolutionConstraint.ME_RXRES_Codec)
             {
                 result = ResolutionConstraintType.Codec;
             }
-            else if ((type & MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_CPU_SPEED) == MERxResolutionConstraint.MERX_RESOLUTION_CONSTRAINT_CPU_SPEED)
+            else if ((type & MERxResolutionConstraint.ME_RXRES_CPUSpeed) == MERxResolutionConstraint.ME_RXRES_CPUSpeed)
             {
                 result = ResolutionConstraintType.CPUSpeed;
             }
@@ -25,23 +25,23 @@ namespace Shared.Model.Common
         public static ResolutionConstraintType getTransmitResolutionConstraintType(this METxResolutionConstraint type)
         {
             ResolutionConstraintType result = ResolutionConstraintType.None;
-            if ((type & METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CAMERA) == METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CAMERA)
+            if ((type & METxResolutionConstraint.ME_TXRES_Camera) == METxResolutionConstraint.ME_TXRES_Camera)
             {
                 result = ResolutionConstraintType.Camera;
             }
-            else if ((type & METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_BANDWIDTH) == METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_BANDWIDTH)
+            else if ((type & METxResolutionConstraint.ME_TXRES_Bandwidth) == METxResolutionConstraint.ME_TXRES_Bandwidth)
             {
                 result = ResolutionConstraintType.Bandwidth;
             }
-            else if ((type & METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CODEC) == METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CODEC)
+            else if ((type & METxResolutionConstraint.ME_TXRES_Codec) == METxResolutionConstraint.ME_TXRES_Codec)
             {
                 result = ResolutionConstraintType.Codec;
             }
-            else if ((type & METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CPU_SPEED) == METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_CPU_SPEED)
+            else if ((type & METxResolutionConstraint.ME_TXRES_CPUSpeed) == METxResolutionConstraint.ME_TXRES_CPUSpeed)
             {
                 result = ResolutionConstraintType.CPUSpeed;
             }
-            else if ((type & METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_REMOTE_CAPABILITY) == METxResolutionConstraint.METX_RESOLUTION_CONSTRAINT_REMOTE_CAPABILITY)
+            else if ((type & METxResolutionConstraint.ME_TXRES_RemoteCapability) == METxResolutionConstraint.ME_TXRES_RemoteCapability)
             {
                 result = ResolutionConstraintType.RemoteCapability;
             }

@@ -4,11 +4,11 @@ namespace Shared.Model.Common
 {
     internal class ResolutionInfo : IResolutionInfo
     {
-        private ICallRTPCurrentInfo audio;
-        private ICallRTPCurrentInfo video;
-        private ICallMediaInfo media;
+        private MediaEngineLib.ICallRTPCurrentInfo audio;
+        private MediaEngineLib.ICallRTPCurrentInfo video;
+        private MediaEngineLib.ICallMediaInfo media;
         private bool sent;
-        public ResolutionInfo(ICallRTPCurrentInfo audio, ICallRTPCurrentInfo video, ICallMediaInfo media, bool sent)
+        public ResolutionInfo(MediaEngineLib.ICallRTPCurrentInfo audio, MediaEngineLib.ICallRTPCurrentInfo video, MediaEngineLib.ICallMediaInfo media, bool sent)
         {
             this.audio = audio;
             this.video = video;

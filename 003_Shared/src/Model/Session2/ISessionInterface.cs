@@ -1,8 +1,10 @@
 namespace Shared.Model.Session2
 {
+    using System;
     using System.Collections.ObjectModel;
 
     using Shared.Common;
+    using Shared.Events;
     using Shared.Model.Common;
     using Shared.Model.Conference2;
 
@@ -43,6 +45,93 @@ namespace Shared.Model.Session2
         /// Reason is unknown.
         /// </summary>
         Unknown
+    }
+
+    /// <summary>
+    /// Reason codes for video reception.
+    /// </summary>
+    public enum VideoReceptionStatus
+    {
+        /// <summary>
+        /// Video packets are received without any issues.
+        /// </summary>
+        Success,
+        /// <summary>
+        /// Video is disabled on this computer.
+        /// </summary>
+        NoVideoSession,
+        /// <summary>
+        /// The incoming video packets' codec doesn't match the codec being used to send video packets from this computer.
+        /// </summary>
+        VideoCodecMismatch,
+        /// <summary>
+        /// The firewall is blocking on this computer, hence preventing the reception of incoming packets.
+        /// </summary>
+        IncomingPacketsBlocked,
+        /// <summary>
+        /// The percentage of lost packets has exceeded the designed sustainability.
+        /// </summary>
+        HighPacketLoss,
+        /// <summary>
+        /// An iFrame is missing.
+        /// </summary>
+        IntraFrameMissing,
+        /// <summary>
+        /// Reason is unknown.
+        /// </summary>
+        Unknown
+    }
+
+    /// <summary>
+    /// Reception status of the call channels (audio and video together).
+    /// </summary>
+    public enum ReceptionStatus
+    {
+        Success,
+        Unknown,
+        Disconnected,
+        NoVideoOrAudioSession,
+        AudioOnlySession,
+        VideoOnlySession,
+        AudioCodecMismatch,
+        VideoCodecMismatch,
+        AudioHighPacketLoss,
+        VideoHighPacketLoss,
+        AudioIncomingPacketsBlocked,
+        VideoIncomingPacketsBlocked,
+        VideoIntraFrameMissing,
+        AudioGoodReceptionVideoCodecMismatch,
+        VideoGoodReceptionAudioCodecMismatch
+    }
+
+    /// <summary>
+    /// Status of a session (call) as the UI shows it.
+    /// </summary>
+    public enum SessionStatus
+    {
+        Idle,
+        Created,
+        Calling,
+        Ringing,
+        Connecting,
+        InCall,
+        Hold,
+        RemoteHold,
+        Transfer,
+        Mutation,
+        Closed,
+        WithoutSession
+    }
+
+    /// <summary>
+    /// Media mode of a call.
+    /// </summary>
+    public enum MediaMode
+    {
+        Unknown,
+        AudioOnly,
+        VideoOnly,
+        AudioVideo
     }
 
     /// <summary>
@@ -278,6 +367,128 @@ namespace Shared.Model.Session2
         /// Zoom out the far camera.
         /// </summary>
         ZoomOut
+    }
+
+    /// <summary>
+    /// The session as its parts and the UI see it.
+    /// </summary>
+    public interface ISessionContext
+    {
+        ISessionLifeCycle LifeCycle { get; }
+        ISessionState State { get; }
+        ISessionView View { get; }
+        ISessionConference Conference { get; }
+        MediaEngineLib.Call CallSession { get; }
+
+        CustomEvent<Session> OnBeforeClosed { get; }
+        CustomEvent<Session, ISimpleContact> OnTransferOffer { get; }
+        CustomEvent<Session> OnTransferFailed { get; }
+        CustomEvent<Session> OnHoldFailed { get; }
+        CustomEvent<Session, SessionStatus> OnStatusChanged { get; }
+        CustomEvent<Session, MediaMode> OnModeChanged { get; }
+        CustomEvent<Session, bool> OnVideoSendingPausedChanged { get; }
+        CustomEvent<Session, bool> OnVideoReceivingPausedChanged { get; }
+        CustomEvent<Session, bool> OnHoldEnabledChanged { get; }
+        CustomEvent<Session> OnDurationChanged { get; }
+        CustomEvent<Session> OnUpdatedInfo { get; }
+        CustomEvent<Session, VideoReceptionStatus> OnVideoChannelStatusChanged { get; }
+        CustomEvent<Session, AudioReceptionStatus> OnAudioChannelStatusChanged { get; }
+        CustomEvent<Session, ReceptionStatus> OnChannelStatusChanged { get; }
+        CustomEvent<Session, bool> OnOutgoingPresentationChanged { get; }
+        CustomEvent<Session, bool> OnIncomingPresentationChanged { get; }
+        CustomEvent<Session, bool> OnIsConferenceChanged { get; }
+        CustomEvent<Session, ICallParticipant[]> OnConferenceParticipantsChanged { get; }
+        CustomEvent<Session, ICallParticipant> OnConferenceNewParticipant { get; }
+        CustomEvent<Session, ICallParticipant> OnConferenceParticipantLeft { get; }
+        CustomEvent<Session, ICallParticipant, MediaMode, bool> OnCallParticipantModeChanged { get; }
+        CustomEvent<Session, ICallParticipant, SessionStatus> OnCallParticipantStatusChanged { get; }
+        CustomEvent<Session, ISimpleContact, bool, ControllerErrorCode> OnConferenceAddParticipantFailed { get; }
+        CustomEvent<Session, ICallParticipant, bool> OnConferenceHoldParticipantFailed { get; }
+        CustomEvent<Session, ICallParticipant, bool> OnConferenceResumeParticipantFailed { get; }
+        CustomEvent<Session, ICallParticipant, bool> OnConferenceHangupParticipantFailed { get; }
+        CustomEvent<Session, bool, string> OnStartSharing { get; }
+        CustomEvent<Session, string> OnStartSharingFailed { get; }
+        CustomEvent<Session> OnUpdateFECCState { get; }
+        CustomEvent<Session, MediaMode> OnPreferredModeRejected { get; }
+        CustomEvent<Session, bool> OnReallyEstablishedChanged { get; }
+    }
+
+    /// <summary>
+    /// Life cycle of the call behind a session: create/answer, hang up, transfer.
+    /// </summary>
+    public interface ISessionLifeCycle
+    {
+        void InitializeCallSession();
+        void ReinitializeCallSession(MediaEngineLib.Call meCall);
+        void ClearCallSession();
+        void Detach();
+        void Open();
+        void Close();
+        void AcceptTransfer();
+        void Transfer(ISimpleContact contact);
+        bool CheckNewSessionStatus(SessionStatus newStatus);
+        EndReasonCode CallEndReasonCode { get; }
+        bool IsTransferSupport { get; }
+        long SipInviteResponseCode { get; }
+        string SipInviteResponseMessage { get; }
+    }
+
+    /// <summary>
+    /// State of a session: status, media mode, hold.
+    /// </summary>
+    public interface ISessionState
+    {
+        SessionStatus Status { get; set; }
+        void SetStatus(SessionStatus newStatus, bool skeepChecking);
+        bool IsHoldEnabled { get; set; }
+        ISimpleContact Contact { get; }
+        MediaMode PreferredMode { get; set; }
+        bool IsVideoSendingPaused { get; set; }
+        bool IsRealEstablished { get; }
+        bool IsCallAutoEscalationEnabled { get; set; }
+        void OfferMediaMode(MediaMode mode, MediaEngineLib.DVMediaMode videomode, bool bLocalOffer);
+        void Hold();
+        void Resume();
+        void SendDtmfTone(DtmfTone tone);
+        void Initialize();
+        void Shutdown();
+    }
+
+    /// <summary>
+    /// What a session shows: video windows, data sharing, statistics.
+    /// </summary>
+    public interface ISessionView
+    {
+        NetworkInfo NetworkHealth { get; }
+        Certificate RemoteCertificate { get; }
+        IntPtr VideoWindow { get; set; }
+        IntPtr DualVideoWindow { get; set; }
+        TimeSpan CallDuration { get; }
+        ISessionFECC CameraControl { get; }
+        IntPtr CapturedWindow { get; }
+        ReceptionStatus ChannelStatus { get; }
+        bool IsOutgoingPresentation { get; }
+        bool IsIncomingPresentation { get; }
+        void StartDataSharing(IntPtr hwnd, string title);
+        void StopDataSharing();
+        bool IsWindowSharable(IntPtr hwnd);
+        void Initialize();
+        void Shutdown();
+    }
+
+    /// <summary>
+    /// Far end camera control of a session.
+    /// </summary>
+    public interface ISessionFECC
+    {
+        bool IsEnable { get; }
+        bool IsZoomEnable { get; }
+        bool IsPanEnable { get; }
+        bool IsTiltEnable { get; }
+        void Execute(FECCCommand command);
+        void Start(FECCCommand command);
+        void Stop(FECCCommand command);
+        CustomEvent<Session> OnUpdatedState { get; }
     }
 
     /// <summary>

@@ -8,8 +8,31 @@ using MediaEngineLib;
 namespace Shared.Model.Session2 {
     internal partial class LocalParticipant : ICallParticipant, ISimpleContact, ICallSupported {
         private Session session;
+        private Call callSession;
 		public CustomEvent<ICallParticipant, MediaMode, bool> OnModeChanged { get; set; }
 		public CustomEvent<ICallParticipant, SessionStatus> OnStatusChanged { get; set; }
+
+        public LocalParticipant(Session session)
+        {
+            this.session = session;
+            OnModeChanged = new CustomEvent<ICallParticipant, MediaMode, bool>();
+            OnStatusChanged = new CustomEvent<ICallParticipant, SessionStatus>();
+            _Mode = session.getMediaMode();
+            callSession = session.CallSession;
+            if (callSession != null)
+            {
+                callSession.OnUpdatedInfo += callSession_OnUpdatedInfoAsync;
+            }
+        }
+
+        public void Release()
+        {
+            if (callSession != null)
+            {
+                callSession.OnUpdatedInfo -= callSession_OnUpdatedInfoAsync;
+                callSession = null;
+            }
+        }
         
         public void Hold()
         {

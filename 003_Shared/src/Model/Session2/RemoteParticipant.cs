@@ -8,8 +8,33 @@ using MediaEngineLib;
 namespace Shared.Model.Session2 {
     internal partial class RemoteParticipant : ICallParticipant, ISimpleContact, ICallSupported {
         private Session session;
+        private Call callSession;
 		public CustomEvent<ICallParticipant, MediaMode, bool> OnModeChanged { get; set; }
 		public CustomEvent<ICallParticipant, SessionStatus> OnStatusChanged { get; set; }
+
+        public RemoteParticipant(Session session)
+        {
+            this.session = session;
+            OnModeChanged = new CustomEvent<ICallParticipant, MediaMode, bool>();
+            OnStatusChanged = new CustomEvent<ICallParticipant, SessionStatus>();
+            _Mode = session.getMediaMode();
+            session.OnStatusChanged.EventHandler += Session_OnStatusChanged;
+            callSession = session.CallSession;
+            if (callSession != null)
+            {
+                callSession.OnUpdatedInfo += callSession_OnUpdatedInfoAsync;
+            }
+        }
+
+        public void Release()
+        {
+            session.OnStatusChanged.EventHandler -= Session_OnStatusChanged;
+            if (callSession != null)
+            {
+                callSession.OnUpdatedInfo -= callSession_OnUpdatedInfoAsync;
+                callSession = null;
+            }
+        }
         
         private void Session_OnStatusChanged(Session sender, SessionStatus _status)
         {

@@ -1,5 +1,6 @@
 using System;
 using MediaEngineLib;
+using Shared.Extension;
 using Shared.Logger;
 using Shared.Model.Common;
 
@@ -7,7 +8,7 @@ namespace Shared.Model.Session2
 {
     public class SessionConferenceLifeCycleImpl : SessionLifeCycleImpl 
     {
-        private static Logger logger = new Logger(typeof(SessionConferenceLifeCycleImpl));
+        private static Logger.Logger logger = new Logger.Logger(typeof(SessionConferenceLifeCycleImpl));
         private MediaEngineLib.Call pCall;
         
         public SessionConferenceLifeCycleImpl(Session context, MediaEngineLib.Call pCall)

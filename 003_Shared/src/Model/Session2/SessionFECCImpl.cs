@@ -1,5 +1,6 @@
 using System;
 using Shared.Events;
+using Shared.Extension;
 using MediaEngineLib;
 
 namespace Shared.Model.Session2
@@ -11,6 +12,42 @@ namespace Shared.Model.Session2
 
         private IFECCManager Manager;
         private byte VideoSourceID;
+        private Call callSession;
+
+        public SessionFECCImpl(Session context)
+        {
+            Context = context;
+            callSession = context.CallSession;
+            if (callSession != null)
+            {
+                try
+                {
+                    Manager = callSession.FECCManager;
+                }
+                catch (Exception ex)
+                {
+                    logger.error(ex);
+                }
+                callSession.OnUpdatedFECCState += call_OnUpdatedFECCState;
+            }
+        }
+
+        internal void Release()
+        {
+            if (callSession != null)
+            {
+                try
+                {
+                    callSession.OnUpdatedFECCState -= call_OnUpdatedFECCState;
+                }
+                catch (Exception ex)
+                {
+                    logger.error(ex);
+                }
+                callSession = null;
+            }
+            Manager = null;
+        }
 
         private void call_OnUpdatedFECCState(Call pCall)
         {

@@ -33,6 +33,28 @@ namespace Shared.Model.Session2 {
             this.context = thisSession;
         }
 
+        public void Initialize() {
+            this.callSession = this.context.CallSession;
+            if (this.callSession != null) {
+                this.callSession.OnCallState += callSession_OnCallState;
+                this.callSession.OnUpdatedInfo += callSession_OnUpdatedInfo;
+            }
+            this.context.OnReallyEstablishedChanged.EventHandler += PreferredMode_OnSessionReallyEstablished;
+        }
+
+        public void Shutdown() {
+            this.context.OnReallyEstablishedChanged.EventHandler -= PreferredMode_OnSessionReallyEstablished;
+            if (this.callSession != null) {
+                try {
+                    this.callSession.OnCallState -= callSession_OnCallState;
+                    this.callSession.OnUpdatedInfo -= callSession_OnUpdatedInfo;
+                } catch (Exception ex) {
+                    logger.error(ex);
+                }
+                this.callSession = null;
+            }
+        }
+
         public bool IsHoldEnabled {
             get { return this.isHoldEnabled; }
             set {
@@ -134,7 +156,7 @@ namespace Shared.Model.Session2 {
         public bool IsVideoSendingPaused {
             get {
                 DVMediaMode mode = context.CallSession.AllowedVideoMode;
-                return mode == DVMediaMode.DV_MEDIAMODE_SENDONLY || mode == DVMediaMode.DV_MEDIAMODE_OFFERREJECTED;
+                return mode == DVMediaMode.DVMM_SENDONLY || mode == DVMediaMode.DVMM_INACTIVE;
             }
 
             set {
@@ -144,7 +166,7 @@ namespace Shared.Model.Session2 {
         }
 
         private void SetVideoSendingPaused(bool value, bool forceSet) {
-            DVMediaMode newMode = value ? DVMediaMode.DV_MEDIAMODE_OFFERREJECTED : DVMediaMode.DV_MEDIAMODE_ALL;
+            DVMediaMode newMode = value ? DVMediaMode.DVMM_INACTIVE : DVMediaMode.DVMM_ANYMODE;
             logger.debug("set_SetVideoSendingPaused {0}", newMode);
             this.context.CallSession.AllowedVideoMode = newMode;
 
@@ -159,7 +181,7 @@ namespace Shared.Model.Session2 {
 
         public bool IsVideoReceivingPaused {
             get {
-                return context.CallSession.VideoMode == DVMediaMode.DV_MEDIAMODE_RECVONLY;
+                return context.CallSession.VideoMode == DVMediaMode.DVMM_RECVONLY;
             }
         }
 
@@ -169,7 +191,7 @@ namespace Shared.Model.Session2 {
                 this.context.CallSession.AllowAudio = (mode == MediaMode.AudioOnly || mode == MediaMode.AudioVideo) ? 1 : 0;
                 this.context.CallSession.AllowVideo = (mode == MediaMode.VideoOnly || mode == MediaMode.AudioVideo) ? 1 : 0;
             } else {
-                SetConferenceVideoMode(mode, DVMediaMode.DV_MEDIAMODE_SENDRECV, true);
+                SetConferenceVideoMode(mode, DVMediaMode.DVMM_SENDRECV, true);
             }
         }
 
@@ -188,14 +210,14 @@ namespace Shared.Model.Session2 {
             if (context.CallSession.HasVideo == 0) {
                 if (mode == MediaMode.VideoOnly || mode == MediaMode.AudioVideo) {
                     context.CallSession.AllowVideo = 1;
-                    context.CallSession.AllowedVideoMode = videomode | DVMediaMode.DV_MEDIAMODE_OFFERTOSEND;
+                    context.CallSession.AllowedVideoMode = videomode | DVMediaMode.DVMM_OFFERTOSEND;
                     isChanged = true;
                 }
             } else if (context.CallSession.HasVideo == 1) {
                 if (mode == MediaMode.AudioOnly) {
                     if (bRemoteOffer) {
                         context.CallSession.AllowVideo = 0;
-                        context.CallSession.AllowedVideoMode = DVMediaMode.DV_MEDIAMODE_OFFERREJECTED;
+                        context.CallSession.AllowedVideoMode = DVMediaMode.DVMM_INACTIVE;
                         isChanged = true;
                     }
                 }
@@ -287,7 +309,7 @@ namespace Shared.Model.Session2 {
             logger.debug("EscalateConferenceCheck 2, {0}, {1}", isVideoCall, isSomeonePreferedVideo);
 
             if (!isVideoCall && isSomeonePreferedVideo) {
-                this.context.State.OfferMediaMode(MediaMode.AudioVideo, DVMediaMode.DV_MEDIAMODE_SENDRECV, false);
+                this.context.State.OfferMediaMode(MediaMode.AudioVideo, DVMediaMode.DVMM_SENDRECV, false);
             }
         }
 
@@ -306,7 +328,7 @@ namespace Shared.Model.Session2 {
         }
 
         public void RealEstablished_Check(DVCallState nState, DVCallMode nMode, DVCallReasonCode reasonCode) {
-            this.IsRealEstablished = nState == DVCallState.DV_CALLST_CONNECTED && (nMode == DVCallMode.DV_CALLMODE_SENDRECV || nMode == DVCallMode.DV_CALLMODE_SEND || nMode == DVCallMode.DV_CALLMODE_RECEIVE);
+            this.IsRealEstablished = nState == DVCallState.DVCS_ESTABLISHED && (nMode == DVCallMode.DVCM_ACTIVE || nMode == DVCallMode.DVCM_LOCAL_HOLD || nMode == DVCallMode.DVCM_REMOTE_HOLD);
         }
 
         public bool IsCallAutoEscalationEnabled {
@@ -385,7 +407,7 @@ namespace Shared.Model.Session2 {
             logger.debug("callSession_OnCallState State={0}, Mode={1}, NextMode={2}, ReasonCode={3}", nState, nMode, nNextMode, reasonCode);
             MediaController media = ServiceFactory.getMediaService();
 
-            if (nState == DVCallState.DV_CALLST_CAPS_RESPONSE_WAIT && nMode == DVCallMode.DV_CALLMODE_STOPPED && nNextMode == DVCallMode.DV_CALLMODE_SENDRECV) {
+            if (nState == DVCallState.DVCS_MODE_OFFERING && nMode == DVCallMode.DVCM_ACTIVE_NO_MEDIA && nNextMode == DVCallMode.DVCM_ACTIVE) {
                 media.AudioInputUnMute();
             }
 
@@ -420,11 +442,11 @@ namespace Shared.Model.Session2 {
         }
 
         private void checkTransferFailed(DVCallState nState, DVCallMode nMode, DVCallReasonCode reasonCode) {
-            bool isFailedState = nState == DVCallState.DV_CALLST_CONNECTED || nState == DVCallState.DV_CALLST_DISCONNECTED || nState == DVCallState.DV_CALLST_CAPS_RESPONSE_WAIT || nState == DVCallState.DV_CALLST_INVALID;
-            bool isFailedMode = nMode == DVCallMode.DV_CALLMODE_STOPPED || nMode == DVCallMode.DV_CALLMODE_SEND || nMode == DVCallMode.DV_CALLMODE_IDLE || nMode == DVCallMode.DV_CALLMODE_RECEIVE || nMode == DVCallMode.DV_CALLMODE_SENDRECV;
-            bool isFailedByReason = reasonCode == DVCallReasonCode.DV_REASONCODE_REFERRED
-                 || reasonCode == DVCallReasonCode.DV_REASONCODE_RETRY_AFTER
-                 || reasonCode == DVCallReasonCode.DV_REASONCODE_EXPIRED;
+            bool isFailedState = nState == DVCallState.DVCS_ESTABLISHED || nState == DVCallState.DVCS_FINISHED || nState == DVCallState.DVCS_MODE_OFFERING || nState == DVCallState.DVCS_INVALID;
+            bool isFailedMode = nMode == DVCallMode.DVCM_ACTIVE_NO_MEDIA || nMode == DVCallMode.DVCM_LOCAL_HOLD || nMode == DVCallMode.DVCM_IDLE || nMode == DVCallMode.DVCM_REMOTE_HOLD || nMode == DVCallMode.DVCM_ACTIVE;
+            bool isFailedByReason = reasonCode == DVCallReasonCode.DVCRC_TransferReferFailed
+                 || reasonCode == DVCallReasonCode.DVCRC_TransferBusy
+                 || reasonCode == DVCallReasonCode.DVCRC_TransferReferTimeout;
 
             if (isFailedState && isFailedMode && isFailedByReason) {
                 this.context.OnTransferFailed.fire(this.context);
@@ -432,11 +454,11 @@ namespace Shared.Model.Session2 {
         }
 
         private void CheckHoldFailed(DVCallState nState, DVCallMode nMode, DVCallReasonCode reasonCode) {
-            bool isFailedState = nState == DVCallState.DV_CALLST_CONNECTED;
-            bool isFailedMode = nMode == DVCallMode.DV_CALLMODE_SENDRECV;
-            bool isFailedByReason = reasonCode == DVCallReasonCode.DV_REASONCODE_REQUEST_TIMEOUT
-                 || reasonCode == DVCallReasonCode.DV_REASONCODE_NONE
-                 || reasonCode == DVCallReasonCode.DV_REASONCODE_REQUEST_TERMINATED;
+            bool isFailedState = nState == DVCallState.DVCS_ESTABLISHED;
+            bool isFailedMode = nMode == DVCallMode.DVCM_ACTIVE;
+            bool isFailedByReason = reasonCode == DVCallReasonCode.DVCRC_InviteTimeout
+                 || reasonCode == DVCallReasonCode.DVCRC_Unknown
+                 || reasonCode == DVCallReasonCode.DVCRC_InviteFailed;
 
             if (isFailedState && isFailedMode && isFailedByReason) {
                 this.context.OnHoldFailed.fire(this.context);

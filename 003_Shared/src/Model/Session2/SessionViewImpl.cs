@@ -3,6 +3,7 @@ using MediaEngineLib;
 using Shared.Model.Common;
 using System.Timers;
 using Shared.Events;
+using Shared.Extension;
 using System.Windows.Interop;
 using Shared.Utils;
 using Shared.Model.Session2;
@@ -21,6 +22,53 @@ namespace Shared.Model.Session2
             this.context = context;
         }
 
+        public void Initialize()
+        {
+            Call call = context.CallSession;
+            if (call != null)
+            {
+                call.OnUpdatedInfo += callSession_OnUpdatedInfo;
+                call.OnCallState += callSession_OnCallStateChanged;
+                call.OnOutgoingPresentationState += CallSession_OnOutgoingPresentationState;
+                call.OnIncomingPresentationState += CallSession_OnIncomingPresentationState;
+            }
+            context.OnOutgoingPresentationChanged.EventHandler += StartPresentationAsync;
+
+            callTimeTimer.Interval = 1000;
+            callTimeTimer.Elapsed += realTimer_Elapsed;
+            callTimeTimer.Start();
+        }
+
+        public void Shutdown()
+        {
+            callTimeTimer.Stop();
+            callTimeTimer.Elapsed -= realTimer_Elapsed;
+
+            context.OnOutgoingPresentationChanged.EventHandler -= StartPresentationAsync;
+            Call call = context.CallSession;
+            if (call != null)
+            {
+                try
+                {
+                    call.OnUpdatedInfo -= callSession_OnUpdatedInfo;
+                    call.OnCallState -= callSession_OnCallStateChanged;
+                    call.OnOutgoingPresentationState -= CallSession_OnOutgoingPresentationState;
+                    call.OnIncomingPresentationState -= CallSession_OnIncomingPresentationState;
+                }
+                catch (Exception ex)
+                {
+                    logger.error(ex);
+                }
+            }
+
+            if (FeccManager != null)
+            {
+                FeccManager.Release();
+                FeccManager = null;
+            }
+            TerminatePowerPointService();
+        }
+
         public NetworkInfo NetworkHealth
         {
             get
@@ -31,10 +79,10 @@ namespace Shared.Model.Session2
                     {
                         switch (context.CallSession.State)
                         {
-                            case DVCallState.DVCall_Established:
-                            case DVCallState.DVCall_Ended:
-                            case DVCallState.DVCall_ConnectedRemoteCall:
-                            case DVCallState.DVCall_ReceivingRemoteCall:
+                            case DVCallState.DVCS_ESTABLISHED:
+                            case DVCallState.DVCS_FINISHED:
+                            case DVCallState.DVCS_RECV_ACCEPTING:
+                            case DVCallState.DVCS_RECV_RINGING:
                                 if (context.CallSession.CallInfo != null && context.CallSession.CallInfo.RTPInfo.Count > 0)
                                 {
                                     return new NetworkInfo(context.CallSession, context.CallSession.CallInfo);
@@ -365,10 +413,10 @@ namespace Shared.Model.Session2
                 logger.debug("CapturedWindow {0}", presentation.PresentationType);
                 switch (presentation.PresentationType)
                 {
-                    case DVPresentationType.DVPresentation_Monitor:
+                    case DVPresentationType.DVPT_MONITOR_CAPTURE:
                         return (IntPtr)presentation.MonitorNumber;
-                    case DVPresentationType.DVPresentation_Window:
-                    case DVPresentationType.DVPresentation_MultiProcessDesktop:
+                    case DVPresentationType.DVPT_WINDOW_CAPTURE:
+                    case DVPresentationType.DVPT_AREA_CAPTURE:
                         return (IntPtr)presentation.WindowHandle;
                     default:
                         return IntPtr.Zero;
@@ -480,7 +528,7 @@ namespace Shared.Model.Session2
                 }
 
                 var presentation = context.CallSession.OutgoingPresentation;
-                if (presentation.PresentationState == DVPresentationState.DVPresentation_NotInUse)
+                if (presentation.PresentationState == DVPresentationState.DVPS_INACTIVE)
                 {
                     StartDataSharingUnchecked(hwnd);
                 }
@@ -575,11 +623,11 @@ namespace Shared.Model.Session2
         {
             presentationState = context.CallSession.OutgoingPresentation.PresentationState;
             reasonCode = context.CallSession.OutgoingPresentation.reasonCode;
-            if (context.CallSession.OutgoingPresentation.PresentationType == DVPresentationType.DVPresentation_NotUsed)
+            if (context.CallSession.OutgoingPresentation.PresentationType == DVPresentationType.DVPT_UNKNOWN)
             {
-                presentationState = DVPresentationState.DVPresentation_NotInUse;
+                presentationState = DVPresentationState.DVPS_INACTIVE;
             }
-            bool isSucceed = (reasonCode == DVPresentationReasonCode.DVReason_NoError);
+            bool isSucceed = (reasonCode == DVPresentationReasonCode.DVPR_Success);
             if (!isSucceed)
             {
                 OnStartSharingFailed.fire(context, sharingWindowTitle);
@@ -587,7 +635,7 @@ namespace Shared.Model.Session2
             logger.debug("OutgoingPresentation.State == {0}, reason = {1}, type = {2}, IsOutgoingPresentation = {3}", presentationState, context.CallSession.OutgoingPresentation.reasonCode, context.CallSession.OutgoingPresentation.PresentationType, IsOutgoingPresentation);
             switch (presentationState)
             {
-                case DVPresentationState.DVPresentation_Established:
+                case DVPresentationState.DVPS_STARTING:
                     if (IsOutgoingPresentation == false)
                     {
                         if (isSucceed)
@@ -597,7 +645,7 @@ namespace Shared.Model.Session2
                     }
                     break;
 
-                case DVPresentationState.DVPresentation_Sending:
+                case DVPresentationState.DVPS_ACTIVE:
                     if (IsOutgoingPresentation == false)
                     {
                         if (isSucceed)
@@ -608,10 +656,10 @@ namespace Shared.Model.Session2
                     IsOutgoingPresentation = true;
                     break;
 
-                case DVPresentationState.DVPresentation_NotInUse:
+                case DVPresentationState.DVPS_INACTIVE:
                 default:
                     IsOutgoingPresentation = false;
-                    if (reasonCode == DVPresentationReasonCode.DVReason_NoError)
+                    if (reasonCode == DVPresentationReasonCode.DVPR_Success)
                     {
                         TerminatePowerPointService();
                     }
@@ -624,13 +672,13 @@ namespace Shared.Model.Session2
             switch (presentationState)
             {
 
-                case DVPresentationState.DVPresentation_NotInUse:
+                case DVPresentationState.DVPS_INACTIVE:
                     IsIncomingPresentation = false;
                     break;
-                case DVPresentationState.DVPresentation_Receiving:
+                case DVPresentationState.DVPS_ACTIVE:
                     IsIncomingPresentation = true;
                     break;
-                case DVPresentationState.DVPresentation_Established:
+                case DVPresentationState.DVPS_STARTING:
                     IsIncomingPresentation = false;
                     break;
                 default:

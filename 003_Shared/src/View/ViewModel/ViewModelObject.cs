@@ -33,7 +33,7 @@ namespace Shared.View.ViewModel
         Dictionary<string, object> properties = new Dictionary<string, object>();
         int internalUpdateCount = 0;
 
-        protected T GetValue<T>(string propertyName, T defaultValue)
+        protected T GetValue<T>(string propertyName, T defaultValue = default(T))
         {
             lock (properties)
             {
@@ -56,7 +56,7 @@ namespace Shared.View.ViewModel
             }
         }
 
-        protected ViewModelCommand CreateCommand(string commandName, Action<object> defaultAction)
+        protected ViewModelCommand CreateCommand(string commandName, Action<object> defaultAction = null)
         {
             ViewModelCommand result = null;
             lock (properties)

@@ -99,7 +99,7 @@ namespace Shared.Model.Conference2.C3
     /// </returns>
     public bool IsNewUsersAllowed
     {
-      get { return conference.State == ConferenceState.Active; }
+      get { return conference.State == ConferenceState.ACTIVE; }
     }
 
     public ConferenceEndReasonCode EndReasonCode
@@ -137,14 +137,14 @@ namespace Shared.Model.Conference2.C3
     {
       switch (conference.State)
       {
-        case ConferenceState.Active:
+        case ConferenceState.ACTIVE:
           ConferenceEngine.ConferenceEngineError ceeRes = conference.AddParticipants(contacts.toParticipantCollection());
           if (ceeRes != ConferenceEngine.ConferenceEngineError.CEE_OK)
           {
             throw new ControllerException(ControllerErrorCode.AddParticipantFailed);
           }
           break;
-        case ConferenceState.ActiveLimitedCapacity:
+        case ConferenceState.ACTIVE_LIMITED_CAPACITY:
           throw new ControllerException(ControllerErrorCode.ConferenceOwerflow);
         default:
           throw new ControllerException(ControllerErrorCode.AddParticipantFailed);
@@ -159,7 +159,7 @@ namespace Shared.Model.Conference2.C3
     {
       switch (conference.State)
       {
-        case ConferenceState.Active:
+        case ConferenceState.ACTIVE:
           ConferenceEngine.ConferenceEngineError ceeRes = conference.AddCall(call);
           if (ceeRes != ConferenceEngine.ConferenceEngineError.CEE_OK)
           {
@@ -167,7 +167,7 @@ namespace Shared.Model.Conference2.C3
           }
           break;
 
-        case ConferenceState.ActiveLimitedCapacity:
+        case ConferenceState.ACTIVE_LIMITED_CAPACITY:
           ServiceFactory.getEngineService().ProcessFailedCalls(new List<string> { call.CallID });
           throw new ControllerException(ControllerErrorCode.ConferenceOwerflow);
         default:
@@ -254,8 +254,8 @@ namespace Shared.Model.Conference2.C3
       conference.RemoveListener();
       conference.SetListener(this);
       participants.Clear();
-      ReadOnlyCollection<IParticipant> conferenceParticipants = conference.GetParticipantsList();
-      foreach (IParticipant iParticipant in conferenceParticipants)
+      ReadOnlyCollection<ConferenceEngine.IParticipant> conferenceParticipants = conference.GetParticipantsList();
+      foreach (ConferenceEngine.IParticipant iParticipant in conferenceParticipants)
       {
         participants.Add(new ConferenceC3Participant(iParticipant));
       }
@@ -274,7 +274,7 @@ namespace Shared.Model.Conference2.C3
       participants.Clear();
     }
 
-    private ConferenceC3Participant getConferenceParticipantByIParticipant(IParticipant participant)
+    private ConferenceC3Participant getConferenceParticipantByIParticipant(ConferenceEngine.IParticipant participant)
     {
       foreach (ConferenceC3Participant conferenceParticipant in participants)
       {
@@ -342,11 +342,11 @@ namespace Shared.Model.Conference2.C3
     public void OnConferenceStateChange(ConferenceEngine.IConference conference, ConferenceState oldState, ConferenceState newState)
     {
       //Activate/Deactivate Add User button.
-      if (oldState != ConferenceState.Active && newState == ConferenceState.Active)
+      if (oldState != ConferenceState.ACTIVE && newState == ConferenceState.ACTIVE)
       {
         onNewUserAllowedChanged.fire(true);
       }
-      if (oldState == ConferenceState.Active && newState == ConferenceState.ActiveLimitedCapacity)
+      if (oldState == ConferenceState.ACTIVE && newState == ConferenceState.ACTIVE_LIMITED_CAPACITY)
       {
         onNewUserAllowedChanged.fire(false);
       }
@@ -355,7 +355,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Participant status changed callback.
-    public void OnParticipantStateChange(ConferenceEngine.IConference conference, ParticipantState oldState, ParticipantState newState, IParticipant participant)
+    public void OnParticipantStateChange(ConferenceEngine.IConference conference, ParticipantState oldState, ParticipantState newState, ConferenceEngine.IParticipant participant)
     {
       logger.debug("ConferenceEngine.IConferenceListener::OnParticipantStateChange");
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
@@ -370,7 +370,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Participant mode (audio or video) changed callback.
-    public void OnParticipantModeChange(ConferenceEngine.IConference conference, ParticipantMode oldMode, ParticipantMode newMode, IParticipant participant)
+    public void OnParticipantModeChange(ConferenceEngine.IConference conference, ParticipantMode oldMode, ParticipantMode newMode, ConferenceEngine.IParticipant participant)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -384,7 +384,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Participant muting changed callback.
-    public void OnParticipantMutingChange(ConferenceEngine.IConference conference, IParticipant participant, bool muting)
+    public void OnParticipantMutingChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, bool muting)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -400,7 +400,7 @@ namespace Shared.Model.Conference2.C3
     /// <summary>
     /// New participant additon callback.
     /// </summary>
-    public void OnNewParticipant(ConferenceEngine.IConference conference, IParticipant participant)
+    public void OnNewParticipant(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
     {
       logger.debug("ConferenceEngine.IConferenceListener::OnNewParticipant");
       if (getConferenceParticipantByIParticipant(participant) != null)
@@ -415,7 +415,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Participant remove callback.
-    public void OnParticipantLeft(ConferenceEngine.IConference conference, IParticipant participant)
+    public void OnParticipantLeft(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -440,7 +440,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Add participant failure callback.
-    public void OnAddParticipantFailed(ConferenceEngine.IConference conference, IParticipant participant, IFailedCause cause)
+    public void OnAddParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
     {
       logger.debug("ConferenceEngine.IConferenceListener::OnAddParticipantFailed");
       ISimpleContact contact;
@@ -455,7 +455,7 @@ namespace Shared.Model.Conference2.C3
         participants.Remove(callParticipant);
       }
 
-      ControllerErrorCode err = (conference.State == ConferenceState.ActiveLimitedCapacity)
+      ControllerErrorCode err = (conference.State == ConferenceState.ACTIVE_LIMITED_CAPACITY)
         ? ControllerErrorCode.ConferenceOwerflow
         : ControllerErrorCode.AddParticipantFailed;
 
@@ -468,7 +468,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Hold participant callback.
-    public void OnHoldParticipantFailed(ConferenceEngine.IConference conference, IParticipant participant, IFailedCause cause)
+    public void OnHoldParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -482,7 +482,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //Resume participant callback.
-    public void OnResumeParticipantFailed(ConferenceEngine.IConference conference, IParticipant participant, IFailedCause cause)
+    public void OnResumeParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -496,7 +496,7 @@ namespace Shared.Model.Conference2.C3
     }
 
     //hangup participant callback.
-    public void OnHangupParticipantFailed(ConferenceEngine.IConference conference, IParticipant participant, IFailedCause cause)
+    public void OnHangupParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
     {
       ConferenceC3Participant callParticipant = getConferenceParticipantByIParticipant(participant);
       if (callParticipant != null)
@@ -513,7 +513,7 @@ namespace Shared.Model.Conference2.C3
     {
     }
 
-    public void OnActiveSpeakerChange(ConferenceEngine.IConference conference, IParticipant oldSpeaker, IParticipant newSpeaker)
+    public void OnActiveSpeakerChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant oldSpeaker, ConferenceEngine.IParticipant newSpeaker)
     {
     }
 

@@ -13,14 +13,13 @@ using MediaEngineLib;
 using Shared.Logger;
 using ConferenceEngine;
 using ConferenceEngine.Common;
-using ConferenceEngine.CSTA;
 
 namespace Shared.Model.Conference2.C3
 {
     class ConferenceC3ManagerImpl : IConferenceManager, IC3ConferenceServiceSettings,
                                     ConferenceEngine.IConferenceManagerListener
     {
-        private static readonly Logger logger = new Logger(typeof(ConferenceC3ManagerImpl));
+        private static readonly Logger.Logger logger = new Logger.Logger(typeof(ConferenceC3ManagerImpl));
 
         public CustomEvent<Engine> onConferenceCentersChanged = new CustomEvent<Engine>();
 
@@ -39,7 +38,7 @@ namespace Shared.Model.Conference2.C3
             public void OnConferenceStateChange(ConferenceEngine.IConference conference, ConferenceState oldState, ConferenceState newState)
             {
 
-                if (newState == ConferenceState.CONFERENCE_CONNECTED )
+                if (newState == ConferenceState.ACTIVE )
                 {
                     ConferenceC3ManagerImpl.TransformP2PCalltoConference(oldCall, newCall, conference);
                 }
@@ -175,12 +174,47 @@ namespace Shared.Model.Conference2.C3
             callOptions.maxReceiveBandwidth = (uint)callSettings.PreferredReceiveBandwidth;
             callOptions.maxTransmitBandwidth = (uint)callSettings.PreferredTransmitBandwidth;
 
-            ConferenceEngineError ret = conferenceManager.CreateConference(contacts.toParticipantCollection(), callOptions);
+            ConferenceEngine.ConferenceEngineError ret = conferenceManager.CreateConference(contacts.toParticipantCollection(), callOptions, null);
    
-            if (ret != ConferenceEngineError.NO_ERROR)
+            if (ret != ConferenceEngine.ConferenceEngineError.CEE_OK)
             {
-                throw new ConferenceException(((ConferenceEngineError)ret).getConferenceEngineError());
+                throw new ConferenceException(ret.getConferenceEngineError());
             }
+        }
+
+        /// <summary>
+        /// The C3 service creates conferences asynchronously: the conference arrives later through OnNewConference.
+        /// </summary>
+        public IConference CreateConference(Collection<ISimpleContact> contacts, MediaMode mode)
+        {
+            CreateConferenceAsync(contacts, mode);
+            return null;
+        }
+
+        /// <summary>
+        /// The C3 service offers no joining of a conference by its URL.
+        /// </summary>
+        public IConference JoinConference(string conferenceUrl, string conversationId, MediaMode mode)
+        {
+            logger.debug("JoinConference {0}: not supported by the C3 conference service", conferenceUrl);
+            throw new ConferenceException(Shared.Model.Common.ConferenceEngineError.CEE_SERVICE_NOT_SUPPORTED);
+        }
+
+        public void JoinConferenceAsync(string conferenceUrl, string conversationId, MediaMode mode)
+        {
+            JoinConference(conferenceUrl, conversationId, mode);
+        }
+
+        public IConference ConvertCallToConference(Call call, Collection<ISimpleContact> contacts)
+        {
+            ConvertCallToConferenceAsync(call, contacts);
+            return null;
+        }
+
+        public IConference MergeCallsIntoConference(Call activeCall, Call anotherCall)
+        {
+            MergeCallsIntoConferenceAsync(activeCall, anotherCall);
+            return null;
         }
 
         #endregion
@@ -196,22 +230,22 @@ namespace Shared.Model.Conference2.C3
 
         public void ConvertCallToConferenceAsync(Call call, Collection<ISimpleContact> contacts)
         {
-            ConferenceEngineError ret = conferenceManager.ConvertCallToConference(call, contacts.toParticipantCollection());
+            ConferenceEngine.ConferenceEngineError ret = conferenceManager.ConvertCallToConference(call, contacts.toParticipantCollection(), null);
 
-            if (ret != ConferenceEngineError.NO_ERROR)
+            if (ret != ConferenceEngine.ConferenceEngineError.CEE_OK)
             {
-                throw new ConferenceException(((ConferenceEngineError)ret).getConferenceEngineError());
+                throw new ConferenceException(ret.getConferenceEngineError());
             }
 
         }
 
         public void MergeCallsIntoConferenceAsync(Call activeCall, Call anotherCall)
         {
-            ConferenceEngineError ret = conferenceManager.MergeCallsIntoConference(activeCall, anotherCall);
+            ConferenceEngine.ConferenceEngineError ret = conferenceManager.MergeCallsIntoConference(activeCall, anotherCall, null, null);
 
-            if (ret != ConferenceEngineError.NO_ERROR)
+            if (ret != ConferenceEngine.ConferenceEngineError.CEE_OK)
             {
-                throw new ConferenceException(((ConferenceEngineError)ret).getConferenceEngineError());
+                throw new ConferenceException(ret.getConferenceEngineError());
             }
         }
 
@@ -309,13 +343,13 @@ namespace Shared.Model.Conference2.C3
                 foreach (String conCntr in value)
                 {
                     ISimpleContact contact = ContactFactory.CreateSipContact(conCntr);
-                    ConferenceEngineError ret = cenermgr.Add(contact.Url);
-                    if (ret != ConferenceEngineError.NO_ERROR)
+                    ConferenceEngine.ConferenceEngineError ret = cenermgr.Add(contact.Url);
+                    if (ret != ConferenceEngine.ConferenceEngineError.CEE_OK)
                     {
                         foreach (String conCntrL in old_conferenceCenters)
                             cenermgr.Add(conCntrL);
 
-                        if (ret == ConferenceEngineError.CSTA_SIP_CONFERENCE_CENTRE_URI_NOT_VALID)
+                        if (ret == ConferenceEngine.ConferenceEngineError.CEE_BAD_URI)
                            throw new ControllerException(ControllerErrorCode.SIPAORInvalidSyntax);
                         else
                             throw new ControllerException(ControllerErrorCode.Unknown);                

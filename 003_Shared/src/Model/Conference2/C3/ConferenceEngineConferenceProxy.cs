@@ -6,12 +6,12 @@ using MediaEngineLib;
 
 namespace Shared.Model.Conference2.C3
 {
-    public class ConferenceEngineConferenceProxy : IConference, IConferenceListener
+    public class ConferenceEngineConferenceProxy : ConferenceEngine.IConference, ConferenceEngine.IConferenceListener
     {
-        private IConference conference = null;
-        private IConferenceListener listener = null;
+        private ConferenceEngine.IConference conference = null;
+        private ConferenceEngine.IConferenceListener listener = null;
 
-        public ConferenceEngineConferenceProxy(IConference conference) {
+        public ConferenceEngineConferenceProxy(ConferenceEngine.IConference conference) {
             this.conference = conference;
             this.conference.SetListener(this);
         }
@@ -41,10 +41,10 @@ namespace Shared.Model.Conference2.C3
             get { return (conference.APIVersion); }
         }
 
-        public ConferenceEngineError SetListener(IConferenceListener listener)
+        public ConferenceEngineError SetListener(ConferenceEngine.IConferenceListener listener)
         {
             this.listener = listener;
-            return (ConferenceEngineError.None);
+            return (ConferenceEngineError.CEE_OK);
         }
 
         public void RemoveListener()
@@ -62,7 +62,7 @@ namespace Shared.Model.Conference2.C3
             return (conference.AddCall(call));
         }
 
-        public ReadOnlyCollection<IParticipant> GetParticipantsList()
+        public ReadOnlyCollection<ConferenceEngine.IParticipant> GetParticipantsList()
         {
             try
             {
@@ -70,8 +70,8 @@ namespace Shared.Model.Conference2.C3
             }
             catch (System.Exception)
             {
-                List<IParticipant> empty = new List<IParticipant>();
-                return (new ReadOnlyCollection<IParticipant>(empty));
+                List<ConferenceEngine.IParticipant> empty = new List<ConferenceEngine.IParticipant>();
+                return (new ReadOnlyCollection<ConferenceEngine.IParticipant>(empty));
             }
         }
 
@@ -91,82 +91,82 @@ namespace Shared.Model.Conference2.C3
         }
 
         //// IConferenceListener
-        public void OnNewConferenceCall(IConference conference, Call oldCall, Call newCall)
+        public void OnNewConferenceCall(ConferenceEngine.IConference conference, Call oldCall, Call newCall)
         {
             listener.OnNewConferenceCall(this, oldCall, newCall);
         }
 
-        public void OnConferenceStateChange(IConference conference, ConferenceState oldState, ConferenceState newState)
+        public void OnConferenceStateChange(ConferenceEngine.IConference conference, ConferenceState oldState, ConferenceState newState)
         {
             listener.OnConferenceStateChange(this, oldState, newState);
         }
 
-        public void OnConferenceLockChange(IConference conference, bool locked)
+        public void OnConferenceLockChange(ConferenceEngine.IConference conference, bool locked)
         {
             listener.OnConferenceLockChange(this, locked);
         }
 
-        public void OnActiveSpeakerChange(IConference conference, IParticipant oldSpeaker, IParticipant newSpeaker)
+        public void OnActiveSpeakerChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant oldSpeaker, ConferenceEngine.IParticipant newSpeaker)
         {
             listener.OnActiveSpeakerChange(this, oldSpeaker, newSpeaker);
         }
 
-        public void OnParticipantStateChange(IConference conference, ParticipantState oldState, ParticipantState newState, IParticipant participant)
+        public void OnParticipantStateChange(ConferenceEngine.IConference conference, ParticipantState oldState, ParticipantState newState, ConferenceEngine.IParticipant participant)
         {
             listener.OnParticipantStateChange(this, oldState, newState, participant);
         }
 
-        public void OnParticipantModeChange(IConference conference, ParticipantMode oldMode, ParticipantMode newMode, IParticipant participant)
+        public void OnParticipantModeChange(ConferenceEngine.IConference conference, ParticipantMode oldMode, ParticipantMode newMode, ConferenceEngine.IParticipant participant)
         {
             listener.OnParticipantModeChange(this, oldMode, newMode, participant);
         }
 
-        public void OnParticipantMutingChange(IConference conference, IParticipant participant, bool muting)
+        public void OnParticipantMutingChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, bool muting)
         {
             listener.OnParticipantMutingChange(this, participant, muting);
         }
 
-        public void OnNewParticipant(IConference conference, IParticipant participant)
+        public void OnNewParticipant(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
         {
             listener.OnNewParticipant(this, participant);
         }
 
-        public void OnParticipantLeft(IConference conference, IParticipant participant)
+        public void OnParticipantLeft(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
         {
             listener.OnParticipantLeft(this, participant);
         }
 
-        public void OnSupportedFeatures(IConference conference, ISupportedFeatures supportedFeatures)
+        public void OnSupportedFeatures(ConferenceEngine.IConference conference, ISupportedFeatures supportedFeatures)
         {
             listener.OnSupportedFeatures(this, supportedFeatures);
         }
 
-        public void OnAPIVersion(IConference conference, APIVersion version)
+        public void OnAPIVersion(ConferenceEngine.IConference conference, APIVersion version)
         {
             listener.OnAPIVersion(this, version);
         }
 
-        public void OnAddParticipantFailed(IConference conference, IParticipant participant, IFailedCause cause)
+        public void OnAddParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
             listener.OnAddParticipantFailed(this, participant, cause);
         }
 
-        public void OnTerminateConferenceFailed(IConference conference, IFailedCause cause)
+        public void OnTerminateConferenceFailed(ConferenceEngine.IConference conference, IFailedCause cause)
         {
             listener.OnTerminateConferenceFailed(this, cause);
         }
 
-        public void OnHoldParticipantFailed(IConference conference, IParticipant participant, IFailedCause cause)
+        public void OnHoldParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
             listener.OnHoldParticipantFailed(this, participant, cause);
         }
 
-        public void OnResumeParticipantFailed(IConference conference, IParticipant participant, IFailedCause cause)
+        public void OnResumeParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
             listener.OnResumeParticipantFailed(this, participant, cause);
         }
 
-        public void OnHangupParticipantFailed(IConference conference, IParticipant participant, IFailedCause cause)
+        public void OnHangupParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
             listener.OnHangupParticipantFailed(this, participant, cause);
         }

@@ -19,21 +19,69 @@ namespace Shared.Model.Conference2.C3
     {
       switch (state)
       {
-        case ConferenceState.Active:
+        case ConferenceState.ACTIVE:
           return ConferenceActivityStatus.Active;
-        case ConferenceState.ActiveLimitedCapacity:
+        case ConferenceState.ACTIVE_LIMITED_CAPACITY:
           return ConferenceActivityStatus.ActiveLimitedCapacity;
-        case ConferenceState.Finished:
+        case ConferenceState.FINISHED:
           return ConferenceActivityStatus.Finished;
-        case ConferenceState.Invalid:
+        case ConferenceState.INVALID:
           return ConferenceActivityStatus.Invalid;
-        case ConferenceState.Initialising:
+        case ConferenceState.PENDING:
           return ConferenceActivityStatus.InitializationPending;
-        case ConferenceState.Connecting:
+        case ConferenceState.PREPARING:
           return ConferenceActivityStatus.Connecting;
       }
 
       return ConferenceActivityStatus.Connecting;
+    }
+  }
+
+  public static class ParticipantExtension
+  {
+    /// <summary>
+    /// This method implements conversion from C3 participant state to app session status.
+    /// </summary>
+    public static SessionStatus toSessionStatus(this ParticipantState state)
+    {
+      switch (state)
+      {
+        case ParticipantState.IDLE:
+          return SessionStatus.Idle;
+        case ParticipantState.INVITING:
+          return SessionStatus.Calling;
+        case ParticipantState.RINGING:
+          return SessionStatus.Ringing;
+        case ParticipantState.ESTABLISHED:
+          return SessionStatus.InCall;
+        case ParticipantState.LOCAL_HOLD:
+        case ParticipantState.MUTUAL_HOLD:
+          return SessionStatus.Hold;
+        case ParticipantState.REMOTE_HOLD:
+          return SessionStatus.RemoteHold;
+        case ParticipantState.FINISHED:
+          return SessionStatus.Closed;
+      }
+
+      return SessionStatus.WithoutSession;
+    }
+
+    /// <summary>
+    /// This method implements conversion from C3 participant mode to app media mode.
+    /// </summary>
+    public static MediaMode toMediaMode(this ParticipantMode mode)
+    {
+      switch (mode)
+      {
+        case ParticipantMode.AUDIO_ONLY:
+          return MediaMode.AudioOnly;
+        case ParticipantMode.VIDEO_ONLY:
+          return MediaMode.VideoOnly;
+        case ParticipantMode.AUDIO_VIDEO:
+          return MediaMode.AudioVideo;
+      }
+
+      return MediaMode.Unknown;
     }
   }
   

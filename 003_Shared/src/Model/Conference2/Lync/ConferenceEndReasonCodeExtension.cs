@@ -16,93 +16,93 @@ namespace Shared.Model.Conference2.Lync
 		{
 			switch (endReasonCode)
 			{
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Success:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Success:
 					return ConferenceEndReasonCode.Success;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err:
 					return ConferenceEndReasonCode.Err;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_IncomingInviteAcceptFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_IncomingInviteAcceptFailed:
 					return ConferenceEndReasonCode.Err_IncomingInviteAcceptFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_AddUserFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_AddUserFailed:
 					return ConferenceEndReasonCode.Err_AddUserFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_ConferenceInfoSubscriptionFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_ConferenceInfoSubscriptionFailed:
 					return ConferenceEndReasonCode.Err_ConferenceInfoSubscriptionFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_OutgoingInviteFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_OutgoingCallFailed:
 					return ConferenceEndReasonCode.Err_OutgoingCallFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_CallLocalHoldFailedDuringDualTransfer:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_CallLocalHoldFailedDuringDualTransfer:
 					return ConferenceEndReasonCode.Err_CallLocalHoldFailedDuringDualTransfer;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_ObtainingConferenceProvisioningDataFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_ObtainingConferenceProvisioningDataFailed:
 					return ConferenceEndReasonCode.Err_ObtainingConferenceProvisioningDataFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_ParticipantInvitationFailedDuringDualTransfer:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_ParticipantInvitationFailedDuringDualTransfer:
 					return ConferenceEndReasonCode.Err_ParticipantInvitationFailedDuringDualTransfer;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_HWNotInitOrFailedDuringMakingConferenceCall:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_HWNotInitOrFailedDuringMakingConferenceCall:
 					return ConferenceEndReasonCode.Err_HWNotInitOrFailedDuringMakingConferenceCall;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_Unauthorized:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_Unauthorized:
 					return ConferenceEndReasonCode.Err_Unauthorized;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_IncomingInviteCanceled:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_IncomingInviteCanceled:
 					return ConferenceEndReasonCode.Err_IncomingInviteCanceled;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_SystemRequestFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_SystemRequestFailed:
 					return ConferenceEndReasonCode.Err_SystemRequestFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_GetCSTAFeaturesFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_GetCSTAFeaturesFailed:
 					return ConferenceEndReasonCode.Err_GetCSTAFeaturesFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_MakeConnectionFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_MakeConnectionFailed:
 					return ConferenceEndReasonCode.Err_MakeConnectionFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_MonitorStartFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_MonitorStartFailed:
 					return ConferenceEndReasonCode.Err_MonitorStartFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_MonitorStopFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_MonitorStopFailed:
 					return ConferenceEndReasonCode.Err_MonitorStopFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_CreatingCSTASessionForCallFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_CreatingCSTASessionForCallFailed:
 					return ConferenceEndReasonCode.Err_CreatingCSTASessionForCallFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_CallAnswerFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_CallAnswerFailed:
 					return ConferenceEndReasonCode.Err_CallAnswerFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_UnexpectedResponse:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_UnexpectedResponse:
 					return ConferenceEndReasonCode.Err_UnexpectedResponse;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_ConnectingToConferenceFailed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Err_ConnectingToConferenceFailed:
 					return ConferenceEndReasonCode.Err_ConnectingToConferenceFailed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Err_ForceDisconnect:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_ForceDisconnect:
 					return ConferenceEndReasonCode.Err_ForceDisconnect;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_AnonymousUsersNotAllowed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_AnonymousUsersNotAllowed:
 					return ConferenceEndReasonCode.AnonymousUsersNotAllowed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_ConferenceExistsAlready:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_ConferenceExistsAlready:
 					return ConferenceEndReasonCode.ConferenceExistsAlready;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_EntitySettingsTooLarge:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_EntitySettingsTooLarge:
 					return ConferenceEndReasonCode.EntitySettingsTooLarge;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_FederatedUsersNotAllowed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_FederatedUsersNotAllowed:
 					return ConferenceEndReasonCode.FederatedUsersNotAllowed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_Forbidden:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_Forbidden:
 					return ConferenceEndReasonCode.Forbidden;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidAdmissionPolicy:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidAdmissionPolicy:
 					return ConferenceEndReasonCode.InvalidAdmissionPolicy;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidEncryptionKeyUsed:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidEncryptionKeyUsed:
 					return ConferenceEndReasonCode.InvalidEncryptionKeyUsed;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidConferenceId:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidConferenceId:
 					return ConferenceEndReasonCode.InvalidConferenceId;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidExpiryTime:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidExpiryTime:
 					return ConferenceEndReasonCode.InvalidExpiryTime;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidPasscode:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidPasscode:
 					return ConferenceEndReasonCode.InvalidPasscode;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidRole:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidRole:
 					return ConferenceEndReasonCode.InvalidRole;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidUserEntity:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidUserEntity:
 					return ConferenceEndReasonCode.InvalidUserEntity;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_MaxMeetingSizeExceeded:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_MaxMeetingSizeExceeded:
 					return ConferenceEndReasonCode.MaxMeetingSizeExceeded;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_McuTypeNotAvailable:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_McuTypeNotAvailable:
 					return ConferenceEndReasonCode.McuTypeNotAvailable;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_MaxConferencesExceeded:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_MaxConferencesExceeded:
 					return ConferenceEndReasonCode.MaxConferencesExceeded;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_NotificationDataTooLarge:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_NotificationDataTooLarge:
 					return ConferenceEndReasonCode.NotificationDataTooLarge;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_OrganizerRoamingDataTooLarge:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_OrganizerRoamingDataTooLarge:
 					return ConferenceEndReasonCode.OrganizerRoamingDataTooLarge;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_ConferenceDoesntExist:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_ConferenceDoesntExist:
 					return ConferenceEndReasonCode.ConferenceDoesntExist;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_InvalidVersion:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_InvalidVersion:
 					return ConferenceEndReasonCode.InvalidVersion;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_ActiveMediaDeletionForbidden:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_ActiveMediaDeletionForbidden:
 					return ConferenceEndReasonCode.ActiveMediaDeletionForbidden;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_OtherFailure:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_OtherFailure:
 					return ConferenceEndReasonCode.OtherFailure;
-				case MediaEngineLib.DVConferenceConnectionReasonCode.DVConferenceConnectionReasonCode_PstnBridgeNotEnabled:
+				case MediaEngineLib.DVConferenceConnectionReasonCode.DVCCRC_PstnBridgeNotEnabled:
 					return ConferenceEndReasonCode.PstnBridgeNotEnabled;
 				default:
 					return ConferenceEndReasonCode.Undefined;

@@ -13,7 +13,7 @@ namespace Shared.Model.Conference2.Lync
 {
     internal class ConferenceLyncImpl : IConference 
     {
-        private static readonly Logger logger = new Logger(typeof(ConferenceLyncImpl));
+        private static readonly Logger.Logger logger = new Logger.Logger(typeof(ConferenceLyncImpl));
         private MediaEngineLib.Conference conference;
         private MediaEngineLib.Participants conferenceParticipants;
         private List<ConferenceLyncParticipant> participants = new List<ConferenceLyncParticipant>();
@@ -25,6 +25,53 @@ namespace Shared.Model.Conference2.Lync
             conferenceParticipants = conference.Participants;
 
 
+        }
+
+        public void Initialize()
+        {
+            if (isInitialized)
+            {
+                return;
+            }
+            isInitialized = true;
+            _connectionState = conference.ConnectionState;
+
+            conference.OnNewConferenceConnectionState += conference_OnNewConferenceConnectionState;
+            conference.OnParticipantStateChanged += conference_OnParticipantStateChanged;
+            conference.OnParticipantMediaStateChanged += conference_OnParticipantMediaStateChanged;
+            conference.OnParticipantLeaveConference += conference_OnParticipantLeaveConference;
+            conferenceParticipants.OnParticipantCreated += conference_OnParticipantCreated;
+            conferenceParticipants.OnParticipantRemoved += conference_OnParticipantRemoved;
+
+            lock (syncRoot)
+            {
+                participants.Clear();
+                foreach (MediaEngineLib.Participant meParticipant in conferenceParticipants)
+                {
+                    participants.Add(new ConferenceLyncParticipant(meParticipant, this));
+                }
+            }
+        }
+
+        public void Shutdown()
+        {
+            if (!isInitialized)
+            {
+                return;
+            }
+            isInitialized = false;
+
+            conference.OnNewConferenceConnectionState -= conference_OnNewConferenceConnectionState;
+            conference.OnParticipantStateChanged -= conference_OnParticipantStateChanged;
+            conference.OnParticipantMediaStateChanged -= conference_OnParticipantMediaStateChanged;
+            conference.OnParticipantLeaveConference -= conference_OnParticipantLeaveConference;
+            conferenceParticipants.OnParticipantCreated -= conference_OnParticipantCreated;
+            conferenceParticipants.OnParticipantRemoved -= conference_OnParticipantRemoved;
+
+            lock (syncRoot)
+            {
+                participants.Clear();
+            }
         }
 
         #region IConference Members
@@ -47,7 +94,7 @@ namespace Shared.Model.Conference2.Lync
         public ConferenceActivityStatus State { get { return conference.ConnectionState.toConferenceActivityStatus(); } }
         public ConferenceEndReasonCode EndReasonCode { get { return ConferenceEndReasonCodeExtension.ConvertToConferenceEndReasonCode(conference.ConnectionReasonCode); } }
         public Call ConferenceCall { get { try { return conference.Call ?? conference.CreateCall(); } catch (Exception ex) { logger.error(ex); return null; } } }
-        public bool IsNewUsersAllowed { get { return conference.ConnectionState == DVConferenceConnectionState.DVCSDisconnectingAutomatically; } }
+        public bool IsNewUsersAllowed { get { return conference.ConnectionState == DVConferenceConnectionState.DVCCS_Active; } }
         public void InviteParticipants(Collection<ISimpleContact> participantURIs)
         {
             if (this.State != ConferenceActivityStatus.Active) 
@@ -100,11 +147,11 @@ namespace Shared.Model.Conference2.Lync
         {
             try
             {
-                if (conference.ConnectionState == DVConferenceConnectionState.DVCSInitiating)
+                if (conference.ConnectionState == DVConferenceConnectionState.DVCCS_AcceptPending)
                 {
                     conference.Reject();
                 }
-                else if (conference.ConnectionState != DVConferenceConnectionState.DVCSDisconnected)
+                else if (conference.ConnectionState != DVConferenceConnectionState.DVCCS_Finished)
                 {
                     conference.Leave();
                 }
@@ -116,7 +163,7 @@ namespace Shared.Model.Conference2.Lync
             }
         }
 
-        public bool IsAllMuted { get { return conference.ParticipantsMediaState == DVParticipantsMediaState.DVPMSOnlyMeUnmuted; } }
+        public bool IsAllMuted { get { return conference.ParticipantsMediaState == DVParticipantsMediaState.DVPSMS_AllMutedButSelf; } }
 
         public void MuteAll()
         {
@@ -201,8 +248,8 @@ namespace Shared.Model.Conference2.Lync
         {
             try
             {
-                this.ConferenceCall.AllowAudio = mode == MediaMode.AudioOnly || mode == MediaMode.Full ? 1 : 0;
-                this.ConferenceCall.AllowVideo = mode == MediaMode.VideoOnly || mode == MediaMode.Full ? 1 : 0;
+                this.ConferenceCall.AllowAudio = mode == MediaMode.AudioOnly || mode == MediaMode.AudioVideo ? 1 : 0;
+                this.ConferenceCall.AllowVideo = mode == MediaMode.VideoOnly || mode == MediaMode.AudioVideo ? 1 : 0;
             }
             catch (Exception ex)
             {
@@ -247,7 +294,7 @@ namespace Shared.Model.Conference2.Lync
 
                 OnStateChanged.fire(newState.toConferenceActivityStatus(), reasonCode.getConferenceEngineError());
 
-                if (newState == DVConferenceConnectionState.DVCSDisconnected)
+                if (newState == DVConferenceConnectionState.DVCCS_Finished)
                 {
                     conference.Remove();
                 }

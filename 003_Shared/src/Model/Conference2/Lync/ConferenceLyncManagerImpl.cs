@@ -24,6 +24,44 @@ namespace Shared.Model.Conference2.Lync
             this.meEngine = meEngine;
         }
 
+        public void Initialize()
+        {
+            if (isInitialized)
+            {
+                return;
+            }
+            Endpoint endpoint = meEngine.Endpoint;
+            meConferences = endpoint.Conferences;
+            meConferences.OnConferenceCreated += Endpoint_OnConferenceCreated;
+            endpoint.OnCalledIntoConference += Endpoint_OnCalledIntoConference;
+            endpoint.OnIncomingInvitationToConference += Endpoint_OnIncomingConference;
+            endpoint.OnNewConferenceAllowedState += Endpoint_OnNewConferenceAllowedState;
+            isInitialized = true;
+        }
+
+        public void Shutdown()
+        {
+            if (!isInitialized)
+            {
+                return;
+            }
+            isInitialized = false;
+            try
+            {
+                Endpoint endpoint = meEngine.Endpoint;
+                meConferences.OnConferenceCreated -= Endpoint_OnConferenceCreated;
+                endpoint.OnCalledIntoConference -= Endpoint_OnCalledIntoConference;
+                endpoint.OnIncomingInvitationToConference -= Endpoint_OnIncomingConference;
+                endpoint.OnNewConferenceAllowedState -= Endpoint_OnNewConferenceAllowedState;
+            }
+            catch (Exception ex)
+            {
+                logger.error(ex);
+            }
+            meConferences = null;
+            meEngine = null;
+        }
+
 
 
         public event CustomEventHandler<IConference> OnConferenceCreated;

@@ -160,8 +160,8 @@ namespace Shared.Model.Conference2.Lync
 
         private bool GetIsMuted()
         {
-            return ((participant.State == DVParticipantState.DV_PARTICIPANT_STATE_CONNECTED) &&
-                    (participant.MediaState == DVParticipantMediaState.DV_PARTICIPANT_MEDIA_MUTED));
+            return ((participant.State == DVParticipantState.DVPS_Connected) &&
+                    (participant.MediaState == DVParticipantMediaState.DVPMS_Muted));
         }
 
         public bool IsHoldSupported

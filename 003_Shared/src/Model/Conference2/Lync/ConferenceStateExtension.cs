@@ -6,21 +6,21 @@ namespace Shared.Model.Conference2.Lync
 		{
 			switch (state)
 			{
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_Connected:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Active:
 					return ConferenceActivityStatus.Active;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_AcceptInvite:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Accepting:
 					return ConferenceActivityStatus.Accepting;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_AcceptInvitePending:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_AcceptPending:
 					return ConferenceActivityStatus.AcceptPending;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_Disconnected:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Finished:
 					return ConferenceActivityStatus.Finished;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_Invalid:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Invalid:
 					return ConferenceActivityStatus.Invalid;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_Pending:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_InitializationPending:
 					return ConferenceActivityStatus.InitializationPending;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_InitiateDisconnect:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Initializing:
 					return ConferenceActivityStatus.Initializing;
-				case MediaEngineLib.DVConferenceConnectionState.DVConferenceConnectionState_InitiateConnect:
+				case MediaEngineLib.DVConferenceConnectionState.DVCCS_Connecting:
 					return ConferenceActivityStatus.Connecting;
 				default:
 					return ConferenceActivityStatus.Connecting;

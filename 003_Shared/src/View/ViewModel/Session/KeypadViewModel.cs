@@ -109,7 +109,7 @@ namespace Shared.View.ViewModel.Session
             }
         }
 
-        private static Logger _logger = new Logger(typeof(KeypadViewModel));
+        private static Logger.Logger _logger = new Logger.Logger(typeof(KeypadViewModel));
 
         #endregion
     }

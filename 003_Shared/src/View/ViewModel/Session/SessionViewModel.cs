@@ -1275,7 +1275,7 @@ namespace Shared.View.ViewModel.Session
                 {
                     OnConferenceTerminated(session);
                 }
-                if (session != null && session.LifeCycle.CallEndReasonCode == EndReasonCode.Normal)
+                if (session != null && session.LifeCycle.CallEndReasonCode == EndReasonCode.Success)
                 {
                     HangupCall.Execute(null);
                 }

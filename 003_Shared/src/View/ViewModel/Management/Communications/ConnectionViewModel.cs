@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-using Shared.ViewModel;
+using Shared.View.ViewModel;
 
 using Shared.Events;
 using Shared.Model;
@@ -646,7 +646,7 @@ namespace Shared.View.ViewModel.Management.Communications
                 String displayName = DisplayName;
                 String serverName = ContactFactory.CreateSipContact(ServerName).toContactView().Url ?? String.Empty;
                 String altServerName = ContactFactory.CreateSipContact(AltServerName).toContactView().Url ?? String.Empty;
-                SIPSettings.SIPProxyMode proxyMode = IsServerManual ? SIPSettings.SIPProxyMode.UseConfiguredProxy : IsServerAutomatic ? SIPSettings.SIPProxyMode.UseServiceDiscovery : SIPSettings.SIPProxyMode.DoNotUseProxy;
+                SIPSettings.SIPProxyMode proxyMode = IsServerManual ? SIPSettings.SIPProxyMode.UseConfiguredProxy : IsServerAutomatic ? SIPSettings.SIPProxyMode.UseAutomaticProxy : SIPSettings.SIPProxyMode.NoProxy;
 
                 SipContactView signIn = ContactFactory.CreateSipContact(SignInAddress).toContactView();
                 SipContactView registrar = ContactFactory.CreateSipContact(RegistrarName).toContactView();
