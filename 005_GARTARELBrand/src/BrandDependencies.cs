@@ -1,5 +1,5 @@
 using System;
-using GARTAREL.Controller.GARTARELApplication;
+using static GARTAREL.Controller.GARTARELApplication;
 using GARTAREL.Controller.OfficeCommunicator;
 using GARTAREL.View.Management;
 using GARTAREL.View.Session;

@@ -3,7 +3,6 @@ using System.Runtime.Remoting;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Forms;
-using C3Unified.Resource;
 
 using GARTAREL.Controller;
 using GARTAREL.Controller.Settings;
@@ -13,9 +12,7 @@ using Shared.Extension;
 using Shared.Model;
 using Shared.Model.Common;
 using Shared.Logger;
-using Shared.Model.Uci;
 using Shared.Events;
-using C3CommunicatorShared.WorkAround;
 
 namespace GARTAREL.Controller
 {
@@ -89,33 +86,33 @@ namespace GARTAREL.Controller
       {
         switch (system)
         {
-          case WindowsSystemSessionType.LocalOrRemoteDesktop:
-            if (ObrotroSessionState.Disconnected == obrotro)
-              return EngineMode.TestMode;
-            else if (ObrotroSessionState.Unknown != obrotro)
-              return EngineMode.Local;
+          case WindowsSystemSessionType.CON:
+            if (ObrotroSessionState.ObrotroSessionNotFound == obrotro)
+              return EngineMode.ConstrainedLocalModeOnly;
+            else if (ObrotroSessionState.WfApiNotFound != obrotro)
+              return EngineMode.FullLocalModeOnly;
             else if (Saved_ConstrainedMode)
-              return EngineMode.TestMode;
+              return EngineMode.ConstrainedLocalModeOnly;
             else
-              return EngineMode.Normal;
+              return EngineMode.AutomaticRemoteMode;
 
-          case WindowsSystemSessionType.ConsoleWithFastUserSwitching:
-            return EngineMode.Local;
+          case WindowsSystemSessionType.RDP:
+            return EngineMode.FullLocalModeOnly;
 
-          case WindowsSystemSessionType.ConsoleWithFastUserSwitchingInLockMode:
-            if (ObrotroSessionState.Unknown != obrotro)
-              return EngineMode.Unknown;
+          case WindowsSystemSessionType.ICA:
+            if (ObrotroSessionState.WfApiNotFound != obrotro)
+              return EngineMode.Default;
             else if (Saved_ConstrainedMode)
-              return EngineMode.TestMode;
+              return EngineMode.ConstrainedLocalModeOnly;
             else
-              return EngineMode.Normal;
+              return EngineMode.AutomaticRemoteMode;
 
           default:
-            return EngineMode.Unknown;
+            return EngineMode.Default;
         }
       }
 
-      return EngineMode.Unknown;
+      return EngineMode.Default;
     }
 
     public void InitializeRemoteModeSupport()
@@ -181,12 +178,12 @@ namespace GARTAREL.Controller
     {
       switch (reasonCode)
       {
-        case NetworkingReasonCode.RemoteRmepConnected:
+        case NetworkingReasonCode.Success:
           logger.debug("Terminal Client RMEP is connected and network is active.");
           Storage.RemoteConnection.Code = RemoteConnectionCode.Connected;
           break;
 
-        case NetworkingReasonCode.RemoteRmepVersionMismatch:
+        case NetworkingReasonCode.RmepVersionMismatch:
           logger.debug("Terminal Client RMEP is not connected: RMEP version mismatch.");
           Storage.RemoteConnection.Code = RemoteConnectionCode.RemoteRmepVersionMismatch;
           break;
@@ -196,18 +193,18 @@ namespace GARTAREL.Controller
           Storage.RemoteConnection.Code = RemoteConnectionCode.MEHostNotFound;
           break;
 
-        case NetworkingReasonCode.RemoteRmepDisconnected:
+        case NetworkingReasonCode.RmepDisconnected:
           logger.debug("Terminal Client RMEP is disconnected.");
           Storage.RemoteConnection.Code = RemoteConnectionCode.Disconnected;
           GARTARELApplication.Current.CloseAllwindows();
           break;
 
-        case NetworkingReasonCode.RemoteRmepMoreThanOneSession:
+        case NetworkingReasonCode.RmepMoreThanOneSession:
           logger.debug("Terminal Client RMEP is connected in more than one session.");
           Storage.RemoteConnection.Code = RemoteConnectionCode.RemoteRmepMoreThanOneSession;
           break;
 
-        case NetworkingReasonCode.RemoteRmepInitializationPending:
+        case NetworkingReasonCode.InitializationPending:
           logger.debug("Terminal Client RMEP Initialization Pending.");
           Storage.RemoteConnection.Code = RemoteConnectionCode.InitializationPending;
           break;
@@ -227,16 +224,16 @@ namespace GARTAREL.Controller
       {
         switch (reasonCode)
         {
-          case NetworkingReasonCode.RemoteRmepConnected:
+          case NetworkingReasonCode.Success:
             GARTARELApplication.Current.UpdateRegistrationInfo(LocalFactory.MessengerEngine);
             break;
 
           case NetworkingReasonCode.MEHostNotFound:
-          case NetworkingReasonCode.RemoteRmepVersionMismatch:
+          case NetworkingReasonCode.RmepVersionMismatch:
             SwitchToConstrainedMode();
             break;
 
-          case NetworkingReasonCode.RemoteRmepInitializationPending:
+          case NetworkingReasonCode.InitializationPending:
             CheckInitializationPendingTimeout();
             break;
         }
@@ -245,11 +242,11 @@ namespace GARTAREL.Controller
       {
         switch (reasonCode)
         {
-          case NetworkingReasonCode.RemoteRmepConnected:
+          case NetworkingReasonCode.Success:
             GARTARELApplication.Current.UpdateRegistrationInfo(LocalFactory.MessengerEngine);
             break;
 
-          case NetworkingReasonCode.RemoteRmepVersionMismatch:
+          case NetworkingReasonCode.RmepVersionMismatch:
             if (GARTARELApplicationProperties.IsTabEnabled)
               break;
 
@@ -259,7 +256,7 @@ namespace GARTAREL.Controller
             }).AsyncCall();
             break;
 
-          case NetworkingReasonCode.RemoteRmepInitializationPending:
+          case NetworkingReasonCode.InitializationPending:
             CheckInitializationPendingTimeout();
             break;
         }
@@ -299,7 +296,7 @@ namespace GARTAREL.Controller
       if (null == network)
         return;
 
-      if (NetworkingReasonCode.RemoteRmepInitializationPending == network.NetworkReasonCode)
+      if (NetworkingReasonCode.InitializationPending == network.NetworkReasonCode)
       {
         Storage.RemoteConnection.Code = RemoteConnectionCode.RemoteRmepNotInitialized;
 

@@ -9,8 +9,6 @@ using Shared.Model.Session2;
 using Shared.Utils;
 using GARTAREL.Controller;
 using GARTAREL.Controller.Manager;
-using GARTAREL.Controller.Manager.Enhancers;
-using GARTAREL.View.Session.Controls.MainControls;
 using Shared.Common;
 using Shared.Extension;
 using System.Threading;
@@ -159,20 +157,20 @@ namespace GARTAREL.Extension
             FeelingReporter feelingReporterService = ServiceFactory.getFeelingReporterService();
 
             NewCallAllowedReasonCode reason = feelingReporterService.IsSipFirewallConflict ?
-                NewCallAllowedReasonCode.SipAgentConflict : feelingReporterService.NewCallAllowedReasonCode;
+                NewCallAllowedReasonCode.SipFirewallConflict : feelingReporterService.NewCallAllowedReasonCode;
 
-            if (reason == NewCallAllowedReasonCode.Yes)
+            if (reason == NewCallAllowedReasonCode.Success)
             {
                 if (!engineService.IsNewSessionAllow)
-                    reason = NewCallAllowedReasonCode.Holded;
+                    reason = NewCallAllowedReasonCode.AlreadyInCall;
             }
-            if (reason != NewCallAllowedReasonCode.Yes)
+            if (reason != NewCallAllowedReasonCode.Success)
             {
                 string warningMessage = engineService.Sessions.Count < engineService.SessionMaxCount ?
                     LocalizeExtension.getLocalizedMessage(reason) :
                     Properties.Resources.Warning_LimitActiveCalls.Replace("{SessionMaxCount}", engineService.SessionMaxCount.ToString());
 
-                WarningManager.ShowModalWarning(warningMessage);
+                WarningManager.ShowModalWarning(warningMessage, null);
                 return false;
             }
 
@@ -202,11 +200,44 @@ namespace GARTAREL.Extension
             }
             catch (ControllerException ex)
             {
-                if (ex.ErrorCode == ControllerErrorCode.BadContactAddress)
+                if (ex.ErrorCode == ControllerErrorCode.InvalidSIP)
                     WarningManager.ShowWarning(ex.ErrorCode);
-                else if (feelingReporterService.NewCallAllowedReasonCode != NewCallAllowedReasonCode.Yes)
+                else if (feelingReporterService.NewCallAllowedReasonCode != NewCallAllowedReasonCode.Success)
                     WarningManager.ShowWarning(ex.ErrorCode);
 
+            }
+            catch (Exception ex)
+            {
+                logger.error(ex);
+            }
+
+            return false;
+        }
+
+        public static bool TryJoinConference(this Engine controller, string conferenceUrl, string conversationId, MediaMode callMode)
+        {
+            if (string.IsNullOrEmpty(conferenceUrl))
+                return false;
+
+            FeelingReporter feelingReporterService = ServiceFactory.getFeelingReporterService();
+            NewCallAllowedReasonCode reason = feelingReporterService.NewCallAllowedReasonCode;
+
+            if (reason == NewCallAllowedReasonCode.Success && !controller.IsNewSessionAllow)
+                reason = NewCallAllowedReasonCode.AlreadyInCall;
+            if (reason != NewCallAllowedReasonCode.Success)
+            {
+                WarningManager.ShowModalWarning(LocalizeExtension.getLocalizedMessage(reason), null);
+                return false;
+            }
+
+            try
+            {
+                controller.HoldActiveSession();
+                return controller.JoinConference(conferenceUrl, conversationId, callMode);
+            }
+            catch (ControllerException ex)
+            {
+                WarningManager.ShowWarning(ex.ErrorCode);
             }
             catch (Exception ex)
             {
@@ -312,7 +343,7 @@ namespace GARTAREL.Extension
                     catch (Exception ex)
                     {
                         // wrong path or directory
-                        WarningManager.ShowModalWarning(Properties.Resources.Warning_HelpFileNotFound);
+                        WarningManager.ShowModalWarning(Properties.Resources.Warning_HelpFileNotFound, null);
                     }
                 });
 
@@ -355,7 +386,7 @@ namespace GARTAREL.Extension
             
             switch (ex.ErrorCode)
             {
-                case ControllerErrorCode.ContactCallRequestHttpFailed:
+                case ControllerErrorCode.InvalidArgument:
                     WarningManager.ShowModalWarning(Properties.Resources.Warning_WarningFields, panel.getParentWindow());
                     break;
                 default:
@@ -382,15 +413,15 @@ namespace GARTAREL.Extension
             {
                 if (WarningManager.ParameterPresentInErrors(ex.ErrorsContainer, "sipAOR"))
                 {
-                    WarningManager.ShowWarning(ControllerErrorCode.InvalidSipAOR, panel);
+                    WarningManager.ShowWarning(ControllerErrorCode.SIPAORInvalidSyntax, panel);
                 }
                 else if (WarningManager.ParameterPresentInErrors(ex.ErrorsContainer, "sipRegistrarURL"))
                 {
-                    WarningManager.ShowWarning(ControllerErrorCode.InvalidSipRegistrarURL, panel);
+                    WarningManager.ShowWarning(ControllerErrorCode.RegistarURLInvalidSyntax, panel);
                 }
                 else if (WarningManager.ParameterPresentInErrors(ex.ErrorsContainer, "sipProxy"))
                 {
-                    WarningManager.ShowWarning(ControllerErrorCode.InvalidSipProxy, panel);
+                    WarningManager.ShowWarning(ControllerErrorCode.SIPProxyInvalidSyntax, panel);
                 }
                 else
                     WarningManager.ShowModalWarning(Properties.Resources.Warning_WarningFields, panel.getParentWindow());

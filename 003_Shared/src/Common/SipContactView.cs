@@ -59,6 +59,18 @@ namespace Shared.Common
             return new SipContactView(contact != null ? contact.Url : null);
         }
 
+        /// <summary>
+        /// "Display Name &lt;address&gt;" (or the address) with no-break spaces, so that a text box does not wrap inside it.
+        /// </summary>
+        public static String ToNonWrapString(this ISimpleContact contact)
+        {
+            String address = contact.toContactView().ShortUrl;
+            String text = String.IsNullOrEmpty(contact.DisplayName) || contact.DisplayName == address || contact.DisplayName == contact.Url
+                              ? address
+                              : contact.DisplayName + " <" + address + ">";
+            return text.Replace(' ', '\u00A0');
+        }
+
         public static String RemoveSipPrefix(this String url)
         {
             return ContactFactory.RemovePrefix(url);

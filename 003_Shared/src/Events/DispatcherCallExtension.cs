@@ -17,6 +17,21 @@ namespace Shared.Events
         }
 
         /// <summary>
+        /// Runs the call on the UI dispatcher and waits for it (at once when already on it).
+        /// </summary>
+        public static void Call(this DispatcherCall call)
+        {
+            if (CustomEvent.Dispatcher.CheckAccess())
+            {
+                call();
+            }
+            else
+            {
+                CustomEvent.Dispatcher.Invoke(DispatcherPriority.Normal, call);
+            }
+        }
+
+        /// <summary>
         /// Runs the call on a worker thread, off the UI dispatcher.
         /// </summary>
         public static void NonUIAsyncCall(this DispatcherCall call)

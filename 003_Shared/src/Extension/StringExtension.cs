@@ -5,6 +5,24 @@ namespace Shared.Extension
 {
     public static class StringExtension
     {
+        /// <summary>
+        /// Uri of an existing local file, or null when the path names none.
+        /// </summary>
+        public static Uri CreateLocalUri( this string path )
+        {
+            Uri uri;
+            if ( !Uri.TryCreate( path, UriKind.Absolute, out uri ) || !uri.IsFile )
+            {
+                return null;
+            }
+            return System.IO.File.Exists( uri.LocalPath ) ? uri : null;
+        }
+
+        public static string ArrayJoin( System.Collections.Generic.IEnumerable<string> items, string separator )
+        {
+            return string.Join( separator, items );
+        }
+
         public static bool IsNotEmpty( this string s )
         {
             return !string.IsNullOrEmpty( s );

@@ -26,6 +26,8 @@ namespace Shared.Utils
         public const int SW_SHOW = 5;
 
         public const uint WM_CLOSE = 0x0010;
+        public const int WM_KEYDOWN = 0x0100;
+        public const int WM_SYSKEYDOWN = 0x0104;
         public const int WM_WTSSESSION_CHANGE = 0x02B1;
 
         public const int WTS_REMOTE_CONNECT = 0x3;
@@ -58,7 +60,8 @@ namespace Shared.Utils
 
         public enum HookType
         {
-            WH_MOUSE = 7
+            WH_MOUSE = 7,
+            WH_KEYBOARD_LL = 13
         }
 
         [Flags]
@@ -103,6 +106,20 @@ namespace Shared.Utils
             public IntPtr hwnd;
             public uint wHitTestCode;
             public IntPtr dwExtraInfo;
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+        public class MEMORYSTATUSEX
+        {
+            public uint dwLength = (uint)Marshal.SizeOf(typeof(MEMORYSTATUSEX));
+            public uint dwMemoryLoad;
+            public ulong ullTotalPhys;
+            public ulong ullAvailPhys;
+            public ulong ullTotalPageFile;
+            public ulong ullAvailPageFile;
+            public ulong ullTotalVirtual;
+            public ulong ullAvailVirtual;
+            public ulong ullAvailExtendedVirtual;
         }
 
         public delegate int HookProc(int nCode, IntPtr wParam, IntPtr lParam);
@@ -206,6 +223,13 @@ namespace Shared.Utils
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern EXECUTION_STATE SetThreadExecutionState(EXECUTION_STATE esFlags);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool GlobalMemoryStatusEx([In, Out] MEMORYSTATUSEX lpBuffer);
+
+        [DllImport("user32.dll")]
+        public static extern uint GetGuiResources(IntPtr hProcess, uint uiFlags);
 
         [DllImport("gdi32.dll")]
         public static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);

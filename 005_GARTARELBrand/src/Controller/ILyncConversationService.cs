@@ -32,6 +32,7 @@ namespace GARTARELBrand.Controller
         WorkPhone = 0,
         MobilePhone = 1,
         HomePhone = 2,
-        OtherPhone = 3
+        OtherPhone = 3,
+        None = 4
     }
 }

@@ -2,9 +2,11 @@ using Microsoft.Lync.Model;
 using Microsoft.Lync.Model.Conversation;
 using Microsoft.Lync.Model.Extensibility;
 using GARTAREL.Controller;
+using GARTAREL.Controller.OfficeCommunicator;
 using Shared.Common;
 using Shared.Events;
 using Shared.Logger;
+using Shared.Model.Session2;
 using Shared.Utils;
 using System;
 using System.Collections.Generic;
@@ -19,7 +21,7 @@ namespace GARTARELBrand.Controller
     /// LyncClientManager implements a central API for accessing Lync Client
     /// Microsoft.Lync.Model
     /// </summary>
-    public class LyncClientManager
+    public class LyncClientManager : ILyncConversationManager
     {
         private static readonly Logger _logger = new Logger(typeof(LyncClientManager));
 
@@ -64,7 +66,7 @@ namespace GARTARELBrand.Controller
             _logger.debug("LyncClientManager::InitializeLyncClient1");
             try
             {
-                if (GARTARELApplicationProperties.PluginLFProfile == LocalFactoryProfiles.Lync)
+                if (GARTARELApplicationProperties.PluginLFProfile == LocalFactoryProfiles.MicrosoftLyncPlugin)
                 {
                     LyncClient = LyncClient.GetClient();
                 }
@@ -260,6 +262,50 @@ namespace GARTARELBrand.Controller
         {
             Conversation conversation = GetConversationByConferenceUrl(conferenceUrl);
             ConnectConversationByPhone(conversation, phoneUri);
+        }
+
+        /// <summary>
+        /// Join the conference of the given conversation window with audio
+        /// </summary>
+        /// <param name="hwnd"> Conversation window </param>
+        public void JoinAudio(IntPtr hwnd)
+        {
+            JoinConversationConference(hwnd, MediaMode.AudioOnly);
+        }
+
+        /// <summary>
+        /// Join the conference of the given conversation window with audio and video
+        /// </summary>
+        /// <param name="hwnd"> Conversation window </param>
+        public void JoinVideo(IntPtr hwnd)
+        {
+            JoinConversationConference(hwnd, MediaMode.AudioVideo);
+        }
+
+        /// <summary>
+        /// Join the conference of the given conversation window by phone
+        /// </summary>
+        /// <param name="hwnd"> Conversation window </param>
+        /// <param name="phoneUri"> tel URI of the phone </param>
+        public void JoinPhone(IntPtr hwnd, string phoneUri)
+        {
+            JoinConferenceByPhone(hwnd, phoneUri);
+        }
+
+        /// <summary>
+        /// Join the conference URL of the given conversation window with the application
+        /// </summary>
+        private void JoinConversationConference(IntPtr hwnd, MediaMode mode)
+        {
+            string conferenceUrl = GetConversationConverenceUrl(hwnd);
+            if (String.IsNullOrEmpty(conferenceUrl))
+            {
+                _logger.error("JoinConversationConference: no conference for the conversation window");
+                return;
+            }
+
+            MocRemoteController remoteController = LocalFactory.CreateInstanceOf<MocRemoteController>();
+            remoteController.JoinConference(conferenceUrl, GetConversationId(hwnd), mode);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using GARTAREL.Controller.Manager;
 using System.Windows;
 using C3Communicator;
 using Shared.Controller.Client.Logger;
-using Microsoft.Lync.Model.Device;
 using Shared.Utils;
 using Shared.Controller.PerformanceLogging;
 
@@ -80,7 +79,7 @@ namespace GARTARELBrand.Controller
         {
             get
             {
-                if (!LyncClientManager.IsRunning || m_contact == null) return ExtAvailability.UnAvailable;
+                if (!LyncClientManager.IsRunning || m_contact == null) return ExtAvailability.Unknown;
                 return GetAvailability((ContactAvailability)m_contact.GetContactInformation(ContactInformationType.Availability));
             }
         }
@@ -100,7 +99,7 @@ namespace GARTARELBrand.Controller
 
         public static ExtAvailability GetAvailability(ContactAvailability val)
         {
-            ExtAvailability availability = ExtAvailability.UnAvailable;
+            ExtAvailability availability = ExtAvailability.Unknown;
 
             switch (val)
             {
@@ -108,20 +107,20 @@ namespace GARTARELBrand.Controller
 					availability = ExtAvailability.Busy;
 					break;
                 case ContactAvailability.Free:
-                    availability = ExtAvailability.Free;
+                    availability = ExtAvailability.Available;
                     break;
                 case ContactAvailability.FreeIdle:
                 case ContactAvailability.Away:
-                    availability = ExtAvailability.FreeIdle;
+                    availability = ExtAvailability.Inactive;
                     break;
                 case ContactAvailability.BusyIdle:
                     availability = ExtAvailability.BusyIdle;
                     break;
                 case ContactAvailability.TemporarilyAway:
-                    availability = ExtAvailability.Temporarily;
+                    availability = ExtAvailability.BeRightBack;
                     break;
                 case ContactAvailability.DoNotDisturb:
-                    availability = ExtAvailability.DND;
+                    availability = ExtAvailability.DoNotDisturb;
                     break;
                 case ContactAvailability.Offline:
                     availability = ExtAvailability.Offline;
@@ -156,7 +155,7 @@ namespace GARTARELBrand.Controller
                     status = ExtStatus.Away;
                     break;
                 case ContactAvailability.DoNotDisturb:
-                    status = ExtStatus.DND;
+                    status = ExtStatus.DoNotDisturb;
                     break;
                 case ContactAvailability.Offline:
                     status = ExtStatus.Offline;

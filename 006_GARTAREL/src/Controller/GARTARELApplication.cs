@@ -23,9 +23,7 @@ using GARTAREL.View.Management;
 using GARTAREL.View.Notification;
 using GARTAREL.View.Session;
 using GARTAREL.View.Warning;
-using GARTARELBrand.Properties;
 using GARTAREL.Properties;
-using ManagedWifi;
 using Shared;
 using Shared.Events;
 using Shared.Extension;
@@ -274,26 +272,26 @@ namespace GARTAREL.Controller
 
             if (licenseMode == LicenseMode.NoLicense || licenseMode == LicenseMode.Error)
             {
-                if (errorCode == ControllerErrorCode.CEC_NO_ERROR)
+                if (errorCode == ControllerErrorCode.Success)
                 {
-                    errorCode = licenseMode == LicenseMode.NoLicense ? ControllerErrorCode.CEC_NO_LICENSE : ControllerErrorCode.CEC_LICENSE_ERROR;
+                    errorCode = licenseMode == LicenseMode.NoLicense ? ControllerErrorCode.LicensingAbsentLicense : ControllerErrorCode.LicensingError;
                 }
             }
 
-            if (errorCode == ControllerErrorCode.CEC_NO_ERROR)
+            if (errorCode == ControllerErrorCode.Success)
             {
-                errorCode = LocalFactory.GetMainApplicationState() == ApplicationState.Initializing ? ControllerErrorCode.CEC_INITIALIZING : ControllerErrorCode.CEC_NOT_INITIIALIZED;
+                errorCode = LocalFactory.GetMainApplicationState() == ApplicationState.Initializing ? ControllerErrorCode.Initializing : ControllerErrorCode.InitializationError;
             }
             
             string messageFormat = GARTAREL.Properties.Resources.Warning_CallingDisabled;
             string formattedMessage;
             switch (errorCode)
             {
-                case ControllerErrorCode.CEC_INITIALIZING:
+                case ControllerErrorCode.Initializing:
                     formattedMessage = GARTAREL.Properties.Resources.ManagementTab_AudioGroup_InitMessage;
                     break;
 
-                case ControllerErrorCode.CEC_CALL_APP_DIED:
+                case ControllerErrorCode.ServerDead:
                     formattedMessage = String.Format(messageFormat, GARTAREL.Properties.Resources.Warning_CallingDisabled_Reason_NoLocal);
                     break;
 
@@ -425,8 +423,8 @@ namespace GARTAREL.Controller
 		private void InitializeServices()
 		{
 		    ConferenceServerType serverType = GARTARELApplicationProperties.IsLyncServerProfile
-			                                      ? ConferenceServerType.LyncServer
-			                                      : ConferenceServerType.OfficeCommunicatorServer;
+			                                      ? ConferenceServerType.MicrosoftLync
+			                                      : ConferenceServerType.SydenixC3Conference;
 
             EngineMode engineMode = RemoteUnit.Instance.GetServiceFactoryInitializationType();
             
@@ -437,15 +435,15 @@ namespace GARTAREL.Controller
 			catch (ControllerException e)
 			{
                 logger.error("ServiceFactory initialization error = {0}", e.ErrorCode);
-                if (e.ErrorCode != ControllerErrorCode.MS_MEDIAENGINE_INIT_FAILED)
+                if (e.ErrorCode != ControllerErrorCode.InitializationError)
                 {
-                    if (e.ErrorCode == ControllerErrorCode.CEC_CALL_APP_ALREADY_RUNNING)
+                    if (e.ErrorCode == ControllerErrorCode.ApplicationIsAlreadyRunning)
                     {
                         throw new ShutdownException();
                     }
-                    if (e.ErrorCode == ControllerErrorCode.LIC_FAILED_VERIFY_REQUEST ||
-                        e.ErrorCode == ControllerErrorCode.LIC_FAILED_INSTALL_CODE ||
-                        e.ErrorCode == ControllerErrorCode.LIC_FAILED_INITIALIZE)
+                    if (e.ErrorCode == ControllerErrorCode.LicensingInvalidLicense ||
+                        e.ErrorCode == ControllerErrorCode.LicensingInvalidKey ||
+                        e.ErrorCode == ControllerErrorCode.InvalidMediaEngineLicense)
                     {
                         if (GARTARELApplicationProperties.IsLyncServerProfile)
                         {
@@ -566,7 +564,7 @@ namespace GARTAREL.Controller
             NetworkingReasonCode reasonCode = networkSettings.NetworkReasonCode;
             bool isRemote = ServiceFactory.isSupportedRemoteMode();
             logger.debug("isRemote={0}, reasonCode={1}", isRemote, reasonCode);
-            if (!isRemote || reasonCode == NetworkingReasonCode.NONE)
+            if (!isRemote || reasonCode == NetworkingReasonCode.Success)
             {
                 PrioritizedListsUpdate();
                 return;
@@ -583,7 +581,7 @@ namespace GARTAREL.Controller
             if (ServiceFactory.IsShuttingDown)
                 return;
 
-            if (reasonCode == NetworkingReasonCode.NONE && !isPrioritizedListsUpdated)
+            if (reasonCode == NetworkingReasonCode.Success && !isPrioritizedListsUpdated)
             {
                 FeelingReporter feelingReporterService = ServiceFactory.getFeelingReporterService();
                 feelingReporterService.OnNetworkReasonCodeChanged.EventHandler -= PrioritizedListsUpdate_OnNetworkReasonCodeChanged;
@@ -657,7 +655,7 @@ namespace GARTAREL.Controller
                 InitializeLocalServices();
 
                 Storage.ActualState.RestartMode = RestartMode.Deny;
-                Storage.ActualState.ErrorCode = ControllerErrorCode.CEC_NO_ERROR;
+                Storage.ActualState.ErrorCode = ControllerErrorCode.Success;
                 Storage.ActualState.LicenseMode = LicenseMode.Activated;
 
                 int? prefRxBandwidthValueFrom13;
@@ -665,7 +663,7 @@ namespace GARTAREL.Controller
                 GetPreferredBandwidthValuesFrom13x(GARTARELApplicationProperties.MediaEngineProfile,
                     out prefRxBandwidthValueFrom13, out prefTxBandwidthValueFrom13);
 
-                SystemService.SetProcessHigherPriority();
+                WindowsSystem.SetHigherPriority();
 
                 
                 RemoteUnit.Instance.Initialize();
@@ -709,7 +707,7 @@ namespace GARTAREL.Controller
             catch (StartupInterruptException)
             {
             }
-            catch (ControllerException ce) when (ce.ErrorCode == ControllerErrorCode.CEC_CALL_APP_ALREADY_RUNNING)
+            catch (ControllerException ce) when (ce.ErrorCode == ControllerErrorCode.ApplicationIsAlreadyRunning)
             {
                 StartShutdownProcess();
             }
@@ -763,7 +761,7 @@ namespace GARTAREL.Controller
                         logger.debug("currentUser = {0}, this user = {1}", currentUser, processUser);
                         if (processUser == currentUser && processSessionId != currentSessionId)
                         {
-                            throw new ControllerException(ControllerErrorCode.CEC_CALL_APP_ALREADY_RUNNING);
+                            throw new ControllerException(ControllerErrorCode.ApplicationIsAlreadyRunning);
                         }
                     }
                     break;
@@ -1035,7 +1033,7 @@ namespace GARTAREL.Controller
         private void CreateWindows()
         {
             ManagementWindow = new ManagementWindow();
-            DirectoryWindow = new AddressBook();
+            DirectoryWindow = new GARTAREL.View.AddressBook.AddressBook();
             NotificationWindow = new NotificationWindow();
             NotificationWindow.IsMovable = !GARTARELApplicationProperties.IsLyncServerProfile;
             NotificationWindow.ShowInvisible();
@@ -1222,7 +1220,7 @@ namespace GARTAREL.Controller
                 sipSettings.IsRegistationEnabled = false;
                 
                 firewall.IsEnabled = false;
-                engine.AutoAnswerMode = Engine.AnswerMode.No;
+                engine.AutoAnswerMode = Engine.AnswerMode.DoNothing;
                 foreach (SessionWindow sessionWindow in sessionWindows)
                 {
                     sessionWindow.Close();
@@ -1473,9 +1471,9 @@ namespace GARTAREL.Controller
             switch (strCallMode.ToLower())
             {
                 case "audioonly":
-                    return MediaMode.Audio;
+                    return MediaMode.AudioOnly;
                 case "videoonly":
-                    return MediaMode.Video;
+                    return MediaMode.VideoOnly;
                 case "audiovideo":
                     return MediaMode.AudioVideo;
             }

@@ -1,4 +1,3 @@
-using GARTARELBrand;
 using Shared.Logger;
 using Shared.Model;
 using System;

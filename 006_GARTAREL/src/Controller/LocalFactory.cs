@@ -11,7 +11,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using Shared.Utils;
 using Shared.Model.Common;
-using GARTARELBrand;
+using System.Reflection;
 using Microsoft.Win32;
 namespace GARTAREL.Controller
 {
@@ -41,11 +41,11 @@ namespace GARTAREL.Controller
         public static void Initialize(LocalFactoryProfiles profile, LocalFactoryMode mode)
         {
             InitializeEvents();
-            if (mode == LocalFactoryMode.Server)
+            if (mode == LocalFactoryMode.MainApplication)
             {
                 if (IsServerRegistered())
                 {
-                    throw new ControllerException(ControllerErrorCode.AlreadyLoaded);
+                    throw new ControllerException(ControllerErrorCode.ApplicationIsAlreadyRunning);
                 }
                 
                 singleInstanceEvent.Enable = true;
@@ -53,7 +53,9 @@ namespace GARTAREL.Controller
 
             isRemote = mode == LocalFactoryMode.Client;
             _communicatorBridge = CreateInstanceOf<ICommunicatorBridge>(isRemote)
-                ?? new MocCommunicatorBridge(isRemote);
+                ?? (profile == LocalFactoryProfiles.IBMLotusSametimeConnectPlugin
+                    ? (ICommunicatorBridge)new SametimeConnect.StCommunicatorBridge(isRemote)
+                    : new MocCommunicatorBridge(isRemote));
             serverChannelName = GARTARELApplicationProperties.ApplicationMutex + "_IPCSERVERCHANNEL";
             clientChannelName = GARTARELApplicationProperties.ApplicationMutex + "_IPCCLIENTCHANNEL";
             _communicatorBridge.Initialize();
@@ -352,7 +354,8 @@ namespace GARTAREL.Controller
         public static Type GetTypeOf<T>() where T : class
         {
             // trying to resolve the type throug the BrandDepndencies
-            var loaderType = GARTARELBrand.BrandDependencies.GetType(typeof(T));
+            var brandDependencies = BrandAssembly?.GetType("GARTARELBrand.BrandDependencies", false);
+            var loaderType = brandDependencies?.GetMethod("GetType", new[] { typeof(Type) })?.Invoke(null, new object[] { typeof(T) }) as Type;
             if (loaderType != null
                 && loaderType.IsInterface == false
                 && loaderType.IsAbstract == false)
@@ -370,6 +373,32 @@ namespace GARTAREL.Controller
 
             // not loadable type
             return null;
+        }
+
+        private static Assembly brandAssembly;
+        private static Boolean isBrandAssemblyLoaded;
+
+        /// <summary>
+        /// The brand assembly (GARTARELBrand.dll beside GARTAREL), null if there is no brand.
+        /// </summary>
+        public static Assembly BrandAssembly
+        {
+            get
+            {
+                if (!isBrandAssemblyLoaded)
+                {
+                    isBrandAssemblyLoaded = true;
+                    try
+                    {
+                        brandAssembly = GARTARELApplication.GetAssemblyByName("GARTARELBrand.dll");
+                    }
+                    catch (Exception)
+                    {
+                        brandAssembly = null;
+                    }
+                }
+                return brandAssembly;
+            }
         }
 
         public static T CreateInstanceOf<T>(params object[] args) where T : class

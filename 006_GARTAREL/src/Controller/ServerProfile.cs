@@ -3,6 +3,7 @@ namespace GARTAREL.Controller
     public enum ServerProfile
     {
         CallControl,
-        LyncServer
+        LyncServer,
+        Sccp
     }
 }

@@ -60,19 +60,19 @@ namespace GARTAREL.Controller
             if(null != feelingReporterService)
             {
                 // check the Warnings
-                if(NetworkingState.NetworkingStateNoNetwork != feelingReporterService.NetworkState)
+                if(NetworkingState.NetworkDown != feelingReporterService.NetworkState)
                 {
-                    OnNetworkStateChanged(NetworkingState.NetworkingStateNoNetwork, 
+                    OnNetworkStateChanged(NetworkingState.NetworkDown, 
                         ServiceFactory.getFeelingReporterService().NetworkState);
                 }
-                if(NewCallAllowedReasonCode.NewCallAllowedReasonCodeNewCallAllowed != feelingReporterService.NewCallAllowedReasonCode)
+                if(NewCallAllowedReasonCode.Success != feelingReporterService.NewCallAllowedReasonCode)
                 {
-                    OnNewCallAllowedReasonCodeChanged(NewCallAllowedReasonCode.NewCallAllowedReasonCodeNewCallAllowed
+                    OnNewCallAllowedReasonCodeChanged(NewCallAllowedReasonCode.Success
                         , ServiceFactory.getFeelingReporterService().NewCallAllowedReasonCode);
                 }
-                if(FirewallState.FirewallStateDetectionStopped == feelingReporterService.FirewallState)
+                if(FirewallState.Failed == feelingReporterService.FirewallState)
                 {
-                    OnFirewallStateChange(FirewallState.FirewallStateDetectionSuccess,
+                    OnFirewallStateChange(FirewallState.Success,
                         ServiceFactory.getFeelingReporterService().FirewallState);
                 }
             }

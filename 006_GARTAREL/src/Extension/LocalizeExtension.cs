@@ -103,113 +103,80 @@ namespace GARTAREL.Extension
         {
             switch (code)
             {
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_GET_USER_COUNTRY:
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_GET_USER_RESOLUTION:
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_GET_ACTUAL_REMOTE_CAPS:
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_PARSE_USER_DEFINED_RESOLUTION:
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_GET_DEFAULT_RESOLUTION:
-                case Shared.Model.Common.ControllerErrorCode.UNABLE_TO_GET_DEFAULT_COUNTRY:
-                case Shared.Model.Common.ControllerErrorCode.LINE_NOT_SELECTED:
-                case Shared.Model.Common.ControllerErrorCode.INIT_VP_ENGINE:
-                case Shared.Model.Common.ControllerErrorCode.SEND_MESSAGE_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.SEND_MESSAGE_FAILED_DURING_TERMINATE:
-                case Shared.Model.Common.ControllerErrorCode.EPC_DEVICE_NOT_FOUND:
-                case Shared.Model.Common.ControllerErrorCode.CALL_DURATION_IS_NOT_INIT:
-                case Shared.Model.Common.ControllerErrorCode.INCOMING_SHARING_ALREADY_STARTED:
-                case Shared.Model.Common.ControllerErrorCode.STOP_READ_PRESENTATION_FAILED_NOT_READING:
-                case Shared.Model.Common.ControllerErrorCode.STOP_READ_PRESENTATION_FAILED_NOT_OPENED:
-                case Shared.Model.Common.ControllerErrorCode.STOP_READ_PRESENTATION_FAILED_SDK_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.END_SHARING_FOR_REMOTE_FAILED_NULL_SESSION:
-                case Shared.Model.Common.ControllerErrorCode.END_SHARING_FOR_LOCAL_FAILED_NULL_SESSION:
-                case Shared.Model.Common.ControllerErrorCode.ASK_FOR_TRANSFER_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.ACCEPT_ASK_FOR_TRANSFER_NULL_SESSION:
-                case Shared.Model.Common.ControllerErrorCode.ACCEPT_ASK_FOR_TRANSFER_NULL_TRANSFER:
-                case Shared.Model.Common.ControllerErrorCode.OFFER_TRANSFER_FAILED_DUE_TO_CLOUD:
-                case Shared.Model.Common.ControllerErrorCode.SET_CAMERA_QOS_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.PLAY_SILENCE_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.ANSWER_INCOMING_CALL_FAILED_NULL_SESSION_OR_STATUS:
-                case Shared.Model.Common.ControllerErrorCode.ANSWER_INCOMING_CALL_FAILED_SESSION_CREATION:
-                case Shared.Model.Common.ControllerErrorCode.ANSWER_INCOMING_CALL_FAILED_SESSION_STATE_RESTORE:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEE_FAILED_ACTIVE_CONFERENCE_ALREADY_EXISTS:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEE_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.REMOVE_ATTENDEE_FROM_CONFERENCE_FAIL:
-                case Shared.Model.Common.ControllerErrorCode.OCCUPY_CAMERA_AFTER_CONFERENCE_FAIL:
-                case Shared.Model.Common.ControllerErrorCode.CREATE_CONFERENCE_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.SET_CONFERENCE_OWNER_READY_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.SET_SIP_CONFERENCE_URI_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.ANSWER_VIDEOQUALITY_REQUEST_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.SET_PREFERRED_DISPLAY_MODE_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.END_BROADCAST_USER_PRESENTATION_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.START_CONFERENCE_PLATFORM_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.CREATE_CONFERENCE_SESSION_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.CREATE_CONFERENCE_SESSION_INVALID_PARAMS:
-                case Shared.Model.Common.ControllerErrorCode.ATTENDEE_SESSION_CREATION_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.SET_CONFERENCE_RESOLUTION_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.BROADCAST_PRESENTATION_ALREADY_ACTIVE:
-                case Shared.Model.Common.ControllerErrorCode.BROADCAST_PRESENTATION_NOT_ACTIVE:
-                case Shared.Model.Common.ControllerErrorCode.GET_CONFERENCE_USER_INFO_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.GET_CONFERENCE_USER_INFO_INVALID_USER_ID:
-                case Shared.Model.Common.ControllerErrorCode.STOP_SERVICES_FOR_CONFERENCE_INVALID_SESSION_ID:
-                case Shared.Model.Common.ControllerErrorCode.GET_CONFERENCE_CONSUMERS_LIST_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.GET_CONFERENCE_USER_VIDEO_SIZE_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.TOP_VISIBLE_STREAM_CHANGE_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.TOP_VISIBLE_STREAM_INVALID_STREAM_ID:
-                case Shared.Model.Common.ControllerErrorCode.SET_REMOTE_WM_PARAMETERS_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.GET_REMOTE_WB_PARAMETERS_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.STOP_CONFERENCE_PLATFORM_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.WARNING_SHARING_ALREADY_STOPPED:
-                case Shared.Model.Common.ControllerErrorCode.ATTENDEE_EXISTS_IN_CONFERENCE:
-                case Shared.Model.Common.ControllerErrorCode.ATTENDEE_ALREADY_DROPPED:
-                case Shared.Model.Common.ControllerErrorCode.ATTENDEE_DROPPED_BY_TIMER:
-                case Shared.Model.Common.ControllerErrorCode.CLOSED_CONFERENCE_BY_REMOTE:
-                case Shared.Model.Common.ControllerErrorCode.CLOSED_ATTENDEE_BY_REMOTE:
-                case Shared.Model.Common.ControllerErrorCode.CLOSED_BY_CONFERENCE_OWNER:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_NO_SERVICE_MODE_IS_ACTIVE:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_INVITED_USERS_NOT_EXIST:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_INVITE_HIMSELF:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_USER_IS_OFFLINE:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_USER_INVITED_HIMSELF:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_CONFERENCE_ATTENDEE_NOT_EXIST:
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEES_FAILED_CONFERENCE_INIT_ERROR:
-                case Shared.Model.Common.ControllerErrorCode.WARNING_CANT_SEND_ANSWER_MONITORING:
-                case Shared.Model.Common.ControllerErrorCode.DEACTIVATION_FAILED_LOGOUT_RUNNING:
-                case Shared.Model.Common.ControllerErrorCode.DEACTIVATION_FAILED_RESTORE_RUNNING:
-                case Shared.Model.Common.ControllerErrorCode.INIT_WHITEBOARD_FAILED:
-                case Shared.Model.Common.ControllerErrorCode.TRANSFER_PRESENTATION_BECAUSE_OF_STOP_WHITEBOARD:
-                case Shared.Model.Common.ControllerErrorCode.STOP_WHITEBOARD_BECAUSE_OF_CANT_RUN_CURRENT_TASK:
-                case Shared.Model.Common.ControllerErrorCode.STOP_WHITEBOARD_BECAUSE_OF_CANT_SEND_SYNC_DATA:
-                case Shared.Model.Common.ControllerErrorCode.STOP_WHITEBOARD_SUCCESSFUL:
+                case Shared.Model.Common.ControllerErrorCode.Success:
+                case Shared.Model.Common.ControllerErrorCode.DllIsNotRegistered:
+                case Shared.Model.Common.ControllerErrorCode.ApplicationIsAlreadyRunning:
+                case Shared.Model.Common.ControllerErrorCode.UnsupportedClientVersion:
+                case Shared.Model.Common.ControllerErrorCode.CannotCreateDataFolder:
+                case Shared.Model.Common.ControllerErrorCode.LackOfDiskSpace:
+                case Shared.Model.Common.ControllerErrorCode.LicensingDeactivationFailed:
+                case Shared.Model.Common.ControllerErrorCode.LicensingDllError:
+                case Shared.Model.Common.ControllerErrorCode.LicensingError:
+                case Shared.Model.Common.ControllerErrorCode.LicensingInternetConnectionProblem:
+                case Shared.Model.Common.ControllerErrorCode.LicensingInvalidKey:
+                case Shared.Model.Common.ControllerErrorCode.LicensingInvalidLicense:
+                case Shared.Model.Common.ControllerErrorCode.LicensingKeyIsAlreadyUsed:
+                case Shared.Model.Common.ControllerErrorCode.LicensingLicenseAlreadyReturned:
+                case Shared.Model.Common.ControllerErrorCode.LicensingServiceError:
+                case Shared.Model.Common.ControllerErrorCode.LicensingRemoteDekstopModeUnavailable:
+                case Shared.Model.Common.ControllerErrorCode.InitializationError:
+                case Shared.Model.Common.ControllerErrorCode.CallStartError:
+                case Shared.Model.Common.ControllerErrorCode.CallAnswerError:
+                case Shared.Model.Common.ControllerErrorCode.CallHoldError:
+                case Shared.Model.Common.ControllerErrorCode.CallResumeError:
+                case Shared.Model.Common.ControllerErrorCode.DTMFSendError:
+                case Shared.Model.Common.ControllerErrorCode.SIPAORInvalidSyntax:
+                case Shared.Model.Common.ControllerErrorCode.RegistarURLInvalidSyntax:
+                case Shared.Model.Common.ControllerErrorCode.FirewallServerInvalidSyntax:
+                case Shared.Model.Common.ControllerErrorCode.TransferError:
+                case Shared.Model.Common.ControllerErrorCode.ConferenceCreateFailed:
+                case Shared.Model.Common.ControllerErrorCode.AddParticipantFailed:
+                case Shared.Model.Common.ControllerErrorCode.HoldParticipantFailed:
+                case Shared.Model.Common.ControllerErrorCode.ResumeParticipantFailed:
+                case Shared.Model.Common.ControllerErrorCode.ConferenceOwerflow:
+                case Shared.Model.Common.ControllerErrorCode.SIPProxyInvalidSyntax:
+                case Shared.Model.Common.ControllerErrorCode.ParticipantHoldError:
+                case Shared.Model.Common.ControllerErrorCode.ParticipantResumeError:
+                case Shared.Model.Common.ControllerErrorCode.ParticipantHangupError:
+                case Shared.Model.Common.ControllerErrorCode.StartDataSharingFailed:
+                case Shared.Model.Common.ControllerErrorCode.StopDataSharingFailed:
+                case Shared.Model.Common.ControllerErrorCode.ReciveDataSharingFailed:
+                case Shared.Model.Common.ControllerErrorCode.InvalidArgument:
+                case Shared.Model.Common.ControllerErrorCode.DirectoryNotFound:
+                case Shared.Model.Common.ControllerErrorCode.ContactNotFound:
+                case Shared.Model.Common.ControllerErrorCode.FileWriteError:
+                case Shared.Model.Common.ControllerErrorCode.AuthorizationFailed:
+                case Shared.Model.Common.ControllerErrorCode.Unknown:
                     return getLocalizedMessage("Warning_", code.ToString());
 
-                case Shared.Model.Common.ControllerErrorCode.EMPTY_REMOTE_CERTIFICATE_INFO:
+                case Shared.Model.Common.ControllerErrorCode.InvalidCertificate:
                     return Resources.EmptyRemoteCertificateInfo;
 
-                case Shared.Model.Common.ControllerErrorCode.ADD_ATTENDEE_TO_CONFERENCE_FAILED_INVALID_ID:
-                case Shared.Model.Common.ControllerErrorCode.INVALID_SIP_ID:
+                case Shared.Model.Common.ControllerErrorCode.InvalidSIP:
                     return Properties.BrandStrings.Error_ContactAddress;
 
-                case Shared.Model.Common.ControllerErrorCode.CONFERENCE_DOES_NOT_EXIST:
+                case Shared.Model.Common.ControllerErrorCode.RemoteModeNotAllowed:
                     return Resources.Controller_RemoteNotAllowed;
 
-                case Shared.Model.Common.ControllerErrorCode.REMOTE_NOT_APPROVED_TO_START_CONFERENCE:
+                case Shared.Model.Common.ControllerErrorCode.LocalModeNotAllowed:
                     return Resources.Controller_LocalNotAllowed;
 
-                case Shared.Model.Common.ControllerErrorCode.PURIS_STATUS_NOT_CONNECTED:
+                case Shared.Model.Common.ControllerErrorCode.RemoteRmepNotConnected:
                     return Properties.BrandStrings.Tab_RemoteNotConnected;
 
-                case Shared.Model.Common.ControllerErrorCode.PURIS_STATUS_DISCONNECTED:
+                case Shared.Model.Common.ControllerErrorCode.RemoteRmepDisconnected:
                     return Properties.BrandStrings.Tab_RemoteDisconnected;
 
-                case Shared.Model.Common.ControllerErrorCode.PURIS_STATUS_RMEP_MISMATCH:
+                case Shared.Model.Common.ControllerErrorCode.RemoteRmepVersionMismatch:
                     return Properties.BrandStrings.Tab_RemoteRmepMismatch;
 
-                case Shared.Model.Common.ControllerErrorCode.PURIS_STATUS_INITIALIZATION_PENDING:
+                case Shared.Model.Common.ControllerErrorCode.RemoteRmepInitializationPending:
                     return Properties.BrandStrings.Tab_RemoteInitializationPending;
 
-                case Shared.Model.Common.ControllerErrorCode.PURIS_STATUS_MORE_THAN_ONE_SESSION:
+                case Shared.Model.Common.ControllerErrorCode.RemoteRmepMoreThanOneSession:
                     return Properties.BrandStrings.Tab_RemoteMoreThanOneSession;
 
-                case Shared.Model.Common.ControllerErrorCode.DUAL_MEHOST_DEV_NOT_FOUND:
+                case Shared.Model.Common.ControllerErrorCode.MEHostNotFound:
                     return Properties.BrandStrings.Tab_MEHostNotFound;
 
                 default:
@@ -221,19 +188,14 @@ namespace GARTAREL.Extension
         {
             switch (code)
             {
-                case ConferenceEngineError.CEE_PARAM_NOT_SPECIFIED:
-                case ConferenceEngineError.PROVIDER_CREATION_FAIL:
-                case ConferenceEngineError.CEE_CREATE_CONFERENCE_FAIL:
-                case ConferenceEngineError.CEE_INVALID_PARAM:
-                case ConferenceEngineError.CEE_INVALID_CERT:
-                case ConferenceEngineError.CEE_CALL_FAIL:
-                case ConferenceEngineError.CEE_UNREGISTERED:
-                case ConferenceEngineError.CEE_FAIL_SEND_DOC_TO_SERVER:
-                case ConferenceEngineError.CEE_ERR_FILE_UPLOAD_FORBIDDEN:
-                case ConferenceEngineError.CEE_ERR_FILE_UPLOAD_FAIL:
+                case ConferenceEngineError.CEE_CAPACITY_OVERFLOW:
+                case ConferenceEngineError.CEE_ALREADY_INVITED:
+                case ConferenceEngineError.CEE_CALL_CANCELED:
+                case ConferenceEngineError.CEE_RESOURCES_NOT_AVAILABLE:
+                case ConferenceEngineError.CEE_UNABLE_TO_CONNECT_TO_CC:
                     return getLocalizedMessage("Warning_", code.ToString());
 
-                case ConferenceEngineError.CEE_FAIL_CREATE_CONFERENCE:
+                case ConferenceEngineError.CEE_CONF_NOT_CREATED:
                     return Resources.Warning_ConferenceCreateFailed;
 
                 default:
@@ -278,19 +240,20 @@ namespace GARTAREL.Extension
         {
             switch ((Session2.ReceptionStatus)code)
             {
-                case Session2.ReceptionStatus.REJECTED:
-                case Session2.ReceptionStatus.ABORTED:
-                case Session2.ReceptionStatus.FORWARDED:
-                case Session2.ReceptionStatus.AUTHENTICATING:
-                case Session2.ReceptionStatus.APPROVAL:
-                case Session2.ReceptionStatus.LINERESERVATION:
-                case Session2.ReceptionStatus.MASTERHUB:
-                case Session2.ReceptionStatus.QOS_FAIL:
-                case Session2.ReceptionStatus.BUSY:
-                case Session2.ReceptionStatus.TIMER:
-                case Session2.ReceptionStatus.REMOTE_TERMINATE_NO_ANSWER:
-                case Session2.ReceptionStatus.REMOTE_TERMINATE_DO_NOT_DISTURB:
-                case Session2.ReceptionStatus.OWNER_TERMINATE:
+                case Session2.ReceptionStatus.Success:
+                case Session2.ReceptionStatus.Unknown:
+                case Session2.ReceptionStatus.NoVideoOrAudioSession:
+                case Session2.ReceptionStatus.AudioOnlySession:
+                case Session2.ReceptionStatus.VideoOnlySession:
+                case Session2.ReceptionStatus.AudioCodecMismatch:
+                case Session2.ReceptionStatus.VideoCodecMismatch:
+                case Session2.ReceptionStatus.AudioHighPacketLoss:
+                case Session2.ReceptionStatus.VideoHighPacketLoss:
+                case Session2.ReceptionStatus.AudioIncomingPacketsBlocked:
+                case Session2.ReceptionStatus.VideoIncomingPacketsBlocked:
+                case Session2.ReceptionStatus.VideoIntraFrameMissing:
+                case Session2.ReceptionStatus.AudioGoodReceptionVideoCodecMismatch:
+                case Session2.ReceptionStatus.VideoGoodReceptionAudioCodecMismatch:
                     return getLocalizedMessage("ReceptionStatus_", ((Session2.ReceptionStatus)code).ToString());
 
                 default:

@@ -1,4 +1,6 @@
+using System.Resources;
 using System.Text.RegularExpressions;
+using GARTAREL.Controller;
 
 namespace GARTAREL.Properties
 {
@@ -271,7 +273,7 @@ namespace GARTAREL.Properties
         public static string GetString(string resourceName)
         {
             string overriddenValue = null;
-            overriddenValue = GARTARELBrand.Properties.BrandResources.ResourceManager.GetString(resourceName, Resources.Culture);
+            overriddenValue = BrandResourceManager?.GetString(resourceName, Resources.Culture);
             if(overriddenValue == null)
             {
                 overriddenValue = BrandResources.ResourceManager.GetString(resourceName, Resources.Culture);
@@ -288,6 +290,38 @@ namespace GARTAREL.Properties
             }
 
             return overriddenValue;
+        }
+
+        private static ResourceManager brandResourceManager;
+        private static bool isBrandResourceManagerCreated;
+
+        /// <summary>
+        /// GARTARELBrand.Properties.BrandResources of the brand assembly, null if there is no brand.
+        /// </summary>
+        private static ResourceManager BrandResourceManager
+        {
+            get
+            {
+                if (!isBrandResourceManagerCreated)
+                {
+                    isBrandResourceManagerCreated = true;
+                    brandResourceManager = CreateBrandResourceManager("GARTARELBrand.Properties.BrandResources");
+                }
+                return brandResourceManager;
+            }
+        }
+
+        /// <summary>
+        /// A resource manager over the brand assembly's resources of this name, null if the brand or the resources are absent.
+        /// </summary>
+        internal static ResourceManager CreateBrandResourceManager(string baseName)
+        {
+            var brandAssembly = LocalFactory.BrandAssembly;
+            if (brandAssembly == null || brandAssembly.GetManifestResourceInfo(baseName + ".resources") == null)
+            {
+                return null;
+            }
+            return new ResourceManager(baseName, brandAssembly);
         }
 
         public static string ExpandParameters(string value, System.Func<string, string> lookup)

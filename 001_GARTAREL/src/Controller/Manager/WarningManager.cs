@@ -4,22 +4,18 @@ namespace GARTAREL.Controller.Manager
     using GARTAREL.Controller;
     using GARTAREL.Extension;
     using GARTAREL.Properties;
-    using GARTAREL.View.ViewModels;
     using GARTAREL.View.Warning;
-    using GARTARELBrand;
-    using GARTARELBrand.Properties;
     using Shared;
-    using Shared.Communicator.LyncCommunicator.Model;
     using Shared.Extension;
     using Shared.Logger;
     using Shared.Model;
     using Shared.Model.Common;
+    using Shared.Model.Session2;
     using System;
     using System.Collections.Generic;
     using System.Text;
     using System.Windows.Controls;
     using System.Windows.Forms;
-    using SystemConfiguration = Shared.Model.SystemConfiguration;
 
     public class WarningManager
     {
@@ -54,21 +50,12 @@ namespace GARTAREL.Controller.Manager
         {
             switch (errorEntity.ErrorCode)
             {
-                case ValidationErrorCode.NONUMBER:
-                case ValidationErrorCode.EMPTYFIELD:
-                case ValidationErrorCode.PASSWORDSNOTEQUAL:
-                case ValidationErrorCode.INPUTMISMATCH:
-                case ValidationErrorCode.LOADERROR:
-                case ValidationErrorCode.TESTFAILED:
-                case ValidationErrorCode.INCORRECTSIPADDRESS:
+                case ValidationErrorCode.InvalidArgumentType:
+                case ValidationErrorCode.EmptyString:
+                case ValidationErrorCode.InvalidValue:
+                case ValidationErrorCode.InvalidSyntax:
                     return true;
-                case ValidationErrorCode.MAXLENGTHREVIEW:
-                case ValidationErrorCode.MAXLENGTHEXEED:
-                case ValidationErrorCode.INVALIDURI:
-                case ValidationErrorCode.TESTSUCCESSFUL:
-                case ValidationErrorCode.UNKNOWNHOST:
-                case ValidationErrorCode.HOSTCONNECTIONERROR:
-                case ValidationErrorCode.INCORRECTDOMAINNAME:
+                case ValidationErrorCode.StringTooLong:
                     return false;
                 default:
                     return false;
@@ -188,8 +175,7 @@ namespace GARTAREL.Controller.Manager
         {
             switch (state)
             {
-                case FirewallTraversalReasonCode.Undefined:
-                case FirewallTraversalReasonCode.Skipped:
+                case FirewallTraversalReasonCode.Success:
                     return;
             }
             label.Text = LocalizeExtension.getLocalizedMessage(state);
@@ -199,20 +185,15 @@ namespace GARTAREL.Controller.Manager
         {
             switch (state)
             {
-                case FirewallTraversalReasonCode.IceNotReceived:
-                case FirewallTraversalReasonCode.IceReceiveTimeout:
-                case FirewallTraversalReasonCode.IceRespTimeout:
-                case FirewallTraversalReasonCode.IceParseFailed:
-                case FirewallTraversalReasonCode.CryptoKeysReceived:
-                case FirewallTraversalReasonCode.FirstResponseTimeout:
-                case FirewallTraversalReasonCode.IceTotalDiscoveryTimeout:
-                case FirewallTraversalReasonCode.IceSetupFailed:
-                case FirewallTraversalReasonCode.SecondResponseTimeout:
+                case FirewallTraversalReasonCode.TCPConnectFailed:
+                case FirewallTraversalReasonCode.TCPBindFailed:
+                case FirewallTraversalReasonCode.AuthReject:
+                case FirewallTraversalReasonCode.HTTPSFailed:
+                case FirewallTraversalReasonCode.HTTPProxyConnectFailed:
                     ShowStatus(statusLabel, Resources.FirewallTraversalState_Failed);
                     ShowStatus(label, state);
                     break;
-                case FirewallTraversalReasonCode.Undefined:
-                case FirewallTraversalReasonCode.Skipped:
+                case FirewallTraversalReasonCode.Success:
                 default:
                     ShowStatus(label, state);
                     break;
@@ -232,10 +213,10 @@ namespace GARTAREL.Controller.Manager
         {
             switch (state)
             {
-                case FirewallState.FirewallAvailable:
+                case FirewallState.Failed:
                     warningView.ShowWarning(Resources.WarningManager_Warning, state.getLocalizedMessage());
                     break;
-                case FirewallState.FirewallAbsent:
+                case FirewallState.Success:
                     break;
                 default:
                     break;
@@ -249,13 +230,11 @@ namespace GARTAREL.Controller.Manager
             {
                 case SIPRegistrationState.Registered:
                     break;
-                case SIPRegistrationState.Unregistered:
+                case SIPRegistrationState.NotRegistered:
                     switch (reasonCode)
                     {
-                        case SIPRegistrationReasonCode.Undefined:
-                        case SIPRegistrationReasonCode.NoError:
+                        case SIPRegistrationReasonCode.Success:
                             break;
-                        case SIPRegistrationReasonCode.InvalidIPv6Address:
                         default:
                             warningView.ShowWarning(Resources.WarningManager_Warning, state.getLocalizedNotificationMessage());
                             break;
@@ -273,19 +252,17 @@ namespace GARTAREL.Controller.Manager
             logger.debug("ShowWarningHangup(), session.State.Status = {0}", session.State.Status);
             logger.debug("ShowWarningHangup(), session.LifeCycle.CallEndReasonCode = {0}", session.LifeCycle.CallEndReasonCode);
             //to exclude second attemp to write warning
-            if (session.State.Status != Session.SessionStatus.OutgoingRejected
-                && session.State.Status != Session.SessionStatus.Closed)
+            if (session.State.Status != SessionStatus.Closed)
                 return;
 
             string msg = (GetCallEndReasonMessage(session) ?? "") + " " + session.State.Contact.DisplayName;
-            Session.EndReasonCode endReason = session.LifeCycle.CallEndReasonCode;
+            EndReasonCode endReason = session.LifeCycle.CallEndReasonCode;
             switch (endReason)
             {
-                case Session.EndReasonCode.Undefined:
-                case Session.EndReasonCode.EndedByCaller:
+                case EndReasonCode.StillActive:
+                case EndReasonCode.Success:
                     break;
-                case Session.EndReasonCode.ServiceError:
-                case Session.EndReasonCode.NoAnswer:
+                case EndReasonCode.InviteTimeout:
                 default:
                     warningView.ShowError(Resources.WarningManager_Error, msg);
                     break;
@@ -294,10 +271,10 @@ namespace GARTAREL.Controller.Manager
 
         private static string GetCallEndReasonMessage(Session session)
         {
-            Session.EndReasonCode endReasonCode = session.LifeCycle.CallEndReasonCode;
+            EndReasonCode endReasonCode = session.LifeCycle.CallEndReasonCode;
 
-            if (endReasonCode == Session.EndReasonCode.NoAnswer ||
-                endReasonCode == Session.EndReasonCode.CallSummaryFailureNoAnswer)
+            if (endReasonCode == EndReasonCode.InviteTimeout ||
+                endReasonCode == EndReasonCode.InviteFailed)
             {
                 if (session.LifeCycle.SipInviteResponseCode != 0)
                 {
@@ -321,19 +298,9 @@ namespace GARTAREL.Controller.Manager
         {
             switch (newCallAllowedReasonCode)
             {
-                case NewCallAllowedReasonCode.ApplicationNotInitialized:
+                case NewCallAllowedReasonCode.Success:
                     break;
-                case NewCallAllowedReasonCode.DuplicateCall:
-                    break;
-                case NewCallAllowedReasonCode.PreparingCall:
-                    break;
-                case NewCallAllowedReasonCode.UndefinedError:
-                    break;
-                case NewCallAllowedReasonCode.VideoUnavailable:
-                    break;
-                case NewCallAllowedReasonCode.VideoInputUnavailable:
-                    break;
-                case NewCallAllowedReasonCode.VideoOutputUnavailable:
+                case NewCallAllowedReasonCode.AlreadyInCall:
                     break;
                 default:
                     break;
@@ -344,10 +311,10 @@ namespace GARTAREL.Controller.Manager
         {
             switch (state)
             {
-                case NetworkingState.Up:
+                case NetworkingState.NetworkActive:
                     warningView.ShowNotification(Resources.WarningManager_Information, Resources.ToastWindow_Up);
                     break;
-                case NetworkingState.Down:
+                case NetworkingState.NetworkDown:
                     warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_Down);
                     break;
                 default:
@@ -359,14 +326,10 @@ namespace GARTAREL.Controller.Manager
         {
             switch (reasonCode)
             {
-                case NetworkingReasonCode.NoError:
+                case NetworkingReasonCode.Success:
                     return;
-                case NetworkingReasonCode.Undefined:
-                case NetworkingReasonCode.IpAddressResolutionNetworkingCategory:
-                case NetworkingReasonCode.CryptoKeysNetworkingCategory:
-                case NetworkingReasonCode.LocalSIPContract:
-                case NetworkingReasonCode.LocalRTPContract:
-                case NetworkingReasonCode.LocalStartFirewallTraversal:
+                case NetworkingReasonCode.InitializationPending:
+                case NetworkingReasonCode.Reset:
                     break;
                 case Shared.Model.NetworkingReasonCode.SIPPortNotAvailable:
                     ShowNotification(Resources.NetworkingReasonCode_SIPPortNotAvailable);
@@ -392,10 +355,10 @@ namespace GARTAREL.Controller.Manager
         {
             switch (availability)
             {
-                case DeviceAvailability.Available:
+                case DeviceAvailability.DeviceAvailable:
                     break;
-                case DeviceAvailability.Unavailable:
-                case DeviceAvailability.Absent:
+                case DeviceAvailability.FreeDeviceAbsent:
+                case DeviceAvailability.DevicesAbsent:
                     if (isVideoCall)
                         warningView.ShowWarning(Resources.WarningManager_Warning, Resources.MediaMode_NoSentVideo);
                     break;
@@ -408,13 +371,13 @@ namespace GARTAREL.Controller.Manager
         {
             switch (availability)
             {
-                case DeviceAvailability.Available:
+                case DeviceAvailability.DeviceAvailable:
                     warningView.ShowNotification(Resources.WarningManager_Information, Resources.ToastWindow_AudioOutputAvailable);
                     break;
-                case DeviceAvailability.Absent:
+                case DeviceAvailability.DevicesAbsent:
                     warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_AudioOutputAbsent);
                     break;
-                case DeviceAvailability.Unavailable:
+                case DeviceAvailability.FreeDeviceAbsent:
                     warningView.ShowWarning(Resources.WarningManager_Warning, Resources.ToastWindow_AudioOutputUnavailable);
                     break;
                 default:
@@ -426,10 +389,10 @@ namespace GARTAREL.Controller.Manager
         {
             switch (availability)
             {
-                case DeviceAvailability.Available:
+                case DeviceAvailability.DeviceAvailable:
                     break;
-                case DeviceAvailability.Unavailable:
-                case DeviceAvailability.Absent:
+                case DeviceAvailability.FreeDeviceAbsent:
+                case DeviceAvailability.DevicesAbsent:
                     warningView.ShowWarning(Resources.WarningManager_Warning, Resources.MediaMode_NoSentAudio);
                     break;
                 default:
@@ -440,7 +403,7 @@ namespace GARTAREL.Controller.Manager
         public static void ShowWarningInCall(ControllerErrorCode errorCode, IWarningView warningView, params string[] param)
         {
             string msg = LocalizeExtension.getLocalizedMessage(errorCode);
-            if (errorCode == ControllerErrorCode.PresenceAlreadyBusy || errorCode == ControllerErrorCode.PresenceSetBusyFail)
+            if (errorCode == ControllerErrorCode.AddParticipantFailed)
             {
                 string contact = string.Empty;
                 if (param.Length > 0)
@@ -450,23 +413,21 @@ namespace GARTAREL.Controller.Manager
             warningView.ShowWarning(Resources.WarningManager_Warning, msg);
         }
 
-        public static void ShowWarningInCall(Session.ReceptionStatus receptionStatus, IWarningView warningView)
+        public static void ShowWarningInCall(ReceptionStatus receptionStatus, IWarningView warningView)
         {
             switch (receptionStatus)
             {
-                case Session.ReceptionStatus.Undefined:
-                case Session.ReceptionStatus.Receiving:
-                case Session.ReceptionStatus.ReceivingVideoUpgradeAccepted:
-                case Session.ReceptionStatus.ReceivingAudioUpgradeAccepted:
+                case ReceptionStatus.Unknown:
+                case ReceptionStatus.Success:
                     break;
-                case Session.ReceptionStatus.ReceivingUpgradedToVideo:
+                case ReceptionStatus.VideoOnlySession:
                     if (!GARTARELApplicationProperties.EnableAudioCalls)
                     {
                         string msg1 = LocalizeExtension.getLocalizedMessage(receptionStatus);
                         warningView.ShowWarning(Resources.WarningManager_Warning, msg1);
                     }
                     break;
-                case Session.ReceptionStatus.NotReceivingVideoFromParticipant:
+                case ReceptionStatus.AudioOnlySession:
                     //no need to show this warning in Unified Client
                     break;
                 default:
@@ -487,18 +448,11 @@ namespace GARTAREL.Controller.Manager
         {
             switch (errorCode)
             {
-                case ControllerErrorCode.AppLoaded:
-                case ControllerErrorCode.BrandFileAbsent:
-                case ControllerErrorCode.ApplicationInitError:
-                case ControllerErrorCode.ConfigFileAbsent:
+                case ControllerErrorCode.ApplicationIsAlreadyRunning:
+                case ControllerErrorCode.DllIsNotRegistered:
+                case ControllerErrorCode.InitializationError:
                 case ControllerErrorCode.ServerDead:
-                case ControllerErrorCode.ClientDead:
-                case ControllerErrorCode.SomeFunctionalityIsAbsent:
-                case ControllerErrorCode.FakeLicensePurchase:
-                case ControllerErrorCode.LoginFatalException:
-                case ControllerErrorCode.ChecklistAppCrash:
-                case ControllerErrorCode.LoginUserNotEnabled:
-                case ControllerErrorCode.LyncNotLic:
+                case ControllerErrorCode.InvalidMediaEngineLicense:
                     ShowModalFatalError(LocalizeExtension.getLocalizedMessage(errorCode), null);
                     break;
                 default:
@@ -510,13 +464,13 @@ namespace GARTAREL.Controller.Manager
         {
             switch (errorCode)
             {
-                case LicenseMode.LicenseCorrect:
+                case LicenseMode.Activated:
                     break;
                 case LicenseMode.Error:
-                    ShowModalFatalError(BrandResources.Tab_LicenseAbsent, null);
+                    ShowModalFatalError(BrandStrings.Tab_LicenseAbsent, null);
                     break;
                 case LicenseMode.NoLicense:
-                    ShowModalFatalError(BrandResources.Tab_LicenseExpired, null);
+                    ShowModalFatalError(BrandStrings.Tab_LicenseExpired, null);
                     break;
                 default:
                     break;
@@ -552,11 +506,7 @@ namespace GARTAREL.Controller.Manager
         {
             switch (errorCode)
             {
-                case ControllerErrorCode.AppLoadError:
-                case ControllerErrorCode.NoPersonalMeetingRoom:
-                case ControllerErrorCode.NotInitialized:
-                case ControllerErrorCode.NotSignedIn:
-                case ControllerErrorCode.MissingConfiguration:
+                case ControllerErrorCode.InitializationError:
                     ShowNotification(LocalizeExtension.getLocalizedMessage(errorCode));
                     break;
                 default:
@@ -695,7 +645,7 @@ namespace GARTAREL.Controller.Manager
             {
                 Title = title,
                 Message = message,
-                Type = NotificationType.NotificationPopUp,
+                Type = NotificationType.Information,
                 ShowInTaskbar = true
             };
 

@@ -261,7 +261,7 @@ namespace GARTAREL.Controller.OfficeCommunicator
 
             foreach (Contact item in searchResults.Contacts)
             {
-                ret.Add(new LyncContact(item));
+                ret.Add(new SipContactEx(item.Uri, item.GetContactInformation(ContactInformationType.DisplayName) as string));
             }
 
             ContactInformationType[] infoTypes = new ContactInformationType[1];

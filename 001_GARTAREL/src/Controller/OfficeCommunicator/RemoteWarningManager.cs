@@ -30,7 +30,7 @@ namespace GARTAREL.Controller.OfficeCommunicator
         public void ShowNotification(string title, string subject)
         {
             if( Launcher != null )
-                Launcher(NotificationType.Info, subject);
+                Launcher(NotificationType.Information, subject);
         }
     }
 }

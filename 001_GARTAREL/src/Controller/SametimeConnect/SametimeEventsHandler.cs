@@ -26,19 +26,19 @@ namespace GARTAREL.Controller.SametimeConnect
 		{
 		}
 
-		public void OnPlaceCall(IContact contact)
+		public IntPtr OnPlaceCall(IContact contact)
 		{
             Common.RemoteController rc = new Common.RemoteController();
-            rc.PlaceCallAsync(Shared.Common.ContactFactory.AddSipPrefix(contact.UserName), MediaMode.Both);
+            return rc.PlaceCall(Shared.Common.ContactFactory.AddSipPrefix(contact.UserName), MediaMode.AudioVideo);
         }
 
-        public void OnPlaceConferenceCall(IContacts contacts) {
+        public IntPtr OnPlaceConferenceCall(IContacts contacts) {
             string[] strs = new string[contacts.Count];
             for (int i=0; i<contacts.Count; i++) {
                 strs[i] = Shared.Common.ContactFactory.AddSipPrefix(contacts.Get(i).UserName);
             }
             Common.RemoteController rc = new Common.RemoteController();
-            rc.PlaceConferenceAsync(strs, MediaMode.Both);
+            return rc.PlaceConference(strs, MediaMode.AudioVideo);
         }
 
 		public void OnStarted()

@@ -1,13 +1,6 @@
 using Microsoft.Lync.Model;
 using Shared.Events;
-using IMOCADevice = GARTAREL.Shared.Renderer.IMOCADevice;
-using IMediaDevice = GARTAREL.Shared.Renderer.IMediaDevice;
-using GARTAREL.Interop;
-using Shared.Pattern;
 using Shared;
-using Messaging.Notification;
-using Shared.Utility;
-using LocationManager = GARTAREL.Controller.Files.LocationManager;
 
 namespace GARTAREL.Controller.Stub
 {

@@ -131,7 +131,9 @@ namespace Shared.Model.Common
         ServerTemporarilyUnavailable,
         CallControlServerRequired,
         MEHostNotFound,
-        Unknown
+        Unknown,
+        Initializing,
+        ServerDead
     }
 
     /// <summary>

@@ -117,13 +117,11 @@ namespace GARTARELBrand.View.Management
         {
             switch (panel)
             {
-                case ManagementPanel.Audio:
-                case ManagementPanel.Speaker:
+                case ManagementPanel.AudioSettings:
                     return this.ShowPanel("tabAudio");
-                case ManagementPanel.Camera:
+                case ManagementPanel.VideoSettings:
                     return this.ShowPanel("tabVideo");
-                case ManagementPanel.Version:
-                case ManagementPanel.Diagnostics:
+                case ManagementPanel.ProgramInfo:
                     return this.ShowPanel("tabAbout");
                 default:
                     return false;
@@ -138,11 +136,11 @@ namespace GARTARELBrand.View.Management
                 switch (tabitem.Name)
                 {
                     case "tabAudio":
-                        return ManagementPanel.Speaker;
+                        return ManagementPanel.AudioSettings;
                     case "tabVideo":
-                        return ManagementPanel.Camera;
+                        return ManagementPanel.VideoSettings;
                     case "tabAbout":
-                        return ManagementPanel.Diagnostics;
+                        return ManagementPanel.ProgramInfo;
                 }
             }
 
@@ -163,14 +161,13 @@ namespace GARTARELBrand.View.Management
             var url = Preferences.HelpUrl;
             switch (GetCurrentPanel())
             {
-                case ManagementPanel.Speaker:
+                case ManagementPanel.AudioSettings:
                     url = Preferences.HelpManagementAudio;
                     break;
-                case ManagementPanel.Camera:
+                case ManagementPanel.VideoSettings:
                     url = Preferences.HelpManagementVideo;
                     break;
-                case ManagementPanel.Version:
-                case ManagementPanel.Diagnostics:
+                case ManagementPanel.ProgramInfo:
                     url = Preferences.HelpManagementAbout;
                     break;
             }

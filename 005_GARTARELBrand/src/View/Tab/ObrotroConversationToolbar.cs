@@ -171,7 +171,7 @@ namespace GARTARELBrand.View.Tab
             //Initiate the LocalFactory, when it is not done
             if (!ObrotroConversationToolbar.IsMainApplicationProcess)
             {
-                GARTAREL.Controller.LocalFactory.Initialize(GARTAREL.Controller.GARTARELApplicationProperties.PluginLFProfile, GARTAREL.Controller.LocalFactoryMode.DontCreateServer);
+                GARTAREL.Controller.LocalFactory.Initialize(GARTAREL.Controller.GARTARELApplicationProperties.PluginLFProfile, GARTAREL.Controller.LocalFactoryMode.Client);
             }
 
             // Create the ElementHost control for hosting the external UI control.

@@ -92,7 +92,7 @@ namespace GARTAREL.Controller.Common
 
         public void OpenDirectoryWindow()
         {
-            AddressBook addressBook = GARTARELApplication.Current.DirectoryWindow;
+            GARTAREL.View.AddressBook.AddressBook addressBook = GARTARELApplication.Current.DirectoryWindow;
             addressBook.OpenWindow();
         }
 
@@ -123,7 +123,7 @@ namespace GARTAREL.Controller.Common
             var service = ServiceFactory.getFeelingReporterService();
 
             if (!GARTARELApplicationProperties.IsLyncServerProfile && ServiceFactory.isSupportedRemoteMode() &&
-                service != null && service.NetworkReasonCode != NetworkingReasonCode.None)
+                service != null && service.NetworkReasonCode != NetworkingReasonCode.Success)
             {
                 logger.debug("PlaceCall: Unable to place a call. Network reason code = {0}", service.NetworkReasonCode);
 
@@ -183,7 +183,7 @@ namespace GARTAREL.Controller.Common
             // need check if FeelingReporterService is registered
             var service = ServiceFactory.getFeelingReporterService();
             if (!GARTARELApplicationProperties.IsLyncServerProfile && ServiceFactory.isSupportedRemoteMode() &&
-                service != null && service.NetworkReasonCode != NetworkingReasonCode.None)
+                service != null && service.NetworkReasonCode != NetworkingReasonCode.Success)
             {
                 logger.debug("PlaceCall: Unable to place a call. Network reason code = {0}", service.NetworkReasonCode);
 
@@ -239,7 +239,7 @@ namespace GARTAREL.Controller.Common
             // need check if FeelingReporterService is registered
             var service = ServiceFactory.getFeelingReporterService();
             if (!GARTARELApplicationProperties.IsLyncServerProfile && ServiceFactory.isSupportedRemoteMode() &&
-                service != null && service.NetworkReasonCode != NetworkingReasonCode.None)
+                service != null && service.NetworkReasonCode != NetworkingReasonCode.Success)
             {
                 logger.debug("PlaceConference: Unable to place a call. Network reason code = {0}", service.NetworkReasonCode);
 
@@ -293,7 +293,7 @@ namespace GARTAREL.Controller.Common
             // need check if FeelingReporterService is registered
             var service = ServiceFactory.getFeelingReporterService();
             if (!GARTARELApplicationProperties.IsLyncServerProfile && ServiceFactory.isSupportedRemoteMode() &&
-                service != null && service.NetworkReasonCode != NetworkingReasonCode.None)
+                service != null && service.NetworkReasonCode != NetworkingReasonCode.Success)
             {
                 logger.debug("JoinConference: Unable to join conference. Network reason code = {0}", service.NetworkReasonCode);
 

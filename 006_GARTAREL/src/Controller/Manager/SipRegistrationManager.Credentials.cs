@@ -101,8 +101,8 @@ namespace GARTAREL.Controller.Manager
                 OnRegistrationDone.fire(true);
             }
             // App launched, but regirstration failed
-            if (state == SIPRegistrationState.RegistrationFailed && reason != SIPRegistrationReasonCode.sUndefined &&
-                reason != SIPRegistrationReasonCode.crDiscardCallWhileTLS && reason != SIPRegistrationReasonCode.crDTCTLSI_NotInited)
+            if (state == SIPRegistrationState.NotRegistered && reason != SIPRegistrationReasonCode.Success &&
+                reason != SIPRegistrationReasonCode.Authenticating)
             {
                 // App launched, but registration process failed
                 logger.debug("ValidationThreadDoWork registration failed. State={0}, Reason={1}", state, reason);
@@ -173,7 +173,7 @@ namespace GARTAREL.Controller.Manager
 
     public class CredentialsValidationCertificateObtainig: CertificateEventHandler
     {
-        [DefaultValue(CertificateRetrievalState.Idle)]
+        [DefaultValue(CertificateRetrievalState.Disabled)]
         public CertificateRetrievalState State { get; protected set; }
         public Credentials Credentials;
         public CustomEvent<CertificateRetrievalState> OnStateChange = new CustomEvent<CertificateRetrievalState>();
@@ -182,7 +182,7 @@ namespace GARTAREL.Controller.Manager
         {
             State = state;
             // App launched, cert retrieve requested
-            if (state == CertificateRetrievalState.Requested)
+            if (state == CertificateRetrievalState.NotObtained)
             {
                 OnStateChange.fire(state);
                 Manager.ApplyCredentials(Credentials.User, Credentials.Password, Credentials.SavePassword);
@@ -446,8 +446,7 @@ namespace GARTAREL.Controller.Manager
                         RegistrationManager.CertificateState = CertificateState.Applyed;
                     }
                     break;
-                case SIPRegistrationState.RegistrationFailed:
-                case SIPRegistrationState.Unregistered:
+                case SIPRegistrationState.NotRegistered:
                     RegistrationManager.State = SipRegistrationManagerState.Idle;
                     break;
                 case SIPRegistrationState.Registering:
@@ -467,12 +466,12 @@ namespace GARTAREL.Controller.Manager
 
             switch (state)
             {
-                case CertificateRetrievalState.Idle:
+                case CertificateRetrievalState.Disabled:
                 case CertificateRetrievalState.Obtained:
                     RegistrationManager.State = SipRegistrationManagerState.Idle;
                     RegistrationManager.CertificateState = CertificateState.Obtained;
                     break;
-                case CertificateRetrievalState.Requested:
+                case CertificateRetrievalState.NotObtained:
                     RegistrationManager.State = SipRegistrationManagerState.Idle;
                     RegistrationManager.CertificateState = CertificateState.NoCertificate;
                     break;

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using GARTAREL.Controller.OfficeCommunicator;
 using GARTAREL.View.Logon;
-using GARTARELBrand;
 using Shared.Common;
 using Shared.Events;
 using Shared.Extension;
@@ -145,9 +144,9 @@ namespace GARTAREL.Controller.Manager
             if (password.IsNotEmpty())
             {
                 sipSettings.SetRegistrationOptions(
-                    userName: userName, password: password, savePassword: savePassword,
-                    privateKey: sipSettings.CertificateProvider.PrivateKey,
-                    certificate: sipSettings.CertificateProvider.Certificate);
+                    null, null, userName, password, null, null, null, null, savePassword,
+                    sipSettings.CertificateProvider.PrivateKey,
+                    sipSettings.CertificateProvider.Certificate);
             }
             else
             {
@@ -163,8 +162,8 @@ namespace GARTAREL.Controller.Manager
             {
                 var sipSettings = ServiceFactory.getSIPSettingsService();
                 logger.debug("Apply new credentials, user={0}", userName);
-                sipSettings.SetRegistrationOptions(userName: userName, password: password,
-                                                   savePassword: savePassword);
+                sipSettings.SetRegistrationOptions(null, null, userName, password,
+                                                   savePassword);
 
                 if (!sipSettings.IsRegistationEnabled)
                 {
@@ -261,16 +260,16 @@ namespace GARTAREL.Controller.Manager
                 }
 
                 sipSettings.SetSecureSIPSettings(
-                    sipTlsPort: null, sipTlsTransport: SIPSettings.DefTlsTransportMode,
-                    lookForSIPTlsAutomatically: true, enableMediaEncryption: true);
+                    null, SIPSettings.DefTlsTransportMode,
+                    true, true);
 
                 sipSettings.SetSIPSettings(
-                    sipTcpPort: null, sipTransport: SIPTransport.tcp, providerType: 0);
-                networkSettingsService.CompatibilityMode = NetworkSettings.SIPCompatibilityMode.standard;
+                    null, null, SIPTransport.TCP, null);
+                networkSettingsService.CompatibilityMode = NetworkSettings.SIPCompatibilityMode.Standard;
 
                 SIPSettings.SIPProxyMode proxyMode = messenger.IsAutoConfiguration
-                                                         ? SIPSettings.SIPProxyMode.Auto
-                                                         : SIPSettings.SIPProxyMode.Manual;
+                                                         ? SIPSettings.SIPProxyMode.UseAutomaticProxy
+                                                         : SIPSettings.SIPProxyMode.UseConfiguredProxy;
 
                 var internalHost = messenger.InternalServerAddress != null
                                        ? messenger.InternalServerAddress.toContactView().Url
@@ -406,12 +405,12 @@ namespace GARTAREL.Controller.Manager
                 return false;
             }
 
-            if (sipSettings.RegistrarState != SIPRegistrationState.rsFailure)
+            if (sipSettings.RegistrarState != SIPRegistrationState.NotRegistered)
             {
                 return false;
             }
 
-            if (sipSettings.RegistrarReason != SIPRegistrationReasonCode.rrcUnauthorized)
+            if (sipSettings.RegistrarReason != SIPRegistrationReasonCode.AuthenticationFailed)
             {
                 return false;
             }
@@ -467,7 +466,7 @@ namespace GARTAREL.Controller.Manager
             CertificateState = CertificateState.Obtaining;
 
             sipSettings.CertificateProvider.MsSecurityTokenServiceUri = sipSettings.MsSecurityTokenServiceUri;
-            sipSettings.CertificateProvider.Host = sipSettings.RegistrarURL.RemovePrefix();
+            sipSettings.CertificateProvider.Host = sipSettings.RegistrarURL.RemoveSipPrefix();
             sipSettings.CertificateProvider.ObtainCertificate(sipAOR, userName, password);
         }
 
@@ -523,13 +522,13 @@ namespace GARTAREL.Controller.Manager
             }
             else
                 // Any reasons to not call CheckForRegistrarPassword on Registration state changed
-                if ((sipSettings.RegistrarState == SIPRegistrationState.rsFailure) && 
+                if ((sipSettings.RegistrarState == SIPRegistrationState.NotRegistered) && 
                     (sipSettings.RegistrarReason !=
-                     SIPRegistrationReasonCode.rrcNone) &&
+                     SIPRegistrationReasonCode.Success) &&
                     (sipSettings.RegistrarReason !=
-                     SIPRegistrationReasonCode.rrcUserRemoved) &&
+                     SIPRegistrationReasonCode.Forbidden) &&
                     (sipSettings.RegistrarReason !=
-                     SIPRegistrationReasonCode.rrcServerDown))
+                     SIPRegistrationReasonCode.ServiceUnavailable))
                 {
                     //solely rest actions
                     if (IsTlsDskSupported && (CertificateState == CertificateState.NoCertificate))
@@ -559,10 +558,10 @@ namespace GARTAREL.Controller.Manager
                 return;
             }
 
-            if (state == CertificateRetrievalState.Failure)
+            if (state == CertificateRetrievalState.NotObtained)
             {
                 if ((CertificateState == CertificateState.NoCertificate) &&
-                    reason == CertificateRetrievalReasonCode.ConnectionTimeout &&
+                    reason == CertificateRetrievalReasonCode.Failed &&
                     (CredentialsUsage != CredentialsState.Lync))
                 {
                     var obtainingIsRun = ObtainCertificate();
@@ -582,7 +581,7 @@ namespace GARTAREL.Controller.Manager
                 }
             }
 
-            if (state == CertificateRetrievalState.Success)
+            if (state == CertificateRetrievalState.Obtained)
             {
                 string userName = null;
                 string password = null;

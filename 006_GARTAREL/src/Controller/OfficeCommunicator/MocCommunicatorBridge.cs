@@ -1,9 +1,9 @@
 using System; 
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using GARTAREL.Controller.Common;
 using GARTAREL.Controller.Settings;
-using GARTAREL.Controller.Telemetry;
 using MOCLib;
 using Shared.Events;
 using Shared.Model.Common;
@@ -250,6 +250,38 @@ namespace GARTAREL.Controller.OfficeCommunicator
             ReleaseMocMessenger();
             DispatcherCall call = GARTARELApplication.Current.StartShutdownProcess;
             call.AsyncCall();
+        }
+
+        private void CreateMocMessenger()
+        {
+            if (mocLibMessenger != null)
+            {
+                return;
+            }
+
+            logger.threadDebug(" in CreateMocMessenger()");
+            mocLibMessenger = new Messenger();
+            mocLibMessenger.OnAppShutdown += mocCommunicator_OnAppShutdown;
+        }
+
+        private void ReleaseMocMessenger()
+        {
+            if (mocLibMessenger == null)
+            {
+                return;
+            }
+
+            logger.threadDebug(" in ReleaseMocMessenger()");
+            try
+            {
+                mocLibMessenger.OnAppShutdown -= mocCommunicator_OnAppShutdown;
+                Marshal.ReleaseComObject(mocLibMessenger);
+            }
+            catch (Exception e)
+            {
+                logger.error("Error: {0}", e);
+            }
+            mocLibMessenger = null;
         }
 
         

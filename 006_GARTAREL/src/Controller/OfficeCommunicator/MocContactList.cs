@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Shared.Events;
 using Shared.Logger;
-using Converter = System.Converter<GARTAREL.Controller.OfficeCommunicator.MocContact, GARTAREL.Controller.OfficeCommunicator.IExtContact>;
+using Converter = System.Converter<GARTAREL.Controller.OfficeCommunicator.MocContact, GARTAREL.Controller.IExtContact>;
 using MOCLib;
 using Shared.Common;
 
@@ -52,6 +52,45 @@ namespace GARTAREL.Controller.OfficeCommunicator
         }
 
         static Shared.Logger.Logger logger = new Shared.Logger.Logger(typeof(MocContactList));
+
+        private void UpdateMocCommunicator_unsafe(MOCLib.Messenger _mocCommunicator)
+        {
+            if (mocCommunicator != null)
+            {
+                try
+                {
+                    mocCommunicator.OnSignin -= mocCommunicator_OnSignin;
+                    mocCommunicator.OnSignout -= mocCommunicator_OnSignout;
+                    mocCommunicator.OnContactStatusChange -= mocCommunicator_OnContactStatusChange;
+                    mocCommunicator.OnGroupAdded -= mocCommunicator_OnGroupAdded;
+                    mocCommunicator.OnGroupRemoved -= mocCommunicator_OnGroupRemoved;
+                    mocCommunicator.OnGroupNameChanged -= mocCommunicator_OnGroupNameChanged;
+                    mocCommunicator.OnContactListAdd -= mocCommunicator_OnContactListAdd;
+                    mocCommunicator.OnContactListRemove -= mocCommunicator_OnContactListRemove;
+                }
+                catch (Exception e)
+                {
+                    logger.error(e);
+                }
+            }
+
+            mocCommunicator = _mocCommunicator;
+            invalidateGroups = true;
+            invalidateContacts = true;
+
+            if (mocCommunicator != null)
+            {
+                mocCommunicator.OnSignin += mocCommunicator_OnSignin;
+                mocCommunicator.OnSignout += mocCommunicator_OnSignout;
+                mocCommunicator.OnContactStatusChange += mocCommunicator_OnContactStatusChange;
+                mocCommunicator.OnGroupAdded += mocCommunicator_OnGroupAdded;
+                mocCommunicator.OnGroupRemoved += mocCommunicator_OnGroupRemoved;
+                mocCommunicator.OnGroupNameChanged += mocCommunicator_OnGroupNameChanged;
+                mocCommunicator.OnContactListAdd += mocCommunicator_OnContactListAdd;
+                mocCommunicator.OnContactListRemove += mocCommunicator_OnContactListRemove;
+            }
+            OnContactListChanged.fire(this);
+        }
 
         private void mocCommunicator_OnSignout()
         {

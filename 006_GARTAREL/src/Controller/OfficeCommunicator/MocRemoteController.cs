@@ -12,6 +12,7 @@ using GARTAREL.Controller.Settings;
 using Microsoft.Win32;
 using GARTAREL.Extension;
 using Shared.Model;
+using Shared.Model.Common;
 using GARTAREL.View.Warning;
 using GARTAREL.Properties;
 using GARTAREL.Controller.Service;

@@ -1,5 +1,6 @@
 using Shared.Common;
 using Shared.Templates.TypeAhead;
+using Shared.Extension;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using GARTAREL.Properties;
-using GARTAREL.Shared.Extension;
+using Shared.Extension;
 
 namespace GARTAREL.Controller.Settings
 {

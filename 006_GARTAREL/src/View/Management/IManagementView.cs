@@ -7,7 +7,8 @@ namespace GARTAREL.View.Management
         AudioSettings,
         VideoSettings,
         SIPSettings,
-        ProgramInfo
+        ProgramInfo,
+        None
     }
 
     public interface IManagementView

@@ -339,7 +339,7 @@ namespace GARTAREL.View.Session.Controls.NetworkHealth
             string filename = dlg.FileName;
             try
             {
-                string callsttitle = GARTARELApplicationProperties.IsDataSharingEnable ? GARTARELBrand.Properties.BrandResources.NetworkInfo_Statistic : GARTARELBrand.Properties.BrandResources.NetworkInfo_Statistics_NoDataSharing;
+                string callsttitle = GARTARELApplicationProperties.IsDataSharingEnable ? GARTAREL.Properties.BrandStrings.NetworkInfo_Statistic : GARTAREL.Properties.BrandStrings.NetworkInfo_Statistics_NoDataSharing;
 
                 // Saving statistic file                
                 ServiceFactory.getEngineService().SaveStatistics(filename, _Session, callsttitle);
