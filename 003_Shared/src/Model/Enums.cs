@@ -710,7 +710,11 @@ namespace Shared.Model
         /// <summary>
         ///   Enum to represent that notification type is a permanent warning.
         /// </summary>
-        PermanentWarning
+        PermanentWarning,
+        /// <summary>
+        ///   Enum to represent that no notification type is set.
+        /// </summary>
+        None
     }
 
     /// <summary>
@@ -809,7 +813,19 @@ namespace Shared.Model
         /// <summary>
         /// Enum to represent that the registration of client is still authenticating.
         /// </summary>
-        Authenticating
+        Authenticating,
+        /// <summary>
+        ///   Enum to represent that the client was signed in automatically.
+        /// </summary>
+        AutomaticLogOn,
+        /// <summary>
+        ///   Enum to represent that the user signed out.
+        /// </summary>
+        UserLogOff,
+        /// <summary>
+        ///   Enum to represent that a sign-out was detected.
+        /// </summary>
+        LogOutDetected
     }
 
     /// <summary>

@@ -39,6 +39,15 @@ namespace Shared.Utils
 
         public const int UOI_NAME = 2;
 
+        public const uint MF_BYPOSITION = 0x00000400;
+
+        public static readonly IntPtr ICON_BIG = (IntPtr)1;
+        public static readonly IntPtr ICON_SMALL2 = (IntPtr)2;
+
+        public const int GWL_EXSTYLE = -20;
+        public const uint WS_EX_TOOLWINDOW = 0x00000080;
+        public const uint GW_OWNER = 4;
+
         private static readonly IntPtr WTS_CURRENT_SERVER_HANDLE = IntPtr.Zero;
         private const int WTS_CURRENT_SESSION = -1;
         #endregion
@@ -56,6 +65,12 @@ namespace Shared.Utils
             SHOWMINNOACTIVE = 7,
             SHOWNA = 8,
             RESTORE = 9
+        }
+
+        public enum WM
+        {
+            GETICON = 0x007F,
+            SETICON = 0x0080
         }
 
         public enum HookType
@@ -158,6 +173,39 @@ namespace Shared.Utils
 
         [DllImport("user32.dll")]
         public static extern IntPtr GetParent(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
+
+        [DllImport("user32.dll")]
+        public static extern int GetMenuItemCount(IntPtr hMenu);
+
+        [DllImport("user32.dll")]
+        public static extern bool RemoveMenu(IntPtr hMenu, int uPosition, uint uFlags);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll")]
+        public static extern bool EnableWindow(IntPtr hWnd, bool bEnable);
+
+        [DllImport("user32.dll")]
+        public static extern bool EnumWindows(EnumDesktopWindowsProc lpEnumFunc, IntPtr lParam);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern int GetWindowText(IntPtr hWnd, StringBuilder lpString, int nMaxCount);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern int GetWindowTextLength(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        public static extern uint GetWindowLong(IntPtr hWnd, int nIndex);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
 
         [DllImport("user32.dll")]
         public static extern IntPtr WindowFromPoint(POINT point);

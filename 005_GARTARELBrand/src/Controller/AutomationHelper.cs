@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Automation;
-using Shared.Controller.Client;
-using Shared.Controller.Client.Logger;
 using Shared.Utils;
 
 namespace GARTARELBrand.Controller

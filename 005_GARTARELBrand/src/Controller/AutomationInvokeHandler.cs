@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Automation;
-using Shared.Controller.Client;
 using System.Windows;
 
 namespace GARTARELBrand.Controller

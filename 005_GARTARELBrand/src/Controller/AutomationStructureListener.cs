@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Automation;
 using System.Windows;
-using Shared.Controller.Client;
 
 
 namespace GARTARELBrand.Controller

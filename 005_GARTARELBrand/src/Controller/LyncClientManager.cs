@@ -738,7 +738,7 @@ namespace GARTARELBrand.Controller
                 ConversationWindow window = LyncClient.GetAutomation().GetConversationWindow(conversation);
                 if (window != null)
                 {
-                    Action invoke = () => { UserDll.keybd_event(0x1B, 0, 0x1, 0); }; // esc key
+                    Action invoke = () => { WinAPI.keybd_event(0x1B, 0, 0x1, 0); }; // esc key
                     AutomationInvokeHandler aInvoke = new AutomationInvokeHandler(window.Handle, "idToolbarVideoDropButton", invoke);
                     aInvoke.SubscribeInvoke();
                 }

@@ -4,13 +4,9 @@ using Microsoft.Lync.Model;
 using Microsoft.Lync.Model.Conversation;
 using GARTAREL.Controller;
 using GARTAREL.Controller.OfficeCommunicator;
-using Shared.Controller.Client;
 using GARTAREL.Controller.Manager;
 using System.Windows;
-using C3Communicator;
-using Shared.Controller.Client.Logger;
 using Shared.Utils;
-using Shared.Controller.PerformanceLogging;
 
 
 namespace GARTARELBrand.Controller

@@ -5,7 +5,6 @@ using GARTAREL.Controller;
 using System.Windows.Forms.Integration;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Controller.OfficeCommunicator;
-using GARTAREL.Model;
 using GARTAREL.View;
 using GARTAREL.View.Tab;
 using GARTARELBrand.Properties;
@@ -66,7 +65,7 @@ namespace GARTARELBrand.Controller
             logger.debug("LyncRemoteController::SelectNumber");
             if (!ServiceFactory.getEngineService().TelephonyEnabled)
             {
-                Window warningWindow = WarningManager.ShowNoModalWarning(LyncIntegration.Lync_EnterpriseVoiceDisabled);
+                Window warningWindow = WarningManager.ShowNoModalWarning(LyncIntegration.Lync_EnterpriseVoiceDisabled, null);
                 return new WindowInteropHelper(warningWindow).Handle;
             }
             List<String> contacts = new List<String>();
@@ -133,7 +132,7 @@ namespace GARTARELBrand.Controller
             logger.debug("GARTARELRemoteController::FindNumber");
             if (!ServiceFactory.getEngineService().TelephonyEnabled)
             {
-                Window warningWindow = WarningManager.ShowNoModalWarning(LyncIntegration.Lync_EnterpriseVoiceDisabled);
+                Window warningWindow = WarningManager.ShowNoModalWarning(LyncIntegration.Lync_EnterpriseVoiceDisabled, null);
                 return new WindowInteropHelper(warningWindow).Handle;
             }
             try
@@ -262,19 +261,19 @@ namespace GARTARELBrand.Controller
                 if (name.IsNullOrEmpty())
                 {
                     logger.debug("PlaceCall to phone number uri='{0}'", uri);
-                    return PlaceCall(uri, MediaMode.audio);
+                    return PlaceCall(uri, MediaMode.AudioOnly);
                 }
                 else
                 {
                     ISimpleContact contact = Shared.Common.ContactFactory.CreateSimpleContact(uri, name);
                     logger.debug("PlaceCall to phone number uri='{0}', display name='{1}'", contact.Url, contact.DisplayName);
-                    return PlaceCall(new ISimpleContact[] { contact }, MediaMode.audio);
+                    return PlaceCall(new ISimpleContact[] { contact }, MediaMode.AudioOnly);
                 }
             }
             else
             {
                 String message = String.Format(LyncIntegration.Lync_InvalidPhoneNumber, number.TelURI);
-                Window warningWindow = WarningManager.ShowNoModalWarning(message);
+                Window warningWindow = WarningManager.ShowNoModalWarning(message, null);
                 return new WindowInteropHelper(warningWindow).Handle;
             }
         }
@@ -309,7 +308,7 @@ namespace GARTARELBrand.Controller
             {
                 return CallDispatcher<IntPtr>(() => ShowWarningMessageWindow(message));
             }
-            Window warningWindow = WarningManager.ShowNoModalWarning(message);
+            Window warningWindow = WarningManager.ShowNoModalWarning(message, null);
             return new WindowInteropHelper(warningWindow).Handle;
         }
         

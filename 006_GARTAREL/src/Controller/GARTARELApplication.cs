@@ -1039,6 +1039,7 @@ namespace GARTAREL.Controller
             NotificationWindow.ShowInvisible();
             DualVideoWindow = new DualVideoWindow();
             CallHistoryWindow = new CallHistoryWindow();
+            ToastWindow = new GARTAREL.View.Warning.ToastWindow();
         }
 
         private void DestroyWindows()

@@ -13,16 +13,16 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Shared.Events;
 using Shared.Model.Common;
-using C3.ViewModel;
-using TaskbarTweaks;
 using Shared.Logger;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Controller;
 using GARTAREL.Extension;
-using GARTAREL.View.Common.Converter;
+using Shared.Model.Session2;
 
 namespace GARTAREL.View.AddressBook
 {
+    using Session = Shared.Model.Session;
+
     /// <summary>
     /// Interaction logic for AddressBook.xaml
     /// </summary>
@@ -107,11 +107,11 @@ namespace GARTAREL.View.AddressBook
             _PositionAddon = new PositionAddon(this, "AddressBookWindow");
 
             // C3-3311
-            AddressBookClass m_abk = ServiceFactory.getAddressBookService();
+            Shared.Model.AddressBook m_abk = ServiceFactory.getAddressBookService();
 
             m_abk.GlobalDirectory.OnChanged.EventHandler += WPF_AddressBook_GlobalDirChanged;
             // C3-4190
-            FeelingReporterClass m_fr = ServiceFactory.getFeelingReporterService();
+            FeelingReporter m_fr = ServiceFactory.getFeelingReporterService();
             m_fr.OnNewSessionAllowChanged.EventHandler += Warning_OnNewSessionAllowChanged;
         }
         private void Warning_OnNewSessionAllowChanged(bool oldValue, bool newValue)
@@ -162,7 +162,7 @@ namespace GARTAREL.View.AddressBook
 
         private void OnContactCallClick(object sender, RoutedEventArgs e)
         {
-            Session2.MediaMode callMode = sender == btnCallAudioOnly ? Session2.MediaMode.AudioOnly : Session2.MediaMode.Default;
+            MediaMode callMode = sender == btnCallAudioOnly ? MediaMode.AudioOnly : MediaMode.AudioVideo;
             CallSelectedContact(callMode);
             
             ClearState();
@@ -222,7 +222,7 @@ namespace GARTAREL.View.AddressBook
                 _Selection.RestoreSelection();
         }
 
-        private void CallSelectedContact(Session2.MediaMode callMode)
+        private void CallSelectedContact(MediaMode callMode)
         {
             if (!IsModal)
             {
@@ -272,7 +272,7 @@ namespace GARTAREL.View.AddressBook
         {
             if (e.ChangedButton == MouseButton.Left)
             {
-                CallSelectedContact(Session2.MediaMode.Default);
+                CallSelectedContact(MediaMode.AudioVideo);
                 ClearState();
                 HideAsync();
             }
@@ -288,7 +288,7 @@ namespace GARTAREL.View.AddressBook
         {
             if (e.Key == Key.Return)
             {
-                CallSelectedContact(Session2.MediaMode.Default);
+                CallSelectedContact(MediaMode.AudioVideo);
                 ClearState();
                 HideAsync();
             }

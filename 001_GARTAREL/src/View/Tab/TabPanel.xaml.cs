@@ -64,14 +64,14 @@ namespace GARTAREL.View.Tab
 
 		private void UpdateView()
 		{
-			if (GlobalErrorCode != ControllerErrorCode.Common_Successed)
+			if (GlobalErrorCode != ControllerErrorCode.Success)
 			{
 				ShowPanel(Panel.Error);
 				ErrorPane.ShowError(GlobalErrorCode);
 				return;
 			}
 
-			if (LicenseMode != LicenseMode.Normal && LicenseMode != LicenseMode.Trial)
+			if (LicenseMode != LicenseMode.Activated && LicenseMode != LicenseMode.Trial)
 			{
 				ShowPanel(Panel.Error);
 				ErrorPane.ShowError(LicenseMode);
@@ -85,7 +85,7 @@ namespace GARTAREL.View.Tab
 				return;
 			}
 
-			if (RemoteConnectionCode != RemoteConnectionCode.Success)
+			if (RemoteConnectionCode != RemoteConnectionCode.Connected)
 			{
 				ShowPanel(Panel.Error);
 				ErrorPane.ShowError(RemoteConnectionCode);
@@ -128,7 +128,7 @@ namespace GARTAREL.View.Tab
 		public void Update(RemoteConnectionCode errorCode)
 		{
 			Logger.Debug(this, @"Update: RemoteConnectionCode={0}", errorCode);
-			if (errorCode == RemoteConnectionCode.Success && RemoteConnectionCode == RemoteConnectionCode.Disconnected)
+			if (errorCode == RemoteConnectionCode.Connected && RemoteConnectionCode == RemoteConnectionCode.Disconnected)
 			{
 				UpdateController();
 			}

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows;
 using Shared.Model;
 using Shared.Model.Common;
-using Shared.Utility;
 using System.Windows.Threading;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Controller.Settings;
@@ -169,7 +168,7 @@ namespace GARTAREL.View.Warning
 
 		public void ShowNotification(string title, string subject)
 		{
-			AddNotification(title, subject, NotificationType.Notification);
+			AddNotification(title, subject, NotificationType.Information);
 		}
 
 		#endregion

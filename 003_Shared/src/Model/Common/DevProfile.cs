@@ -61,6 +61,8 @@ namespace Shared.Model.Common
                 try
                 {
                     Profile.PreferredAudioInput = value != null ? value.Device : null;
+                    MediaController mediaService = ServiceFactory.getMediaService();
+                    if (mediaService != null) mediaService.OnProfileDeviceChanged(this);
                 }
                 catch (System.Exception e)
                 {
@@ -89,6 +91,8 @@ namespace Shared.Model.Common
                 try
                 {
                     Profile.PreferredAudioOutput = value != null ? value.Device : null;
+                    MediaController mediaService = ServiceFactory.getMediaService();
+                    if (mediaService != null) mediaService.OnProfileDeviceChanged(this);
                 }
                 catch (System.Exception e)
                 {
@@ -117,6 +121,8 @@ namespace Shared.Model.Common
                 try
                 {
                     Profile.PreferredVideoInput = value != null ? value.Device : null;
+                    MediaController mediaService = ServiceFactory.getMediaService();
+                    if (mediaService != null) mediaService.OnProfileDeviceChanged(this);
                 }
                 catch (System.Exception e)
                 {

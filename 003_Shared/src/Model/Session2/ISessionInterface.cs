@@ -131,7 +131,8 @@ namespace Shared.Model.Session2
         Unknown,
         AudioOnly,
         VideoOnly,
-        AudioVideo
+        AudioVideo,
+        Screen
     }
 
     /// <summary>

@@ -181,6 +181,34 @@ namespace Shared.Templates.Control
         {
             obj.SetValue(CheckedButtonBackgroungProperty, value);
         }
+
+        /// <summary>
+        /// Drop-down menu of the button (opened from the button as its context menu).
+        /// </summary>
+        public System.Windows.Controls.ContextMenu Menu
+        {
+            get { return ContextMenu; }
+            set { ContextMenu = value; }
+        }
+
+        /// <summary>
+        /// Is the mouse over the open drop-down menu?
+        /// </summary>
+        public bool IsMouseOverPopup
+        {
+            get { return ContextMenu != null && ContextMenu.IsOpen && ContextMenu.IsMouseOver; }
+        }
+
+        /// <summary>
+        /// Closes the drop-down menu.
+        /// </summary>
+        public void ClosePopup()
+        {
+            if (ContextMenu != null)
+            {
+                ContextMenu.IsOpen = false;
+            }
+        }
         
     }
 }

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Navigation;
 using GARTAREL.Controller;
-using GARTAREL.Controller.Command;
 using GARTAREL.Controller.Manager;
 using GARTAREL.View.Management.Environment;
 using Shared.Events;
@@ -38,7 +37,7 @@ namespace GARTARELBrand.View.Management
 
         public EngineMode IsOptimizedMode
         {
-            get { return GetValue("IsOptimizedMode", EngineMode.Control); }
+            get { return GetValue("IsOptimizedMode", EngineMode.Default); }
             private set
             {
                 SetValue("IsOptimizedMode", value);
@@ -148,7 +147,7 @@ namespace GARTARELBrand.View.Management
                 }
                 catch
                 {
-                    WarningManager.ShowWarning(ControllerErrorCode.X509Credentiall_Exporting, this);
+                    WarningManager.ShowWarning(ControllerErrorCode.InvalidCertificate, this);
                 }
             }
         }

@@ -199,7 +199,7 @@ namespace GARTARELBrand.View.Management
 
             _isInitialized = true;
 
-            ErrorPanel.Message = string.Format(Resources.ManagementTab_AudioGroup_ErrorMessage, BrandStrings.ApplicationTitle);
+            ErrorPanel.Message = string.Format(GARTAREL.Properties.Resources.ManagementTab_AudioGroup_ErrorMessage, BrandStrings.ApplicationTitle);
 
             var me = ServiceFactory.getMediaService();
             me.OnDeviceAvailabilityChanged.EventHandler += WPF_OnDeviceAvailiabilityChanged;
@@ -216,7 +216,7 @@ namespace GARTARELBrand.View.Management
 
             chkAutoMicSetting.IsChecked = me.MicrophoneGainControl;
 
-            if (ServiceFactory.MediaEngineMode == EngineMode.Lync)
+            if (GARTAREL.Controller.GARTARELApplicationProperties.IsLyncServerProfile)
             {
                 chkAudioEchoOff.IsEnabled = false; // lync wants this control disabled
             }
@@ -583,7 +583,7 @@ namespace GARTARELBrand.View.Management
         private void OnPlaySpeakerButtonClick(object sender, RoutedEventArgs e)
         {
             var me = ServiceFactory.getMediaService();
-            var ringtoneFile = Preferences.Ringtone;
+            var ringtoneFile = GARTAREL.Controller.Settings.Preferences.Ringtone;
             if (string.IsNullOrEmpty(ringtoneFile))
                 return;
             me.PlayTestSound(ringtoneFile);

@@ -24,7 +24,7 @@ namespace GARTARELBrand.View.Management
 		}
 
 		public static readonly DependencyProperty TypeProperty =
-			DependencyProperty.Register("Type", typeof(NotificationType), typeof(DeviceWarningPanel), new PropertyMetadata(NotificationType.Message));
+			DependencyProperty.Register("Type", typeof(NotificationType), typeof(DeviceWarningPanel), new PropertyMetadata(NotificationType.Information));
 
 		/// <summary>
 		/// Title message text.

@@ -7,9 +7,7 @@ namespace GARTARELBrand.View.Management
     using GARTAREL.Controller.Common;
     using GARTAREL.Controller.Settings;
     using GARTAREL.Extension;
-    using MOC.Interop;
     using GARTAREL.View.Management;
-    using Constant;
     using Shared.Extension;
     using Shared.Logger;
     using Shared.Model;

@@ -2,8 +2,6 @@ using GARTARELBrand.Controller;
 using Shared.Events;
 using Shared.Logger;
 using Shared.Model.Session2;
-using Shared.View.UI.UserControl;
-using Shared.View.ViewModel.Container;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -233,7 +231,7 @@ namespace GARTARELBrand.View.Tab
 					{
 						_logger.debug("CallButton_Click async");
 						GARTAREL.Controller.OfficeCommunicator.MocRemoteController ctrl = GARTAREL.Controller.LocalFactory.CreateInstanceOf<GARTAREL.Controller.OfficeCommunicator.MocRemoteController>();
-						ctrl.PlaceCallFromConversationWindowAsync(MediaMode.Audio, source.Handle);
+						ctrl.PlaceCallFromConversationWindowAsync(MediaMode.AudioOnly, source.Handle);
 					}
 					else
 					{
@@ -266,7 +264,7 @@ namespace GARTARELBrand.View.Tab
 					{
 						_logger.debug("VideoButton_Click async");
 						GARTAREL.Controller.OfficeCommunicator.MocRemoteController ctrl = GARTAREL.Controller.LocalFactory.CreateInstanceOf<GARTAREL.Controller.OfficeCommunicator.MocRemoteController>();
-						ctrl.PlaceCallFromConversationWindowAsync(MediaMode.Video, source.Handle);
+						ctrl.PlaceCallFromConversationWindowAsync(MediaMode.AudioVideo, source.Handle);
 					}
 					else
 					{

@@ -38,7 +38,7 @@ namespace GARTAREL.View.CallHistory {
             }
             catch (System.Exception exc) {
 				Logger.Error(this, exc);
-                GARTAREL.Controller.Manager.WarningManager.ShowWarning(Shared.Model.Common.ControllerErrorCode.EnginePlayToFileError);
+                GARTAREL.Controller.Manager.WarningManager.ShowWarning(Shared.Model.Common.ControllerErrorCode.FileWriteError);
             }
 			Close();
 		}
@@ -60,7 +60,7 @@ namespace GARTAREL.View.CallHistory {
             }
             catch (System.Exception exc) {
 				Logger.Error(this, exc);
-                GARTAREL.Controller.Manager.WarningManager.ShowWarning(Shared.Model.Common.ControllerErrorCode.EnginePlayToFileError);
+                GARTAREL.Controller.Manager.WarningManager.ShowWarning(Shared.Model.Common.ControllerErrorCode.FileWriteError);
             }
 			Close();
 		}

@@ -13,13 +13,13 @@ using Shared.Model.Common;
 using Shared.Model.Session2;
 using Shared.View.ViewModel;
 
-using Session = Shared.Model.Session;
-
 using GARTAREL.Controller;
 using GARTAREL.Extension;
 
 namespace GARTAREL.View.CallHistory
 {
+    using Session = Shared.Model.Session;
+
     public class CallHistoryViewModel : ViewModelObject
     {
         #region Members
@@ -91,12 +91,12 @@ namespace GARTAREL.View.CallHistory
             {
                 if (historyService != null)
                 {
-                    historyService.HistoryChanged -= OnHistoryChanged;
+                    historyService.HistoryChanged.EventHandler -= OnHistoryChanged;
                 }
                 if ((historyService = value) != null)
                 {
-                    historyService.RecordsCount = Settings.Preferences.NumberCallHistory;
-                    historyService.HistoryChanged += OnHistoryChanged;
+                    historyService.RecordsCount = Controller.Settings.Preferences.NumberCallHistory;
+                    historyService.HistoryChanged.EventHandler += OnHistoryChanged;
                 }
                 UpdateRecords();
             }
@@ -109,13 +109,13 @@ namespace GARTAREL.View.CallHistory
             {
                 if (engineService != null)
                 {
-                    engineService.OnInboundSessionCreated -= OnNewSessionCreated;
-                    engineService.OnSessionCreated -= OnNewSessionCreated;
+                    engineService.OnInboundSessionCreated.EventHandler -= OnNewSessionCreated;
+                    engineService.OnSessionCreated.EventHandler -= OnNewSessionCreated;
                 }
                 if ((engineService = value) != null)
                 {
-                    engineService.OnInboundSessionCreated += OnNewSessionCreated;
-                    engineService.OnSessionCreated += OnNewSessionCreated;
+                    engineService.OnInboundSessionCreated.EventHandler += OnNewSessionCreated;
+                    engineService.OnSessionCreated.EventHandler += OnNewSessionCreated;
                 }
                 UpdateCommands();
             }
@@ -128,13 +128,13 @@ namespace GARTAREL.View.CallHistory
             {
                 if (contactList != null)
                 {
-                    contactList.OnContactListChanged -= OnContactListChanged;
-                    contactList.OnContactStatusChanged -= OnContactStatusChanged;
+                    contactList.OnContactListChanged.EventHandler -= OnContactListChanged;
+                    contactList.OnContactStatusChanged.EventHandler -= OnContactStatusChanged;
                 }
                 if ((contactList = value) != null)
                 {
-                    contactList.OnContactListChanged += OnContactListChanged;
-                    contactList.OnContactStatusChanged += OnContactStatusChanged;
+                    contactList.OnContactListChanged.EventHandler += OnContactListChanged;
+                    contactList.OnContactStatusChanged.EventHandler += OnContactStatusChanged;
                 }
                 UpdateContacts();
             }
@@ -230,7 +230,7 @@ namespace GARTAREL.View.CallHistory
             var viewRecord = param as CallHistoryRecordViewModel;
             if (viewRecord != null && EngineService != null)
             {
-                EngineService.TryStartCall(viewRecord.HistoryItem, MediaMode.Audio | MediaMode.Video);
+                EngineService.TryStartCall(viewRecord.HistoryItem, MediaMode.AudioVideo);
                 if (CloseHistoryView != null) CloseHistoryView();
             }
         }
@@ -240,7 +240,7 @@ namespace GARTAREL.View.CallHistory
             var viewRecord = param as CallHistoryRecordViewModel;
             if (viewRecord != null && EngineService != null)
             {
-                EngineService.TryStartCall(viewRecord.HistoryItem, MediaMode.Audio);
+                EngineService.TryStartCall(viewRecord.HistoryItem, MediaMode.AudioOnly);
                 if (CloseHistoryView != null) CloseHistoryView();
             }
         }
@@ -380,8 +380,8 @@ namespace GARTAREL.View.CallHistory
             {
                 return;
             }
-            const History.ViewMode viewMode = History.ViewMode.All;
-            const History.SortMode sortMode = History.SortMode.Date;
+            const History.ViewMode viewMode = History.ViewMode.ViewAll;
+            const History.SortMode sortMode = History.SortMode.SortByDateDesc;
 
             var records = HistoryService.Select(viewMode, sortMode);
             RecordsView.CollectionChanged -= OnRecordsChanged;
@@ -493,16 +493,16 @@ namespace GARTAREL.View.CallHistory
 
         private void OnNewSessionCreated(Engine engine, Session session)
         {
-            session.OnStatusChanged += OnSessionStatusChanged;
+            session.OnStatusChanged.EventHandler += OnSessionStatusChanged;
             var dispatcherCall = new DispatcherCall(() => { UpdateRecords(); });
             dispatcherCall.AsyncCall();
         }
 
         private void OnSessionStatusChanged(Session session, Shared.Model.Session2.SessionStatus status)
         {
-            if ((status == Shared.Model.Session2.SessionStatus.Finished) && (session != null))
+            if ((status == Shared.Model.Session2.SessionStatus.Closed) && (session != null))
             {
-                session.OnStatusChanged -= OnSessionStatusChanged;
+                session.OnStatusChanged.EventHandler -= OnSessionStatusChanged;
             }
             var dispatcherCall = new DispatcherCall(() => { UpdateRecords(); });
             dispatcherCall.AsyncCall();

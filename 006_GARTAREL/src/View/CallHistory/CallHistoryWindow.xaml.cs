@@ -1,11 +1,9 @@
 using GARTAREL.Controller;
-using GARTAREL.Controller.Commands;
-using GARTAREL.Controller.Model;
 using GARTAREL.Controller.Settings;
 using GARTAREL.Properties;
-using GARTAREL.Shared.Events;
-using GARTAREL.Shared.Extension;
-using GARTAREL.Shared.Model;
+using Shared.Events;
+using Shared.Extension;
+using Shared.Model;
 using GARTAREL.View.Common;
 using System;
 using System.ComponentModel;
@@ -19,19 +17,9 @@ using System.Windows.Threading;
 
 namespace GARTAREL.View.CallHistory
 {
-	public class CallHistoryWindow : Window, IComponentConnector, IStyleConnector
+	public partial class CallHistoryWindow : Window
 	{
 		private PositionAddon positionAddon;
-
-		internal Grid root;
-
-		internal System.Windows.Controls.Button mainMenuButton;
-
-		internal Border listBorder;
-
-		internal System.Windows.Controls.ListBox listBox;
-
-		private bool _contentLoaded;
 
 		public CallHistoryViewModel ViewModel
 		{
@@ -195,68 +183,6 @@ namespace GARTAREL.View.CallHistory
 		{
 			CallDetailsWindow window = new CallDetailsWindow(record);
 			window.ShowDialog();
-		}
-
-		[DebuggerNonUserCode]
-		public void InitializeComponent()
-		{
-			if (!_contentLoaded)
-			{
-				_contentLoaded = true;
-				Uri resourceLocator = new Uri("/GARTAREL;component/view/callhistory/callhistorywindow.xaml", UriKind.Relative);
-				Application.LoadComponent(this, resourceLocator);
-			}
-		}
-
-		[DebuggerNonUserCode]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				((CallHistoryWindow)target).Closing += CallHistoryWindow_Closing;
-				break;
-			case 4:
-				root = (Grid)target;
-				break;
-			case 5:
-				mainMenuButton = (System.Windows.Controls.Button)target;
-				mainMenuButton.Click += MenuButton_Click;
-				break;
-			case 6:
-				listBorder = (Border)target;
-				break;
-			case 7:
-				listBox = (System.Windows.Controls.ListBox)target;
-				listBox.Loaded += ListBox_Loaded;
-				listBox.PreviewKeyDown += ListBox_PreviewKeyDown;
-				break;
-			default:
-				_contentLoaded = true;
-				break;
-			}
-		}
-
-		[DebuggerNonUserCode]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IStyleConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 2:
-				((System.Windows.Controls.Button)target).Click += MenuButton_Click;
-				((System.Windows.Controls.Button)target).PreviewMouseDown += MenuButton_PreviewMouseDown;
-				((System.Windows.Controls.Button)target).PreviewMouseDoubleClick += MenuButton_PreviewMouseDoubleClick;
-				break;
-			case 3:
-				((System.Windows.Style)target).Setters.Add(new EventSetter
-				{
-					Event = System.Windows.Controls.Control.MouseDoubleClickEvent,
-					Handler = new MouseButtonEventHandler(ListBoxItem_MouseDoubleClick)
-				});
-				break;
-			}
 		}
 	}
 }

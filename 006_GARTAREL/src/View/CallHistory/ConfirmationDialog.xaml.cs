@@ -7,10 +7,8 @@ using System.Windows.Markup;
 
 namespace GARTAREL.View.CallHistory
 {
-	public class ConfirmationDialog : Window, IComponentConnector
+	public partial class ConfirmationDialog : Window
 	{
-		private bool _contentLoaded;
-
 		public string Message
 		{
 			get;
@@ -52,31 +50,6 @@ namespace GARTAREL.View.CallHistory
 				return false;
 			}
 			return false;
-		}
-
-		[DebuggerNonUserCode]
-		public void InitializeComponent()
-		{
-			if (!_contentLoaded)
-			{
-				_contentLoaded = true;
-				Uri resourceLocator = new Uri("/GARTAREL;component/view/callhistory/confirmationdialog.xaml", UriKind.Relative);
-				Application.LoadComponent(this, resourceLocator);
-			}
-		}
-
-		[DebuggerNonUserCode]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			if (connectionId == 1)
-			{
-				((System.Windows.Controls.Button)target).Click += OK_Click;
-			}
-			else
-			{
-				_contentLoaded = true;
-			}
 		}
 	}
 }

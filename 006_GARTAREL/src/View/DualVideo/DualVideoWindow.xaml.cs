@@ -57,7 +57,7 @@ namespace GARTAREL.View.DualVideo
                 try
                 {
                     System.Drawing.Icon _Icon = new System.Drawing.Icon(AppDomain.CurrentDomain.BaseDirectory + @"\" + ConfigurationSettings.AppSettings["AppIcon"].Replace("/", @"\"));
-                    WinAPI.SendMessage(helper.Handle, (int)WinAPI.WM.SETICON, (IntPtr)WinAPI.ICON.BIG, _Icon.Handle);
+                    WinAPI.SendMessage(helper.Handle, (int)WinAPI.WM.SETICON, WinAPI.ICON_BIG, _Icon.Handle);
                 }
                 catch
                 { 
@@ -67,7 +67,7 @@ namespace GARTAREL.View.DualVideo
 
         public void UpdateByPresentation()
         {
-            if (SessionPanel.Session != null && SessionPanel.Session.View.IsIncomingPresentation && SessionPanel.Session.State.Status == SessionStatus.Connected)
+            if (SessionPanel.Session != null && SessionPanel.Session.View.IsIncomingPresentation && SessionPanel.Session.State.Status == SessionStatus.InCall)
             {
                 RestoreFromTray();                
             }
@@ -104,7 +104,7 @@ namespace GARTAREL.View.DualVideo
         {
             UpdateSessionEvents(session, false);
             
-            if (session == null || session.LifeCycle.CallEndReasonCode == EndReasonCode.Normal )
+            if (session == null || session.LifeCycle.CallEndReasonCode == EndReasonCode.Success )
             {
                 Hide();
             }

@@ -1,14 +1,10 @@
 using GARTAREL.Controller;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Properties;
-using GARTAREL.Settings;
-using GARTAREL.Shared;
-using GARTAREL.Shared.Common;
-using GARTAREL.Shared.Events;
-using GARTAREL.Shared.Events.Settings;
-using GARTAREL.Shared.Extension;
-using GARTAREL.Shared.Interface;
-using GARTAREL.Shared.Model;
+using Shared.Common;
+using Shared.Events;
+using Shared.Extension;
+using Shared.Model;
 using GARTAREL.View.Common;
 using GARTARELBrand.Themes;
 using System;
@@ -25,7 +21,7 @@ using System.Windows.Threading;
 
 namespace GARTAREL.View.Logon
 {
-	public class UserCredentials : Window, IUserCredentialsDialog, IComponentConnector
+	public partial class UserCredentials : Window, IUserCredentialsDialog
 	{
 		public static readonly DependencyProperty NotificationIconProperty = DependencyProperty.Register("NotificationIcon", typeof(Uri), typeof(UserCredentials), new PropertyMetadata(null));
 
@@ -34,26 +30,6 @@ namespace GARTAREL.View.Logon
 		private bool IsForceClose;
 
 		private IValidationController Validator;
-
-		internal TextBlock NotificationMessage;
-
-		internal TextBlock NotificationErrorMessage;
-
-		internal TextBox userSignAddress;
-
-		internal TextBox userName;
-
-		internal PasswordBox userPass;
-
-		internal CheckBox chkSavePassword;
-
-		internal TextBlock State;
-
-		internal System.Windows.Controls.Button btnSignIn;
-
-		internal System.Windows.Controls.Button Cansel;
-
-		private bool _contentLoaded;
 
 		public Uri NotificationIcon
 		{
@@ -118,7 +94,7 @@ namespace GARTAREL.View.Logon
 		{
 			State.Visibility = Validator.IsValidationInProgress ? Visibility.Visible : Visibility.Hidden;
 			UpdateOkButton();
-			NotificationType type = IsOperationFailed ? NotificationType.TypeWarning : NotificationType.TypeMessage;
+			NotificationType type = IsOperationFailed ? NotificationType.Warning : NotificationType.Information;
 			string text = IsOperationFailed ? string.Format(CultureInfo.CurrentCulture, GARTAREL.Properties.Resources.Warning_AuthorizationFailed, GARTARELApplicationProperties.ApplicationTitle) : GARTAREL.Properties.Resources.Warning_AuthorizationRequired;
 			Uri uri = new Notification2Image().Convert(type, null, null, null) as Uri;
 			if (uri != null)
@@ -196,59 +172,6 @@ namespace GARTAREL.View.Logon
 			}
 			ShowDialog();
 			return DialogResult.GetValueOrDefault(false);
-		}
-
-		[DebuggerNonUserCode]
-		public void InitializeComponent()
-		{
-			if (!_contentLoaded)
-			{
-				_contentLoaded = true;
-				Uri resourceLocator = new Uri("/GARTAREL;component/view/logon/usercredentials.xaml", UriKind.Relative);
-				Application.LoadComponent(this, resourceLocator);
-			}
-		}
-
-		[DebuggerNonUserCode]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				NotificationMessage = (TextBlock)target;
-				break;
-			case 2:
-				NotificationErrorMessage = (TextBlock)target;
-				break;
-			case 3:
-				userSignAddress = (TextBox)target;
-				break;
-			case 4:
-				userName = (TextBox)target;
-				userName.TextChanged += OnUserNameTextChanged;
-				break;
-			case 5:
-				userPass = (PasswordBox)target;
-				break;
-			case 6:
-				chkSavePassword = (CheckBox)target;
-				break;
-			case 7:
-				State = (TextBlock)target;
-				break;
-			case 8:
-				btnSignIn = (System.Windows.Controls.Button)target;
-				btnSignIn.Click += OnSigninPressed;
-				break;
-			case 9:
-				Cansel = (System.Windows.Controls.Button)target;
-				Cansel.Click += OnCancelPressed;
-				break;
-			default:
-				_contentLoaded = true;
-				break;
-			}
 		}
 	}
 }

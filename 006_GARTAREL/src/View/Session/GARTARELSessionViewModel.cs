@@ -4,9 +4,7 @@ using Shared.Logger;
 using Shared.Model;
 using Shared.Model.Common;
 using Shared.Model.Session2;
-using Shared.View.CommandManager;
 using Shared.View.ViewModel.Session;
-using GARTAREL.View.Session.Controls.Dialpad;
 using Shared.Events;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Extension;
@@ -45,12 +43,12 @@ namespace GARTAREL.View.Session
                 }
                 else
                 {
-                    RemoteCertificateTooltip = ControllerErrorCode.TLS_VERIFICATION_FAILED.getLocalizedMessage();
+                    RemoteCertificateTooltip = ControllerErrorCode.AuthorizationTLSFailed.getLocalizedMessage();
                 }
             }
             catch
             {
-                RemoteCertificateTooltip = ControllerErrorCode.TLS_VERIFICATION_FAILED.getLocalizedMessage();
+                RemoteCertificateTooltip = ControllerErrorCode.AuthorizationTLSFailed.getLocalizedMessage();
             }
         }
 
@@ -147,14 +145,14 @@ namespace GARTAREL.View.Session
             FeelingReporter feelingReporterService = ServiceFactory.getFeelingReporterService();
             feelingReporterService.CheckDeviceAvailabilityChanging();
 
-            if (feelingReporterService.VideoDevice != DeviceAvailability.DEVICE_CAPTURING_OK)
+            if (feelingReporterService.VideoDevice != DeviceAvailability.DeviceAvailable)
             {
-                OnVideoDevicesChanged(DeviceAvailability.DEVICE_CAPTURING_OK, feelingReporterService.VideoDevice);
+                OnVideoDevicesChanged(DeviceAvailability.DeviceAvailable, feelingReporterService.VideoDevice);
             }
 
-            if (feelingReporterService.AudioInputDevice != DeviceAvailability.DEVICE_CAPTURING_OK)
+            if (feelingReporterService.AudioInputDevice != DeviceAvailability.DeviceAvailable)
             {
-                OnAudioDevicesChanged(DeviceAvailability.DEVICE_CAPTURING_OK, feelingReporterService.AudioInputDevice);
+                OnAudioDevicesChanged(DeviceAvailability.DeviceAvailable, feelingReporterService.AudioInputDevice);
             }
         }
 
@@ -254,7 +252,7 @@ namespace GARTAREL.View.Session
             if (IsFullScreen)
                 return;
 
-            if (preferredMediaMode == MediaMode.Audio)
+            if (preferredMediaMode == MediaMode.AudioOnly)
             {
                 ShowWarning(GARTAREL.Properties.Resources.WarningManager_Warning, GARTAREL.Properties.Resources.Warning_VideoNotAccepted);
             }
@@ -281,7 +279,7 @@ namespace GARTAREL.View.Session
             base.activeSession_OnIncomingPresentationChangedChanged(session, isIncoming);
             if (!isIncoming && Shared.Model.Session.IsEqual(Session, session) && session != null)
             {
-                if (session.State.Status != SessionStatus.IDLE)
+                if (session.State.Status != SessionStatus.Idle)
                 {
                     if (isIncomingOld)
                         ShowNotification(GARTAREL.Properties.Resources.Warning_Title, GARTAREL.Properties.Resources.DataSharing_Terminated);

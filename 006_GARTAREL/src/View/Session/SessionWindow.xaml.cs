@@ -8,16 +8,15 @@ using System.ComponentModel;
 
 using GARTAREL.Controller;
 using GARTAREL.Controller.Common;
-using GARTAREL.Controller.Directory;
-using GARTAREL.Controller.Helpers;
+using Settings = GARTAREL.Controller.Settings;
 using GARTAREL.Controller.OfficeCommunicator;
 using GARTAREL.Extension;
-using GARTAREL.Shared;
-using GARTAREL.Shared.Common;
-using GARTAREL.Shared.Logger;
-using GARTAREL.Shared.Model;
-using GARTAREL.Shared.Model.Common;
-using GARTAREL.Shared.Utils;
+using Shared;
+using Shared.Common;
+using Shared.Logger;
+using Shared.Model;
+using Shared.Model.Common;
+using Shared.Utils;
 using GARTAREL.View.Common;
 using GARTAREL.View.Session.FullScreen;
 using GARTAREL.View.Session.Main;
@@ -169,7 +168,7 @@ namespace GARTAREL.View.Session
             ViewModel.HandleConferenceTerminated += ViewModel_HandleConferenceTerminated;
 		}
 
-        void ViewModel_HandleConferenceTerminated(Model.Session obj)
+        void ViewModel_HandleConferenceTerminated(Shared.Model.Session obj)
         {
             mIsConferenceTerminated = true;
         }
@@ -207,7 +206,7 @@ namespace GARTAREL.View.Session
                 Collection<ISimpleContact> contacts = new Collection<ISimpleContact>();
 				foreach (var contact in window.Selection)
 				{
-                    if (contact.CheckContactStatus())
+                    if (ControllerExtension.CheckContactStatus(contact))
                     {
                         contacts.Add(contact);
                     }
@@ -220,7 +219,7 @@ namespace GARTAREL.View.Session
 			}
 		}
 
-		private void OnInviteDirectory()
+		internal void OnInviteDirectory()
 		{
 			if (!ViewModel.IsSessionEstablished)
 			{
@@ -249,7 +248,7 @@ namespace GARTAREL.View.Session
 				try
 				{
 					ISimpleContact surrogate = window.Selection[0];
-                    if (surrogate.CheckContactStatus())
+                    if (ControllerExtension.CheckContactStatus(surrogate))
                     {
                         ViewModel.Session.LifeCycle.Transfer(surrogate);
                     }
@@ -314,7 +313,7 @@ namespace GARTAREL.View.Session
 
 		#region GARTARELSessionWindow Members
 
-		internal Model.Session Session
+		internal Shared.Model.Session Session
 		{
 			get { return _Session; }
 			set
@@ -364,7 +363,7 @@ namespace GARTAREL.View.Session
         }
 
 		#region Other Handlers
-        private Model.Session _Session;
+        private Shared.Model.Session _Session;
 
         private void OnSessionWindowClosing(object sender, CancelEventArgs e)
         {
@@ -443,13 +442,13 @@ namespace GARTAREL.View.Session
 			}
 		}
 
-		private void CloseSession(Model.Session session)
+		private void CloseSession(Shared.Model.Session session)
 		{
 			if (session == null)
 			{
 				return;
 			}
-			if (session.State.Status != Model.Session2.SessionStatus.Terminated)
+			if (session.State.Status != Shared.Model.Session2.SessionStatus.Closed)
 			{
 				session.LifeCycle.Close();
 			}

@@ -97,7 +97,7 @@ namespace GARTAREL.View.Tab {
         private void CallContacts(ISimpleContact[] contactList) {
             this.ExecuteAsync(() =>
             {
-                var hwnd = this.Adapter.Controller.PlaceCall(contactList, MediaMode.Audio);
+                var hwnd = this.Adapter.Controller.PlaceCall(contactList, MediaMode.AudioOnly);
                 if (hwnd != IntPtr.Zero)
                     WinAPI.SetForegroundWindow(hwnd);
             });
@@ -106,9 +106,9 @@ namespace GARTAREL.View.Tab {
         private void CallContacts(string[] sipList) {
             try {
                 if (sipList.Count() > 1)
-                    this.Adapter.Controller.PlaceConferenceAsync(sipList, MediaMode.Audio);
+                    this.Adapter.Controller.PlaceConferenceAsync(sipList, MediaMode.AudioOnly);
                 else
-                    this.Adapter.Controller.PlaceCallAsync(sipList[0], MediaMode.Audio);
+                    this.Adapter.Controller.PlaceCallAsync(sipList[0], MediaMode.AudioOnly);
             } catch(Exception exc) {
                 System.Console.WriteLine(exc);
             }

@@ -58,7 +58,7 @@ namespace GARTAREL.View.Tab
     {
       string message = errorCode.toMessage();
 
-      ShowNotification(NotificationType.Critical, message);
+      ShowNotification(NotificationType.Error, message);
     }
 
     public void ShowError(RemoteConnectionCode errorCode)
@@ -73,21 +73,21 @@ namespace GARTAREL.View.Tab
     {
       string message = errorCode.getLocalizedMessage();
 
-      if (errorCode == ControllerErrorCode.ServerError)
+      if (errorCode == ControllerErrorCode.ServerDead)
       {
         string productName = LocalFactory.GetClientName();
         message = string.Format(message, productName);
       }
 
-      ShowNotification(NotificationType.Critical, message);
+      ShowNotification(NotificationType.Error, message);
     }
 
     public void ShowError(SIPRegistrationReasonCode errorCode)
     {
       String message =
-        ((SIPRegistrationState) SIPRegistrationReasonCode.SIPServerUnavailable).getLocalizedNotificationMessage();
+        SIPRegistrationState.NotRegistered.getLocalizedNotificationMessage();
 
-      ShowNotification(NotificationType.Critical, message);
+      ShowNotification(NotificationType.Error, message);
     }
 
     private void OnRemoteWarning(Object o)
@@ -116,10 +116,10 @@ namespace GARTAREL.View.Tab
       Logger.Debug(this, "ShowNotification Type={0}, Text={1}", type, subject);
 
       // Configure auto-hide.
-      if (type == NotificationType.Normal || type == NotificationType.Information)
+      if (type == NotificationType.Warning || type == NotificationType.Information)
       {
         int interval =
-          type == NotificationType.Normal
+          type == NotificationType.Warning
             ? 20*1000
             : 10*1000;
         var timer = new Timer

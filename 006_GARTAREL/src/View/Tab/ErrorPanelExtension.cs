@@ -64,7 +64,7 @@ namespace GARTAREL.View.Tab
       switch (code)
       {
         case ApplicationState.Failed:
-          return NotificationType.Critical;
+          return NotificationType.Error;
 
         default:
           return NotificationType.Information;
@@ -84,10 +84,10 @@ namespace GARTAREL.View.Tab
         case RemoteConnectionCode.RemoteRmepVersionMismatch:
         case RemoteConnectionCode.RemoteRmepMoreThanOneSession:
         case RemoteConnectionCode.RemoteRmepNotInitialized:
-          return NotificationType.Critical;
+          return NotificationType.Error;
 
         default:
-          return NotificationType.Normal;
+          return NotificationType.Warning;
       }
     }
   }

@@ -128,7 +128,7 @@ namespace GARTAREL.View.Tab
             CreateTabPanel();
             if(!LocalFactory.IsSupportCurrentClientVersion())
             {
-                MainPanel.Update(Shared.Model.Common.ControllerErrorCode.PluginVersionKO);
+                MainPanel.Update(Shared.Model.Common.ControllerErrorCode.UnsupportedClientVersion);
                 return;
             }
             mainAppTimer.Tick += mainAppTimer_Tick;

@@ -9,7 +9,6 @@ using System.Windows.Markup;
 using Shared.Model;
 using GARTAREL.Extension;
 using Shared.Extension;
-using Shared.Model.Environment;
 using Shared.Logger;
 using Shared.Events;
 
@@ -121,8 +120,8 @@ namespace GARTAREL.View.Management.Administration
                 m_initialized = true;
 
                 ListAuthinticationType = new List<ComboItem>();
-                ListAuthinticationType.Add(new ComboItem(GARTAREL.Properties.Resources.LDAP_AuthenticationType_Basic, (int)LDAP_AuthType.BASIC));
-                ListAuthinticationType.Add(new ComboItem(GARTAREL.Properties.Resources.LDAP_AuthenticationType_None, (int)LDAP_AuthType.NONE));
+                ListAuthinticationType.Add(new ComboItem(GARTAREL.Properties.Resources.LDAP_AuthenticationType_Basic, (int)LDAP_AuthType.Basic));
+                ListAuthinticationType.Add(new ComboItem(GARTAREL.Properties.Resources.LDAP_AuthenticationType_None, (int)LDAP_AuthType.None));
 
                 ListRefreshInterval = new List<ComboItem>();
                 ListRefreshInterval.Add(new ComboItem(GARTAREL.Properties.Resources.LDAP_RefreshInterval_1m, 1));
@@ -160,7 +159,7 @@ namespace GARTAREL.View.Management.Administration
             Object o = lcrAuthType.Combo.SelectedItem;
             if (o != null && o is ComboItem)
             {
-                lerUser.Required = (o as ComboItem).Value == (int)LDAP_AuthType.BASIC; 
+                lerUser.Required = (o as ComboItem).Value == (int)LDAP_AuthType.Basic; 
             }
             SaveCancelEnable(true);
         }
@@ -189,8 +188,8 @@ namespace GARTAREL.View.Management.Administration
                     ldapServer += ":" + lerPort.Text;
                 }
 
-                LDAP_AuthType auth = LDAP_AuthType.NONE;
-                LDAP_RefreshInterval interval = LDAP_RefreshInterval.NEVER;
+                LDAP_AuthType auth = LDAP_AuthType.None;
+                LDAP_RefreshInterval interval = LDAP_RefreshInterval.Never;
                 
                 Object o = lcrAuthType.Combo.SelectedItem;
                 if (o != null && o is ComboItem)
@@ -215,7 +214,7 @@ namespace GARTAREL.View.Management.Administration
 
                 if (!chkLDAP.IsChecked.Value)
                 {
-                    OnLDAPStateChange(LDAP_Status.DISABLED);
+                    OnLDAPStateChange(LDAP_Status.Disabled);
                 }
             }
             catch (Exception ex)
@@ -295,9 +294,9 @@ namespace GARTAREL.View.Management.Administration
         {
             if (!ServiceFactory.getLDAPSettingsService().Enable)
             {
-                status = LDAP_Status.DISABLED;
+                status = LDAP_Status.Disabled;
             }
-            bool ok = (status == LDAP_Status.DISABLED || status == LDAP_Status.REFRESHING || status == LDAP_Status.CONNECTED);
+            bool ok = (status == LDAP_Status.Disabled || status == LDAP_Status.InProgress || status == LDAP_Status.Success);
             if (ok)
             {
                 lblStatus.Text = status.getLocalizedMessage();
@@ -308,7 +307,7 @@ namespace GARTAREL.View.Management.Administration
             }
             pnlReason.Visibility = ok ? Visibility.Collapsed : Visibility.Visible;
             lblReason.Text = status.getLocalizedMessage();
-            btnConnect.IsEnabled = status != LDAP_Status.DISABLED && status != LDAP_Status.REFRESHING;
+            btnConnect.IsEnabled = status != LDAP_Status.Disabled && status != LDAP_Status.InProgress;
         }
 
         /// <summary>
@@ -372,7 +371,7 @@ namespace GARTAREL.View.Management.Administration
                 valid &= lerFilter.Text.Length > 0;
                 bool userRequired = false;
                 ComboItem item = lcrAuthType.Combo.SelectedItem as ComboItem;
-                if (item != null && item.Value == (int)LDAP_AuthType.BASIC)
+                if (item != null && item.Value == (int)LDAP_AuthType.Basic)
                 {
                     userRequired = true;
                 }

@@ -93,7 +93,7 @@ namespace GARTAREL.View.Management.Administration
                 var iVideoPrior = Convert.ToByte(this.lerVideoPrior.Text);
 
                 // Writes the new port if one was selected
-                Shared.Model.ServiceFactory.getNetworkSettingsService().SetSettings(iUDPLowestPort, iUDPHighestPort, iMTU, bAudioPrior, iVideoPrior);
+                Shared.Model.ServiceFactory.getNetworkSettingsService().SetSettings(iUDPLowestPort, iUDPHighestPort, iMTU, bAudioPrior, iVideoPrior, null);
                 return true;
             }
             catch (Shared.Model.Common.ValidationException ex)

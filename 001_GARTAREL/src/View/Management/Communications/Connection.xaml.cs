@@ -27,8 +27,8 @@ namespace GARTAREL.View.Management.Communications
 			Model = new ConnectionViewModel()
 			{
 				OnValidationError = HandleValidationError,
-				OnValidationException = exception => this.HandleException(exception),
-				OnControllerException = exception => this.HandleException(exception),
+				OnValidationException = exception => exception.HandleException(this),
+				OnControllerException = exception => exception.HandleException(this),
 				OnSettingsApplied = HandleSettingsApplied,
 				IsRegistrationEnabled = true,
 				IsChanged = false
@@ -47,7 +47,7 @@ namespace GARTAREL.View.Management.Communications
 			set { if (value != null)DataContext = value; }
 		}
 
-		static void HandleValidationError()
+		static void HandleValidationError(ConnectionViewModel.ValidationError error)
 		{
 			GARTAREL.Controller.Manager.WarningManager.ShowModalWarning(Properties.Resources.Warning_WarningFields, GARTAREL.Controller.GARTARELApplication.Current.ManagementWindow);
 		}
@@ -76,7 +76,7 @@ namespace GARTAREL.View.Management.Communications
 				}
 				catch
 				{
-					GARTAREL.Controller.Manager.WarningManager.ShowWarning(ControllerErrorCode.CertificateNotFounded, this);
+					GARTAREL.Controller.Manager.WarningManager.ShowWarning(ControllerErrorCode.InvalidCertificate, this);
 				}
 			}
 		}

@@ -146,7 +146,7 @@ namespace GARTAREL.View.Management.Communications
                 else
                 {
                     string interfaceName = SelectedInterface(Combo);
-                    ServiceFactory.getNetworkSettingsService().SetPreferredInterface(interfaceName);
+                    ServiceFactory.getNetworkSettingsService().SetPreferredInterface(interfaceName, null);
                 }
 
                 GARTARELApplication.SettingsService.FirewallEnabled = isFirewallEnabled;
@@ -203,7 +203,7 @@ namespace GARTAREL.View.Management.Communications
             }
             catch (ControllerException controllerExcept)
             {
-                if (controllerExcept.ErrorCode == ControllerErrorCode.FailedSaving)
+                if (controllerExcept.ErrorCode == ControllerErrorCode.Unknown)
                 {
                     Logger.Error(this, controllerExcept);
                 }

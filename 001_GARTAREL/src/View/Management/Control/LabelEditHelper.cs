@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using C3Unified.Resource;
 
 namespace GARTAREL.View.Management.Control
 {

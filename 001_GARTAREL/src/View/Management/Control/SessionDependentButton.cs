@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Windows;
 namespace GARTAREL.View.Management.Control
 {
+    using Session = Shared.Model.Session;
+
     /// <summary>
     /// Button that stays disabled while a session is active
     /// </summary>

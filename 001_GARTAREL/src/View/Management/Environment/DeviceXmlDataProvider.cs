@@ -1,10 +1,8 @@
 using System.Windows.Data;
 using Shared.Model;
-using Shared.Model.Device;
 
 using Shared.Events;
 using Shared.Model;
-using Shared.Utils.Base;
 
 
 namespace GARTAREL.View.Management.Environment

@@ -5,9 +5,6 @@ using System.Xml;
 using Shared.Logger;
 using GARTAREL.Controller;
 using GARTAREL.Controller.Manager;
-using Shared.Model.Environment.Device;
-using Shared.Model.Environment;
-using Shared.Model.Primitive;
 using Shared.Model;
 
 namespace GARTAREL.View.Management.Environment

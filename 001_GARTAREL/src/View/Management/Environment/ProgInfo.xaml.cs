@@ -1,5 +1,4 @@
 using GARTAREL.Controller;
-using GARTAREL.View.Utility;
 using Shared.Logger;
 using Shared.Model;
 using System;

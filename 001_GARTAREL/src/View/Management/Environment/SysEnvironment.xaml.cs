@@ -10,7 +10,6 @@ using System.IO;
 using System.Text;
 using Shared.Logger;
 using Shared.Model;
-using Shared.Model.Environment;
 
 namespace GARTAREL.View.Management.Environment
 {

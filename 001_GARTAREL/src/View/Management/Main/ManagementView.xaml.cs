@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using Shared.Events;
 using Shared.Logger;
 using Shared.Model.Common;
-using Shared.Model.Common.Error;
-using Shared.Model.Common.Interface;
 
 using GARTAREL.View.Common;
 using GARTAREL.View.Management.Administration;
@@ -16,7 +14,6 @@ using GARTAREL.View.Management.GeneralPref;
 using GARTAREL.View.Management.Preferences;
 using UserControl = System.Windows.Controls.UserControl;
 
-using GARTAREL.View.Management.ManagementGlobal;
 
 namespace GARTAREL.View.Management.Main
 {

@@ -12,13 +12,13 @@ namespace GARTAREL.View.Management.Preferences
             {
                 switch( (EngineMode)value )
                 {
-                    case EngineMode.Local:
+                    case EngineMode.FullLocalModeOnly:
                         return Properties.Resources.SIPSettings_ConnectionMode_Local;
-                    case EngineMode.Remote_UnOptimized:
+                    case EngineMode.ConstrainedLocalModeOnly:
                         return Properties.Resources.SIPSettings_ConnectionMode_UnOptimized;
-                    case EngineMode.Remote_Optimized:
+                    case EngineMode.AutomaticRemoteMode:
                         return Properties.Resources.SIPSettings_ConnectionMode_Optimized;
-                    case EngineMode.Remote_Unknown:
+                    case EngineMode.Default:
                         return Properties.Resources.SIPSettings_ConnectionMode_Optimized;
                     default:
                        return Properties.Resources.SIPSettings_ConnectionMode_Disabled;

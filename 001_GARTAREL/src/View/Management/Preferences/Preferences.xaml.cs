@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using GARTAREL.View.Management.NotificationEvents;
 using Microsoft.Lync.Model;
 using GARTAREL.Properties;
 using Shared.Events;

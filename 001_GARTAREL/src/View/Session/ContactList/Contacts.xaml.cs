@@ -156,7 +156,7 @@ namespace GARTAREL.View.Session.ContactList
         {
             foreach (ContactListViewItem item in ContactsList.Items)
             {
-                if (item.IsMOCContact && contact.IsEqual(item.ContactObject))
+                if (item.IsMOCContact && contact.IsEqual(item.ContactObject as ISimpleContact))
                     return item;
             }
             return null;

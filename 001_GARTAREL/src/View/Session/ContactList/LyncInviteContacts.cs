@@ -8,10 +8,8 @@ namespace GARTAREL.View.Session.ContactList
     using GARTAREL.Controller;
     using GARTAREL.Controller.OfficeCommunicator;
     using GARTAREL.Controller.Service;
-    using GARTAREL.View.Session.Metrics;
     using Shared.Common;
     using Shared.Events;
-    using Shared.Helpers;
     using Shared.Logger;
     using Shared.Templates.TypeAhead;
     using Shared.Utils;
@@ -225,7 +223,7 @@ namespace GARTAREL.View.Session.ContactList
         {
             foreach (ContactListViewItem c in ContactsList.Items)
             {
-                if (c.IsMOCContact && contact.IsEqual(c.ContactObject))
+                if (c.IsMOCContact && contact.IsEqual(c.ContactObject as ISimpleContact))
                 {
                     return c;
                 }

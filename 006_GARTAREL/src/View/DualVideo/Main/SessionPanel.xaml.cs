@@ -162,10 +162,10 @@ namespace GARTAREL.View.DualVideo.Main
                 _ParentWindow.UpdateByPresentation();
             Engine engine = ServiceFactory.getEngineService();
 
-            if (status == Session2.SessionStatus.SESSION_ESTABLISHED && engine.AutoTransferEnable)            
+            if (status == Session2.SessionStatus.InCall && engine.AutoTransferEnable)            
                 UpdateVideooutHandle();
 
-            if (status == Session2.SessionStatus.SESSION_TERMINATED)
+            if (status == Session2.SessionStatus.Closed)
                 UpdateSessionEvents(session, false);         
         }
 

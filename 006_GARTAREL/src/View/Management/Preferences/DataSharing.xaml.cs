@@ -6,6 +6,8 @@ using Shared.Logger;
 using Shared.Model;
 
 namespace GARTAREL.View.Management.Preferences {
+    using Session = Shared.Model.Session;
+
     /// <summary>
     /// Interaction logic for DataSharing.xaml
     /// </summary>
@@ -32,8 +34,8 @@ namespace GARTAREL.View.Management.Preferences {
 
         private void ReadSettings() {
             var settings = ServiceFactory.getNetworkSettingsService();
-            rdoDataSharingChannel.IsChecked = settings.EnablePeltaNoDualVideo;
-            rdoVideoConferencingChannel.IsChecked = !settings.EnablePeltaNoDualVideo;
+            rdoDataSharingChannel.IsChecked = settings.EnableLifeSizeDualVideo;
+            rdoVideoConferencingChannel.IsChecked = !settings.EnableLifeSizeDualVideo;
             rdoDataSharingChannel2.IsChecked = !settings.FavorPrimaryVideo;
             rdoVideoConferencingChannel2.IsChecked = settings.FavorPrimaryVideo;
             UpdateSettingsAvailability();
@@ -79,7 +81,7 @@ namespace GARTAREL.View.Management.Preferences {
         private bool WriteSettings() {
             try {
                 var settings = ServiceFactory.getNetworkSettingsService();
-                settings.EnablePeltaNoDualVideo = rdoDataSharingChannel.IsChecked ?? true;
+                settings.EnableLifeSizeDualVideo = rdoDataSharingChannel.IsChecked ?? true;
                 settings.FavorPrimaryVideo = !(rdoDataSharingChannel2.IsChecked ?? true);
                 return true;
             } catch(System.Exception exc) {

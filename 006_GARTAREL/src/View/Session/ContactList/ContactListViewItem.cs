@@ -208,7 +208,7 @@ namespace GARTAREL.View.Session.ContactList
             set
             {
                 CheckPropertyChanged("Mode", ref _Mode, value);
-                IsAudio = value == MediaMode.Audio || value == MediaMode.Screen;
+                IsAudio = value == MediaMode.AudioOnly || value == MediaMode.Screen;
             }
         }
 
@@ -256,6 +256,6 @@ namespace GARTAREL.View.Session.ContactList
         private SessionStatus _State;
         private bool _IsMuted;
         private bool _IsAudio;
-        private MediaMode _Mode = MediaMode.VideoContent;
+        private MediaMode _Mode = MediaMode.AudioVideo;
     }
 }

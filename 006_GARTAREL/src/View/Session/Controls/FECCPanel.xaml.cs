@@ -54,12 +54,12 @@ namespace GARTAREL.View.Session.Controls
                 if (e.IsRepeat) return;
                 if (lastKeyboardCommand != null)
                 {
-                    lastKeyboardCommand.Execute(FECCCommandAction.FINAL_COMMAND);
+                    lastKeyboardCommand.Execute(FECCCommandAction.Stop);
                     lastKeyboardCommand = null;
                 }
                 if (e.IsDown)
                 {
-                    toExecute.Execute(FECCCommandAction.NORMAL_COMMAND);
+                    toExecute.Execute(FECCCommandAction.Start);
                     lastKeyboardCommand = toExecute;
                 }
             }
@@ -75,13 +75,13 @@ namespace GARTAREL.View.Session.Controls
                 if (lastMouseCommand != null)
                 {
                     btn.ReleaseMouseCapture();
-                    lastMouseCommand.Execute(FECCCommandAction.FINAL_COMMAND);
+                    lastMouseCommand.Execute(FECCCommandAction.Stop);
                     lastMouseCommand = null;
                 }
                 if (e.LeftButton == MouseButtonState.Pressed)
                 {
                     btn.CaptureMouse();
-                    toExecute.Execute(FECCCommandAction.NORMAL_COMMAND);
+                    toExecute.Execute(FECCCommandAction.Start);
                     lastMouseCommand = toExecute;
                 }
             }

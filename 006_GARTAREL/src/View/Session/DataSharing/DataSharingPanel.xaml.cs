@@ -113,7 +113,7 @@ namespace GARTAREL.View.Session.DataSharing
       for (int i = 0; i < monitorCount; i++)
       {
         int num = i + 1;
-        string title = string.Format(Resources.DataSharing_Display, num);
+        string title = string.Format(Properties.Resources.DataSharing_Display, num);
         var info = new WindowInfo
         {
           Handle = (IntPtr) num,
@@ -272,9 +272,9 @@ namespace GARTAREL.View.Session.DataSharing
       else
       {
         offset = new Point();
-        System.Drawing.Point point = Cursor.Position;
+        System.Drawing.Point point = System.Windows.Forms.Cursor.Position;
         offset.X = point.X;
-        offset.Y = Cursor.Position.Y;
+        offset.Y = System.Windows.Forms.Cursor.Position.Y;
       }
 
       menu.PlacementRectangle = new Rect(offset, new Size(0, 0));
@@ -308,7 +308,7 @@ namespace GARTAREL.View.Session.DataSharing
       // Пункт меню "Поделиться моим экраном"
       var startDataSharing = new MenuItem
       {
-        Header = Resources.DataSharing_Start,
+        Header = Properties.Resources.DataSharing_Start,
         Foreground = IsCanStartDataSharing ? brushEnabled : brushDisabled
       };
       startDataSharing.Click += ShareItemMenu;
@@ -318,7 +318,7 @@ namespace GARTAREL.View.Session.DataSharing
 
       var stopDataSharing = new MenuItem
       {
-        Header = Resources.DataSharing_Stop,
+        Header = Properties.Resources.DataSharing_Stop,
         Foreground = IsCanStopDataSharing ? brushEnabled : brushDisabled
       };
       stopDataSharing.IsEnabled = IsCanStopDataSharing;

@@ -6,13 +6,10 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using GARTAREL.Controller;
-using GARTAREL.Controller.DataServices;
 using GARTAREL.Controller.Manager;
-using GARTAREL.Controller.Model;
 using GARTAREL.Controller.Settings;
 using GARTAREL.View.Session.Controls.VButtons;
 using GARTAREL.View.Session.Controls.Video;
-using GARTAREL.View.Management.DirectoryService;
 using GARTAREL.View.Session.Controls;
 using Shared.Common;
 using Shared.Extension;
@@ -36,7 +33,7 @@ namespace GARTAREL.View.Session.FullScreen
                 return;
             }
 
-            ServiceFactory.getSIPSettingsService().OnSIPSettingsChange += WPF_OnSIPSettingsOrNetworkingStateChange;
+            ServiceFactory.getSIPSettingsService().OnSIPSettingsChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
             this.Loaded += FullScreenPanel_Loaded;
             this.Unloaded += FullScreenPanel_Unloaded;
             this.KeyDown += FullScreenPanel_KeyDown;
@@ -177,7 +174,7 @@ namespace GARTAREL.View.Session.FullScreen
 
         private void FullScreenPanel_Release()
         {
-            ServiceFactory.getSIPSettingsService().OnSIPSettingsChange -= WPF_OnSIPSettingsOrNetworkingStateChange;
+            ServiceFactory.getSIPSettingsService().OnSIPSettingsChange.EventHandler -= WPF_OnSIPSettingsOrNetworkingStateChange;
             UninitializeViewModel();
             try
             {
@@ -272,10 +269,10 @@ namespace GARTAREL.View.Session.FullScreen
                 return;
             }
 
-            session.OnStatusChanged -= WPF_Session_OnStatusChanged;
+            session.OnStatusChanged.EventHandler -= WPF_Session_OnStatusChanged;
             if (isSubscribe)
             {
-                session.OnStatusChanged += WPF_Session_OnStatusChanged;
+                session.OnStatusChanged.EventHandler += WPF_Session_OnStatusChanged;
             }
         }
 
@@ -403,7 +400,7 @@ namespace GARTAREL.View.Session.FullScreen
             UpdateViewBySessionStatus();
             UpdateHeaderData();
 
-            if (status == SessionStatus.Finished)
+            if (status == SessionStatus.Closed)
             {
                 UpdateSessionEvents(session, false);
             }

@@ -15,20 +15,16 @@ using Shared.Model;
 using Shared.Model.Common;
 using Shared.Model.Session2;
 using Shared.Utils;
-using IControllerCallStatistics = Shared.Model.Statistics.IControllerCallStatistics;
 using GARTAREL.Controller;
 using GARTAREL.Controller.Manager;
 using GARTAREL.Extension;
-using GARTAREL.Model.SystemTray;
 using Cursor = System.Windows.Input.Cursor;
 using Point = System.Windows.Point;
 using GARTAREL.View.Session.ContactList;
 using GARTAREL.View.Session.Controls.Video;
 using GARTAREL.View.Session.Controls.VButtons;
 using GARTAREL.View.Session.DataSharing;
-using GARTAREL.View.Session.Timer;
 using Size = System.Windows.Size;
-using Control = GARTAREL.View.Session.Controls.Video.Control;
 
 namespace GARTAREL.View.Session.Main
 {
@@ -54,11 +50,11 @@ namespace GARTAREL.View.Session.Main
 			if(DesignerProperties.GetIsInDesignMode(this))
 				return;
 			var sipSettings = ServiceFactory.getSIPSettingsService();
-			sipSettings.OnSIPSettingsChange += WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnRegistrationStateChange += WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnNetworkingStateChange += WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnSIPSettingsChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnRegistrationStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnNetworkingStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
 			var contactList = LocalFactory.ContactList;
-			contactList.OnContactStatusChanged += UpdateContactActivity;
+			contactList.OnContactStatusChanged.EventHandler += UpdateContactActivity;
 			Loaded += SessionPanel_Loaded;
 			Unloaded += SessionPanel_Unloaded;
 			IsVisibleChanged += SessionPanel_IsVisibleChanged;
@@ -207,11 +203,11 @@ namespace GARTAREL.View.Session.Main
 		{
 			UninitializeViewModel();
 			var contactList = LocalFactory.ContactList;
-			contactList.OnContactStatusChanged -= UpdateContactActivity;
+			contactList.OnContactStatusChanged.EventHandler -= UpdateContactActivity;
 			var sipSettings = ServiceFactory.getSIPSettingsService();
-			sipSettings.OnSIPSettingsChange -= WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnRegistrationStateChange -= WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnNetworkingStateChange -= WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnSIPSettingsChange.EventHandler -= WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnRegistrationStateChange.EventHandler -= WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnNetworkingStateChange.EventHandler -= WPF_OnSIPSettingsOrNetworkingStateChange;
 			_ParticipantsArea.SizeChanged -= OnSessionWindowSizeChanged;
 			_DataSharingPanel.IsVisibleChanged -= OnIsVisibleChanged;
 			ScreenSaverManager.RestoreSS();
@@ -241,26 +237,26 @@ namespace GARTAREL.View.Session.Main
 		{
 			if (session == null)
 				return;
-			session.OnStatusChanged -= WPF_Session_OnStatusChanged;
-			session.OnConferenceParticipantsChanged -= WPF_Session_OnParticipantListChange;
-			session.OnConferenceAddParticipantFailed -= WPF_Session_OnAddParticipantFailed;
-			session.OnIsConferenceChanged -= WPF_Session_OnIsConferenceChanged;
-			session.OnCallParticipantModeChanged -= UpdateParticipantMode;
-			session.OnCallParticipantStatusChanged -= UpdateParticipantStates;
-			session.OnAudioChannelStatusChanged -= activeSession_OnAudioChannelStatusChanged;
-			session.OnVideoChannelStatusChanged -= activeSession_OnVideoChannelStatusChanged;
-			session.OnModeChanged -= activeSession_OnModeChanged;
+			session.OnStatusChanged.EventHandler -= WPF_Session_OnStatusChanged;
+			session.OnConferenceParticipantsChanged.EventHandler -= WPF_Session_OnParticipantListChange;
+			session.OnConferenceAddParticipantFailed.EventHandler -= WPF_Session_OnAddParticipantFailed;
+			session.OnIsConferenceChanged.EventHandler -= WPF_Session_OnIsConferenceChanged;
+			session.OnCallParticipantModeChanged.EventHandler -= UpdateParticipantMode;
+			session.OnCallParticipantStatusChanged.EventHandler -= UpdateParticipantStates;
+			session.OnAudioChannelStatusChanged.EventHandler -= activeSession_OnAudioChannelStatusChanged;
+			session.OnVideoChannelStatusChanged.EventHandler -= activeSession_OnVideoChannelStatusChanged;
+			session.OnModeChanged.EventHandler -= activeSession_OnModeChanged;
 			if (isSubscribe)
 			{
-				session.OnStatusChanged += WPF_Session_OnStatusChanged;
-				session.OnConferenceParticipantsChanged += WPF_Session_OnParticipantListChange;
-				session.OnConferenceAddParticipantFailed += WPF_Session_OnAddParticipantFailed;
-				session.OnIsConferenceChanged += WPF_Session_OnIsConferenceChanged;
-				session.OnCallParticipantModeChanged += UpdateParticipantMode;
-				session.OnCallParticipantStatusChanged += UpdateParticipantStates;
-				session.OnAudioChannelStatusChanged += activeSession_OnAudioChannelStatusChanged;
-				session.OnVideoChannelStatusChanged += activeSession_OnVideoChannelStatusChanged;
-				session.OnModeChanged += activeSession_OnModeChanged;
+				session.OnStatusChanged.EventHandler += WPF_Session_OnStatusChanged;
+				session.OnConferenceParticipantsChanged.EventHandler += WPF_Session_OnParticipantListChange;
+				session.OnConferenceAddParticipantFailed.EventHandler += WPF_Session_OnAddParticipantFailed;
+				session.OnIsConferenceChanged.EventHandler += WPF_Session_OnIsConferenceChanged;
+				session.OnCallParticipantModeChanged.EventHandler += UpdateParticipantMode;
+				session.OnCallParticipantStatusChanged.EventHandler += UpdateParticipantStates;
+				session.OnAudioChannelStatusChanged.EventHandler += activeSession_OnAudioChannelStatusChanged;
+				session.OnVideoChannelStatusChanged.EventHandler += activeSession_OnVideoChannelStatusChanged;
+				session.OnModeChanged.EventHandler += activeSession_OnModeChanged;
 			}
 		}
 
@@ -280,7 +276,7 @@ namespace GARTAREL.View.Session.Main
 		{
 			UpdateHeaderData();
 			UpdateParticipantsList();
-			if (status == SessionStatus.Terminated)
+			if (status == SessionStatus.Closed)
 			{
 				UpdateSessionEvents(session, false);
 			}
@@ -399,7 +395,7 @@ namespace GARTAREL.View.Session.Main
 			GARTARELApplicationProperties.CompanyBrand = (companySetting != null ? companySetting.Value : null) ?? string.Empty;
             ParentWindow.Title = GARTARELApplicationProperties.CompanyBrand == "Obrotro" ? string.Format(titleFormat, userName) : string.Format(Properties.BrandStrings.ApplicationTitle);
 			var subject = isConf &&
-			              Session.State.Status == SessionStatus.ConferencedByOther ? Properties.Resources.RemoteHoldByConference : userName;
+			              Session.State.Status == SessionStatus.RemoteHold ? Properties.Resources.RemoteHoldByConference : userName;
 			_VNotifications.SetRemoteUsername(subject);
 			_ANotifications.SetRemoteUsername(subject);
 		}
@@ -577,7 +573,7 @@ namespace GARTAREL.View.Session.Main
 			_selectedParticipant = item.ContactObject as ICallParticipant;
 			if (_selectedParticipant == null)
 				return;
-			var isConferencied = Session.State.Status == SessionStatus.Conferenced;
+			var isConferencied = Session.State.Status == SessionStatus.InCall;
 			ParticipantHoldItem.IsEnabled = (isConferencied ||
 			                                 Session.State.Status == SessionStatus.Hold)
 			                                && _selectedParticipant.IsHoldSupported;
@@ -592,6 +588,12 @@ namespace GARTAREL.View.Session.Main
 			ParticipantMenu.PlacementRectangle = new Rect(point, new Size(0, 0));
 			ParticipantMenu.IsOpen = true;
 		}
+
+		private ContextMenu ParticipantMenu { get { return (ContextMenu)Root.FindResource("ParticipantMenu"); } }
+		private MenuItem ParticipantHangUpItem { get { return (MenuItem)LogicalTreeHelper.FindLogicalNode(ParticipantMenu, "ParticipantHangUpItem"); } }
+		private MenuItem ParticipantHoldItem { get { return (MenuItem)LogicalTreeHelper.FindLogicalNode(ParticipantMenu, "ParticipantHoldItem"); } }
+		private MenuItem ParticipantMuteItem { get { return (MenuItem)LogicalTreeHelper.FindLogicalNode(ParticipantMenu, "ParticipantMuteItem"); } }
+		private MenuItem ParticipantUnMuteItem { get { return (MenuItem)LogicalTreeHelper.FindLogicalNode(ParticipantMenu, "ParticipantUnMuteItem"); } }
 
 		private void ParticipantMenu_OnHoldClick(object sender, EventArgs e)
 		{
@@ -613,7 +615,7 @@ namespace GARTAREL.View.Session.Main
 						}
 					}
 
-					if (_selectedParticipant.Status == SessionStatus.ConferencedByOther)
+					if (_selectedParticipant.Status == SessionStatus.Hold)
 					{
 						_selectedParticipant.Resume();
 					}
@@ -727,7 +729,7 @@ namespace GARTAREL.View.Session.Main
                     }
                     catch
                     {
-                        WarningManager.ShowWarningInCall(ControllerErrorCode.SecurityCertificateCantBeDisplayed, this);
+                        WarningManager.ShowWarningInCall(ControllerErrorCode.InvalidCertificate, this);
                     }
                 }
             }
@@ -755,7 +757,7 @@ namespace GARTAREL.View.Session.Main
 			catch (Exception exception)
 			{
 				_logger.error(exception);
-				WarningManager.ShowWarningInCall(ControllerErrorCode.ErrorCodeDSShareFail, this);
+				WarningManager.ShowWarningInCall(ControllerErrorCode.StartDataSharingFailed, this);
 			}
 		}
 
@@ -777,7 +779,7 @@ namespace GARTAREL.View.Session.Main
 			catch (Exception exception)
 			{
 				_logger.error(exception);
-				WarningManager.ShowWarningInCall(ControllerErrorCode.ErrorCodeDSShareFail, this);
+				WarningManager.ShowWarningInCall(ControllerErrorCode.StopDataSharingFailed, this);
 			}
 		}
 		#endregion

@@ -9,7 +9,6 @@ using Shared.Templates.TypeAhead;
 using Shared.Templates.InboundCall;
 
 using Shared.Utils;
-using Shared.Interface;
 
 using Util = Shared.Templates.TypeAhead.TypeAheadUtil;
 using System.Windows.Controls;

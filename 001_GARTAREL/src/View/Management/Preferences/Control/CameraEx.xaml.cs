@@ -115,8 +115,8 @@ namespace GARTAREL.View.Management.Preferences.Control
 
             // Init combo data source
             this.aciAspectRatios.Clear();
-            this.aciAspectRatios.Add(new AspectComboItem(GARTAREL.Properties.Resources.AVPref_AspectRatio_16x9, (Int32) Aspect.Aspect16x9));
-            this.aciAspectRatios.Add(new AspectComboItem(GARTAREL.Properties.Resources.AVPref_AspectRatio_4x3, (Int32)Aspect.Aspect4x3));
+            this.aciAspectRatios.Add(new AspectComboItem(GARTAREL.Properties.Resources.AVPref_AspectRatio_16x9, (Int32) CropVideo.Ratio16x9));
+            this.aciAspectRatios.Add(new AspectComboItem(GARTAREL.Properties.Resources.AVPref_AspectRatio_4x3, (Int32)CropVideo.Ratio4x3));
             AspectCombo.ItemsSource = this.aciAspectRatios;
 
             // Update combo state
@@ -300,7 +300,7 @@ namespace GARTAREL.View.Management.Preferences.Control
         {
             // Apply to MediaController
             var mediaService = ServiceFactory.getMediaService();
-            var is16x9 = (SelectedAspectRatio.AspectID == (Int32) Aspect.Aspect16x9);
+            var is16x9 = (SelectedAspectRatio.AspectID == (Int32) CropVideo.Ratio16x9);
             
             // Update PIP size
             mediaService.IsCropTo16x9 = is16x9;

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using GARTAREL.View.Common;
-using GARTAREL.View.Utility;
 using Shared.Logger;
 using Shared.Model;
 using Shared.Model.Common;

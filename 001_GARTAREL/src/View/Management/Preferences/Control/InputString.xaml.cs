@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using GARTAREL.View.Management.NotificationEvents;
 using Microsoft.Lync.Model;
 using GARTAREL.Properties;
 using Shared.Events;

@@ -8,6 +8,7 @@ using Shared.Logger;
 using Shared.Model;
 using Shared.Model.Common;
 using Application = System.Windows.Application;
+using ValidationError = GARTAREL.Controller.Manager.ValidationError;
 namespace GARTAREL.View.Management.Preferences.Control
 {
     public partial class ProfileEx

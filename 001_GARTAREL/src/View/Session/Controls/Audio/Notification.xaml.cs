@@ -21,6 +21,7 @@ namespace GARTAREL.View.Session.Controls.Audio {
         /// </summary>
         public Notification() {
             this.InitializeComponent();
+            this.NotificationPack.PanelVisibilityChange += OnNotificationPackVisibilityChange;
         }
 
         /// <summary>
@@ -54,7 +55,16 @@ namespace GARTAREL.View.Session.Controls.Audio {
         /// <param name="title">Warning message label.</param>
         /// <param name="subject">Warning message subject.</param>
         public void ShowWarning(string title, string subject) {
-            this.NotificationPack.ShowMessage(title, subject, Shared.Model.NotificationType.PopUpWarning);
+            this.NotificationPack.ShowMessage(title, subject, Shared.Model.NotificationType.Warning);
+        }
+
+        /// <summary>
+        /// Shows a Warning message with a label and a subject that stays until the messages are hidden.
+        /// </summary>
+        /// <param name="title">Warning message label.</param>
+        /// <param name="subject">Warning message subject.</param>
+        public void ShowPermanentWarning(string title, string subject) {
+            this.NotificationPack.ShowMessage(title, subject, Shared.Model.NotificationType.PermanentWarning);
         }
 
         /// <summary>
@@ -72,7 +82,7 @@ namespace GARTAREL.View.Session.Controls.Audio {
         /// <param name="title">Notification message label.</param>
         /// <param name="subject">Notification message subject.</param>
         public void ShowNotification(string title, string subject) {
-            this.NotificationPack.ShowMessage(title, subject, Shared.Model.NotificationType.PopUpNotification);
+            this.NotificationPack.ShowMessage(title, subject, Shared.Model.NotificationType.Information);
         }
 
         /// <summary>

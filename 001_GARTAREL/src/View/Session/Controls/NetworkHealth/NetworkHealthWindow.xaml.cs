@@ -135,7 +135,7 @@ namespace GARTAREL.View.Session.Controls.NetworkHealth
 
             NetworkInfo view = _Session != null ? _Session.View.NetworkHealth : null;
 
-            if (view != null && _Session.State.Status != SessionStatus.Connecting && _Session.State.Status != SessionStatus.Ended)
+            if (view != null && _Session.State.Status != SessionStatus.Connecting && _Session.State.Status != SessionStatus.Closed)
             {
                 // Row 1: Recieve Packet Loss
                 toColoredPercent(ReceivePacketLossAudio, view.Audio.ReceivePacketLoss);
@@ -351,7 +351,7 @@ namespace GARTAREL.View.Session.Controls.NetworkHealth
             catch (Exception ex)
             {
                 Logger.Error(this, ex);
-                WarningManager.ShowWarning(ControllerErrorCode.SaveStastisticError);
+                WarningManager.ShowWarning(ControllerErrorCode.FileWriteError);
             }
         }
 

@@ -59,12 +59,12 @@ namespace GARTAREL.View.Session.Controls.Video
 
         public void ShowStatePanel(SessionStatus state)
         {
-            Calling.Visibility = (state == SessionStatus.caInit) ? Visibility.Visible : Visibility.Hidden;
-            Connecting.Visibility = (state == SessionStatus.caConnecting) ? Visibility.Visible : Visibility.Hidden;
-            Ringing.Visibility = (state == SessionStatus.caBeingAnswering) ? Visibility.Visible : Visibility.Hidden;
-            Hold.Visibility = (state == SessionStatus.caOnHold) ? Visibility.Visible : Visibility.Hidden;
-            RemoteHold.Visibility = (state == SessionStatus.caRemoteHold) ? Visibility.Visible : Visibility.Hidden;
-            Closed.Visibility = (state == SessionStatus.caClosed) ? Visibility.Visible : Visibility.Hidden;
+            Calling.Visibility = (state == SessionStatus.Calling) ? Visibility.Visible : Visibility.Hidden;
+            Connecting.Visibility = (state == SessionStatus.Connecting) ? Visibility.Visible : Visibility.Hidden;
+            Ringing.Visibility = (state == SessionStatus.Ringing) ? Visibility.Visible : Visibility.Hidden;
+            Hold.Visibility = (state == SessionStatus.Hold) ? Visibility.Visible : Visibility.Hidden;
+            RemoteHold.Visibility = (state == SessionStatus.RemoteHold) ? Visibility.Visible : Visibility.Hidden;
+            Closed.Visibility = (state == SessionStatus.Closed) ? Visibility.Visible : Visibility.Hidden;
             checkVisibility();
         }
 
@@ -85,6 +85,7 @@ namespace GARTAREL.View.Session.Controls.Video
             // warnings are shown for longer
             int interval = 10000;
             if (type == NotificationType.Warning) interval = 20000;
+            if (type == NotificationType.PermanentWarning) return;
 
             Forms.Timer timer = new Forms.Timer { Interval = interval, Enabled = true };
             timer.Tick += (object sender, EventArgs e) =>

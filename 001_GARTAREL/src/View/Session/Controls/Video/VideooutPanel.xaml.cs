@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Media;
-using GARTAREL.Controls;
 using GARTAREL.Properties;
 using Shared.Logger;
 using Shared.Model;
@@ -229,6 +228,14 @@ namespace GARTAREL.View.Session.Controls.Video
             Notifications.ShowMessage(title, subject, NotificationType.Warning);
         }
 
+        public void ShowPermanentWarning(string title, string subject)
+        {
+            if (!IsLoaded)
+                return;
+
+            Notifications.ShowMessage(title, subject, NotificationType.PermanentWarning);
+        }
+
         public void ShowError(string title, string subject)
         {
             if (!IsLoaded)
@@ -242,7 +249,7 @@ namespace GARTAREL.View.Session.Controls.Video
             if (!IsLoaded)
                 return;
 
-            Notifications.ShowMessage(title, subject, NotificationType.Notification);
+            Notifications.ShowMessage(title, subject, NotificationType.Information);
         }
 
         public void HideAllMessages()

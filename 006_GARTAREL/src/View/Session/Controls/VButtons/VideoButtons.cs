@@ -1,13 +1,12 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using GARTAREL.View.Common;
-using Shared.Common.Video;
 using Shared.Logger;
 using Shared.Templates.Control;
-using Shared.View.ViewModel.Common;
 using Shared.View.ViewModel.Session;
 
 namespace GARTAREL.View.Session.Controls.VButtons
@@ -73,6 +72,13 @@ namespace GARTAREL.View.Session.Controls.VButtons
         private void Sharing_Click(object sender, RoutedEventArgs e)
         {
             VideoButtonOnClick(sender);
+        }
+
+        private void InviteDirectoryUser_OnClick(object sender, RoutedEventArgs e)
+        {
+            var window = Application.Current.Windows.OfType<SessionWindow>().FirstOrDefault(w => w.DataContext == DataContext);
+            if (window != null)
+                window.OnInviteDirectory();
         }
 
         #region Settings
