@@ -1,4 +1,4 @@
-// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 004_ConferenceEngine.
+// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared and 004_ConferenceEngine.
 // CSTA over SIP with one far end (the conference server, StubCSTASessions.Server): requests go out and their
 // responses come back as OnIncomingResponse; what the server sends (events) comes in as OnIncomingRequest.
 using System;

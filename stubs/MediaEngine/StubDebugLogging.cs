@@ -1,4 +1,4 @@
-// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 004_ConferenceEngine.
+// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared and 004_ConferenceEngine.
 using System;
 using System.Diagnostics;
 using MediaEngineLib;

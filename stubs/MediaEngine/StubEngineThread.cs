@@ -1,4 +1,4 @@
-// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 004_ConferenceEngine.
+// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared and 004_ConferenceEngine.
 // The engine raises its events from its own thread, after the call that caused them has returned: one thread per engine, in order.
 using System;
 using System.Collections.Concurrent;
@@ -25,5 +25,15 @@ namespace MediaEngineStub
         }
 
         public void Post(Action action) => queue.Add(action);
+
+        /// <summary>Waits until the engine has done everything posted so far (and raised its events).</summary>
+        public void Flush()
+        {
+            using (var done = new ManualResetEventSlim())
+            {
+                Post(done.Set);
+                done.Wait();
+            }
+        }
     }
 }

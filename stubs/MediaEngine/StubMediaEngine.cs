@@ -1,5 +1,7 @@
-// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 004_ConferenceEngine.
+// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared and 004_ConferenceEngine.
 using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using MediaEngineLib;
 
 namespace MediaEngineStub
@@ -11,22 +13,47 @@ namespace MediaEngineStub
             Thread = new StubEngineThread();
             StubEndpoint = new StubEndpoint(Thread);
             StubDebugLogging = new StubDebugLogging();
+            StubLicensing = new StubLicensing();
+            StubAddressBook = new StubAddressBook(Thread);
         }
 
         public StubEngineThread Thread { get; }
         public StubEndpoint StubEndpoint { get; }
         public StubDebugLogging StubDebugLogging { get; }
+        public StubLicensing StubLicensing { get; }
+        public StubAddressBook StubAddressBook { get; }
+
+        /// <summary>The application profile the engine was initialized with (null: not initialized), and whether it was terminated.</summary>
+        public string Profile { get; private set; }
+        public bool Terminated { get; private set; }
 
         public Endpoint Endpoint => StubEndpoint;
         public DebugLogging DebugLogging => StubDebugLogging;
+        public Licensing Licensing => StubLicensing;
+        public AddressBook AddressBook => StubAddressBook;
+        public DVRemoteMode RemoteMode => DVRemoteMode.DVRM_NONE;
+        public MediaEngineMode RemoteModeConstraint { get; set; }
 
-        public AddressBook AddressBook => throw new NotImplementedException();
-        public void Initialize(string applicationProfile) => throw new NotImplementedException();
-        public void Terminate() => throw new NotImplementedException();
+        /// <summary>Profiles an engine runs in: one engine per profile on the machine.</summary>
+        static readonly HashSet<string> running = new HashSet<string>();
+
+        public void Initialize(string applicationProfile)
+        {
+            lock (running)
+                if (!running.Add(applicationProfile))
+                    throw new COMException("profile already in use: " + applicationProfile, unchecked((int)0x80040201));
+            Profile = applicationProfile;
+        }
+
+        public void Terminate()
+        {
+            lock (running)
+                if (Profile != null)
+                    running.Remove(Profile);
+            Terminated = true;
+        }
+
         public HardwareCaps HardwareCaps => throw new NotImplementedException();
-        public Licensing Licensing => throw new NotImplementedException();
-        public DVRemoteMode RemoteMode => throw new NotImplementedException();
-        public MediaEngineMode RemoteModeConstraint { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
         public bool IsModeAllowed(MediaEngineMode Mode) => throw new NotImplementedException();
     }
 }

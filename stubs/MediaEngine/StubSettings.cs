@@ -1,4 +1,4 @@
-// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 004_ConferenceEngine.
+// Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared and 004_ConferenceEngine.
 // A settings key of the engine's store: named string values, in the order they were set.
 using System;
 using System.Collections;
