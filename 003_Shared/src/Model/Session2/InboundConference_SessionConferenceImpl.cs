@@ -1,85 +1,36 @@
 using System.Collections.ObjectModel;
 using Shared.Common;
 using Shared.Model.Common;
-using Shared.Model.Conference2;
 
 namespace Shared.Model.Session2
 {
     /// <summary>
-    /// Conference side of an invitation to a conference that has no call yet.
+    /// Conference side of an invitation to a conference that has no call yet: nobody can be invited or added,
+    /// and the conference's events are not passed on until the invitation is accepted.
     /// </summary>
-    public class InboundConference_SessionConferenceImpl : ISessionConference
+    public class InboundConference_SessionConferenceImpl : SessionConferenceImpl
     {
-        private readonly Session context;
-        private readonly Conference2.IConference conference;
-
         public InboundConference_SessionConferenceImpl(Session context, Conference2.IConference conference)
+            : base(context, conference)
         {
-            this.context = context;
-            this.conference = conference;
         }
 
-        public bool IsConference
-        {
-            get { return true; }
-        }
-
-        public ConferenceActivityStatus State
-        {
-            get { return conference.State; }
-        }
-
-        public bool IsSupportMutualHold
-        {
-            get { return conference.IsSupportMutualHold; }
-        }
-
-        public ICallParticipant[] CallParticipans
-        {
-            get { return conference.Participants; }
-        }
-
-        public ConferenceEndReasonCode EndReasonCode
-        {
-            get { return conference.EndReasonCode; }
-        }
-
-        public string Uri
-        {
-            get { return conference.URI; }
-        }
-
-        public void InviteParticipants(Collection<ISimpleContact> contacts)
+        public override void InviteParticipants(Collection<ISimpleContact> contacts)
         {
             throw new ControllerException(ControllerErrorCode.AddParticipantFailed);
         }
 
-        public void AddParticipant(Session participant)
+        public override void AddParticipant(Session participant)
         {
             throw new ControllerException(ControllerErrorCode.AddParticipantFailed);
         }
 
-        public bool IsAllMuted
-        {
-            get { return conference.IsAllMuted; }
-        }
-
-        public void MuteAll()
-        {
-            conference.MuteAll();
-        }
-
-        public void UnMuteAll()
-        {
-            conference.UnmuteAll();
-        }
-
-        public void Initialize()
+        public override void Initialize()
         {
             conference.Initialize();
         }
 
-        public void Shutdown()
+        public override void Shutdown()
         {
             conference.Shutdown();
         }

@@ -1,42 +1,25 @@
 using System;
 using MediaEngineLib;
 using Shared.Logger;
-using Shared.Model.Common;
 
 namespace Shared.Model.Session2
 {
     /// <summary>
-    /// Life cycle of an incoming call: Open answers it, Close refuses (still ringing) or hangs it up.
+    /// Life cycle of an incoming call: Open answers it (as for any existing call), Close refuses (still ringing)
+    /// or hangs it up.
     /// </summary>
-    public class InboundSessionLifeCycleImpl : SessionLifeCycleImpl
+    public class InboundSessionLifeCycleImpl : SessionConferenceLifeCycleImpl
     {
         private static readonly Logger.Logger logger = new Logger.Logger(typeof(InboundSessionLifeCycleImpl));
 
-        private Call inboundCall;
-
         public InboundSessionLifeCycleImpl(Session context, Call inboundCall)
-            : base(context)
+            : base(context, inboundCall)
         {
-            this.inboundCall = inboundCall;
         }
 
-        public override void InitializeCallSession()
+        protected override void initializeCallSessionInternal()
         {
-            context.CallSession = inboundCall;
-            base.InitializeCallSession();
-        }
-
-        public override void ClearCallSession()
-        {
-            try
-            {
-                context.CallSession.Remove();
-                base.ClearCallSession();
-            }
-            catch (Exception ex)
-            {
-                logger.error(ex);
-            }
+            applyCallSettings();
         }
 
         public override void Close()
@@ -64,34 +47,6 @@ namespace Shared.Model.Session2
         public override void Detach()
         {
             removeCallSessionEvents();
-        }
-
-        public override void Open()
-        {
-            Engine engine = ServiceFactory.getEngineService();
-            context.State.Status = SessionStatus.Connecting;
-            try
-            {
-                engine.HoldActiveSession();
-            }
-            catch (ControllerException ex)
-            {
-                logger.error(ex);
-                if (ex.ErrorCode == ControllerErrorCode.CallHoldError && engine.IsActiveSessionFinished())
-                {
-                    logger.error("Hold a finished call");
-                }
-            }
-            try
-            {
-                context.State.SetStatus(SessionStatus.InCall, true);
-                context.CallSession.Answer();
-            }
-            catch (Exception ex)
-            {
-                logger.error(ex);
-                throw new ControllerException(ControllerErrorCode.CallAnswerError);
-            }
         }
     }
 }

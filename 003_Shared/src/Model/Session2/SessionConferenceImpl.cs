@@ -15,7 +15,7 @@ namespace Shared.Model.Session2
         private static readonly Logger.Logger logger = new Logger.Logger(typeof(SessionConferenceImpl));
 
         private readonly Session context;
-        private readonly IConference conference;
+        protected readonly IConference conference;
 
         public SessionConferenceImpl(Session context, IConference conference)
         {
@@ -53,12 +53,12 @@ namespace Shared.Model.Session2
             get { return conference.URI; }
         }
 
-        public void InviteParticipants(Collection<ISimpleContact> contacts)
+        public virtual void InviteParticipants(Collection<ISimpleContact> contacts)
         {
             conference.InviteParticipants(contacts);
         }
 
-        public void AddParticipant(Session participant)
+        public virtual void AddParticipant(Session participant)
         {
             participant.LifeCycle.Detach();
             conference.AddParticipant(participant.CallSession);
@@ -79,7 +79,7 @@ namespace Shared.Model.Session2
             conference.UnmuteAll();
         }
 
-        public void Initialize()
+        public virtual void Initialize()
         {
             logger.debug("Initialize {0}", conference.ID);
             conference.Initialize();
@@ -98,7 +98,7 @@ namespace Shared.Model.Session2
             context.OnConferenceParticipantsChanged.fire(context, CallParticipans);
         }
 
-        public void Shutdown()
+        public virtual void Shutdown()
         {
             logger.debug("Shutdown {0}", conference.ID);
             conference.OnCallParticipantModeChanged -= conference_OnCallParticipantModeChanged;

@@ -31,6 +31,14 @@ namespace Shared.Model.Session2
 
         protected virtual void initializeCallSessionInternal()
         {
+            applyCallSettings();
+        }
+
+        /// <summary>
+        /// Applies the default call settings (bandwidths, media modes, metadata) to the engine's call.
+        /// </summary>
+        protected void applyCallSettings()
+        {
             try
             {
                 DefCallSettings callSettings = ServiceFactory.getCallSettingsService();
