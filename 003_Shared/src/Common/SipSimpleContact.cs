@@ -5,6 +5,7 @@ namespace Shared.Common
     /// <summary>
     /// A contact known by its SIP address and display name.
     /// </summary>
+    [Serializable]
     public class SipSimpleContact : ISimpleContact
     {
         public SipSimpleContact(String url, String displayName)

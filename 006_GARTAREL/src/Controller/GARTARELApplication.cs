@@ -619,6 +619,10 @@ namespace GARTAREL.Controller
                     return assembly;
                 }
             }
+            if (assemblyName.Split(',')[0].EndsWith(".resources"))
+            {
+                return null;
+            }
             if (assemblyName.StartsWith("GARTARELBrand"))
             {
                 var executingAssemblyFilePath = Assembly.GetExecutingAssembly().Location;
@@ -1006,10 +1010,15 @@ namespace GARTAREL.Controller
         private void Installation_RegisterCOM()
         {
             string appPath = System.Windows.Forms.Application.ExecutablePath;
-            string regasmPath = Environment.GetEnvironmentVariable("windir") + "\\Microsoft.NET\\Framework\\v2.0.50727\\regasm.exe";
-            string arguments = "\"" + appPath + "\" /codebase /s";
-            Process p = Process.Start(regasmPath, arguments);
-            p.WaitForExit();
+            string regasmPath = Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe");
+            foreach (string assemblyPath in new[] { appPath, Path.Combine(Path.GetDirectoryName(appPath), "GARTARELBrand.dll") })
+            {
+                if (!File.Exists(assemblyPath))
+                    continue;
+                string arguments = "\"" + assemblyPath + "\" /codebase /s";
+                Process p = Process.Start(regasmPath, arguments);
+                p.WaitForExit();
+            }
         }
 
         public static string Installation_Path_Check()
@@ -1357,7 +1366,7 @@ namespace GARTAREL.Controller
             string dirPath = Path.GetDirectoryName(executingAssemblyFilePath);
             string localIconPath =  dirPath + "\\"+ConfigurationSettings.AppSettings["AppIcon"];
             string brandIconPath = "pack://application:,,,/GARTARELBrand;component/Resources/Images/ApplicationIcon.ico";
-            const string commonIconPath = "pack://application:,,/Resources/Images/ApplicationIcon.ico";
+            const string commonIconPath = "pack://application:,,,/Resources/Images/ApplicationIcon.ico";
 
             try
             {

@@ -390,7 +390,7 @@ namespace GARTAREL.Controller
                     isBrandAssemblyLoaded = true;
                     try
                     {
-                        brandAssembly = GARTARELApplication.GetAssemblyByName("GARTARELBrand.dll");
+                        brandAssembly = Assembly.Load("GARTARELBrand");
                     }
                     catch (Exception)
                     {

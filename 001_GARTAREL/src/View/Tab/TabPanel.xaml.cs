@@ -29,7 +29,7 @@ namespace GARTAREL.View.Tab
 		{
 			InitializeComponent();
 
-			Controller = new Controller.OfficeCommunicator.MocRemoteController();
+			Controller = LocalFactory.CreateInstanceOf<Controller.OfficeCommunicator.MocRemoteController>();
 			EventsProvider = new GARTAREL.Controller.Common.EventProxy();
 
 			CallPane.InitializeService(this);
@@ -139,7 +139,7 @@ namespace GARTAREL.View.Tab
 		private void UpdateController()
 		{
 			Logger.Debug(this, @"UpdateController: update RemoteController instance started.");
-			Controller = new Controller.OfficeCommunicator.MocRemoteController();
+			Controller = LocalFactory.CreateInstanceOf<Controller.OfficeCommunicator.MocRemoteController>();
 			Logger.Debug(this, @"UpdateController: new MocRemoteController - done");
 			if (MainApplicationState == ApplicationState.Success)
 			{

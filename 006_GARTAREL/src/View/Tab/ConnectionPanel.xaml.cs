@@ -42,7 +42,7 @@ namespace GARTAREL.View.Tab
             {
                 if (subscribe)
                 {
-                    ServiceProxy = new MocRemoteController();
+                    ServiceProxy = GARTAREL.Controller.LocalFactory.CreateInstanceOf<MocRemoteController>();
                     ServiceEventProxy = ServiceEventProxy ?? new EventProxy();
                     ServiceProxy.OnSipRegistrationChanged += ServiceEventProxy.SipRegistrationChanged;
                 }

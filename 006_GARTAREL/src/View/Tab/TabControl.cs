@@ -189,6 +189,8 @@ namespace GARTAREL.View.Tab
         public void CheckAndUpdateView()
         {
             ApplicationState appstate = LocalFactory.GetMainApplicationState();
+            if (appstate == ApplicationState.Failed)
+                GARTARELApplication.RestartMainGARTARELProcess();
             if (!(MainApplicationState.HasValue && MainApplicationState == appstate))
             {
                 MainApplicationState = appstate;
