@@ -26,7 +26,8 @@ namespace GARTAREL.Tests.Model
         static void PlayServer(ModelHarness h, Func<StubCSTASession, bool> reachable = null)
         {
             int lastID = 0;
-            h.Endpoint.RemoteParty = call => "<" + call.CallInfo.RemoteURL + ">;+com.sydenix.confapi.v1";
+            // calls to the conference center answer as its conference API; calls to people as people
+            h.Endpoint.RemoteParty = call => call.CallInfo.RemoteURL.EndsWith("@c3.example.com") ? "<" + call.CallInfo.RemoteURL + ">;+com.sydenix.confapi.v1" : call.CallInfo.RemoteURL;
             h.Endpoint.StubCSTASessions.Server = (session, request) =>
             {
                 if (reachable != null && !reachable(session))
@@ -83,6 +84,24 @@ namespace GARTAREL.Tests.Model
                 Ui(() => conference.Conference.MuteAll());
                 h.Expect(Bob + " AudioVideo muted True");
                 Assert.True(Ui(() => conference.Conference.IsAllMuted));
+            }
+        }
+
+        [Fact]
+        public void IncomingCall_MergedIntoActiveCallsConference()
+        {
+            using (var h = new ModelHarness())
+            {
+                PlayServer(h);
+                Session active = h.InCall("bob"), incoming = h.Incoming("carol", out _);
+                EngineService.OnSessionCreated.EventHandler += (e, s) => s.OnConferenceParticipantsChanged.EventHandler += (x, all) =>
+                    h.Tell("participants " + s.Conference.IsConference + " " + string.Join(",", all.Select(p => p.Url).OrderBy(u => u)));
+                Ui(() => active.Conference.AddParticipant(incoming)); // the popup's Merge
+                h.Expect("bob Transfer", "carol InCall", "carol Closed"); // both calls are transferred into the conference
+                StubCSTASession server = h.Endpoint.StubCSTASessions.Sessions.Last();
+                server.SendFromServer(Established("p1", Bob, "<voice>true</voice>"));
+                server.SendFromServer(Established("p2", "sip:carol@example.com", "<voice>true</voice>"));
+                h.Expect("participants True " + Bob + ",sip:carol@example.com");
             }
         }
 

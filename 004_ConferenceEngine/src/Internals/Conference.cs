@@ -249,6 +249,8 @@ namespace ConferenceEngine.Internals
             foreach (CallController callController in _CallsForConvert)
             {
                 var status = callController.SessionStatus;
+                if ((status == SessionStatus.Ringing) && callController.Answer())
+                    status = SessionStatus.Connecting;
                 if ((status == SessionStatus.Connecting) || (status == SessionStatus.Hold))
                 {
                     var uri = ConferenceURIWithPIN ?? ConferenceURI;

@@ -116,9 +116,10 @@ namespace Shared.Templates.InboundCall
             Engine engineService = ServiceFactory.getEngineService();
             Session activeSession = engineService.ActiveSession;
 
-            session.LifeCycle.Open();
             if (activeSession != null && !Session.IsEqual(activeSession, session))
-                engineService.MergeCallsIntoConference(activeSession, session);
+                activeSession.Conference.AddParticipant(session);
+            else
+                session.LifeCycle.Open();
         }
 
         /// <summary>
