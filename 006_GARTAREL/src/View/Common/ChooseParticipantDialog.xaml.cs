@@ -25,6 +25,7 @@ namespace GARTAREL.View.Common
             ParticipantList = participantList;
             SelectedParticipants = new List<ISimpleContact>();
             Selection =  isMultipleAllowed ? SelectionMode.Extended : SelectionMode.Single; //set selection mode
+            _ParticipantsListBox.SelectionMode = Selection;
             _ParticipantsListBox.ItemsSource = ParticipantList;
             this.Icon = GARTARELApplication.GetGartarelApplicationIcon();
         }
