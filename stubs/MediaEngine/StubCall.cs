@@ -23,6 +23,7 @@ namespace MediaEngineStub
             info = new StubCallInfo(endpoint, this, callID, remoteURL, remoteDisplayName, type);
             StubFECCManager = new StubFECCManager();
             StubIncomingPresentation = new StubIncomingPresentation(this);
+            StubOutgoingPresentation = new StubOutgoingPresentation(this);
         }
 
         public DVCallState State => state;
@@ -32,8 +33,10 @@ namespace MediaEngineStub
         public StubCallInfo StubCallInfo => info;
         public StubFECCManager StubFECCManager { get; }
         public StubIncomingPresentation StubIncomingPresentation { get; }
+        public StubOutgoingPresentation StubOutgoingPresentation { get; }
         public FECCManager FECCManager => StubFECCManager;
         public IncomingPresentation IncomingPresentation => StubIncomingPresentation;
+        public OutgoingPresentation OutgoingPresentation => StubOutgoingPresentation;
 
         public int AllowAudio { get; set; } = 1;
         public int AllowVideo { get; set; } = 1;
@@ -185,7 +188,10 @@ namespace MediaEngineStub
         internal void RaiseIncomingPresentationState(DVPresentationState presentationState) =>
             Post(() => OnIncomingPresentationState?.Invoke(this, presentationState, DVPresentationReasonCode.DVPR_Success));
 
-        void Post(Action action) => endpoint.Thread.Post(action);
+        internal void RaiseOutgoingPresentationState(DVPresentationState presentationState) =>
+            OnOutgoingPresentationState?.Invoke(this, presentationState, DVPresentationReasonCode.DVPR_Success);
+
+        internal void Post(Action action) => endpoint.Thread.Post(action);
 
         public event _ICallEvents_OnCallStateEventHandler OnCallState;
         public event _ICallEvents_OnUpdatedInfoEventHandler OnUpdatedInfo;
@@ -195,7 +201,6 @@ namespace MediaEngineStub
         public event _ICallEvents_OnOutgoingPresentationStateEventHandler OnOutgoingPresentationState;
 
         public event _ICallEvents_OnIncomingVRCPMessageEventHandler OnIncomingVRCPMessage { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
-        public OutgoingPresentation OutgoingPresentation => throw new NotImplementedException();
         public void RejectTransfer() => throw new NotImplementedException();
         public void SendVRCPMessage(string message) => throw new NotImplementedException();
     }

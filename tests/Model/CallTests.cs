@@ -175,6 +175,26 @@ namespace GARTAREL.Tests.Model
         }
 
         [Fact]
+        public void DataSharing_StartedAndStopped()
+        {
+            using (var h = new ModelHarness())
+            {
+                var bob = h.InCall("bob");
+                bob.OnStartSharing.EventHandler += (s, sharing, title) => h.Tell("sharing " + sharing + " " + title);
+                bob.OnOutgoingPresentationChanged.EventHandler += (s, on) => h.Tell("presenting " + on);
+                Ui(() => bob.View.StartDataSharing((IntPtr)4242, "Slides"));
+                h.Expect("sharing False Slides", "sharing True Slides", "presenting True");
+                var presentation = h.EngineCall(bob).StubOutgoingPresentation;
+                Assert.Equal(DVPresentationType.DVPT_WINDOW_CAPTURE + " 4242", presentation.PresentationType + " " + presentation.WindowHandle);
+                Assert.Equal((IntPtr)4242, Ui(() => bob.View.CapturedWindow));
+                Ui(() => bob.View.StopDataSharing());
+                h.Expect("presenting True", "presenting False");
+                h.Settle();
+                Assert.Equal(DVPresentationState.DVPS_INACTIVE, presentation.PresentationState);
+            }
+        }
+
+        [Fact]
         public void CallStatistics_NetworkHealthAndSavedFile()
         {
             using (var h = new ModelHarness())

@@ -261,7 +261,15 @@ namespace Shared.Utils
         public static string GetClassName(IntPtr hWnd)
         {
             StringBuilder className = new StringBuilder(256);
-            return GetClassName(hWnd, className, className.Capacity) > 0 ? className.ToString() : null;
+            try
+            {
+                return GetClassName(hWnd, className, className.Capacity) > 0 ? className.ToString() : null;
+            }
+            catch (TypeLoadException)
+            {
+                // no user32 on this system (DllNotFound / EntryPointNotFound): no window class
+                return null;
+            }
         }
         #endregion
 
