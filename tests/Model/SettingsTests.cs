@@ -1,5 +1,6 @@
 using System.Linq;
 using MediaEngineLib;
+using MediaEngineStub;
 using Shared.Model;
 using Shared.Model.Common;
 using Xunit;
@@ -98,6 +99,29 @@ namespace GARTAREL.Tests.Model
                 Assert.True(Ui(() => media.AudioOutputMute));
                 Ui(() => media.RestoreAudioOutputVolume());
                 Assert.Equal(new[] { 30, 20, 70 }, new[] { controls.AudioInputVolume, controls.RingingVolume, controls.AudioOutputVolume });
+            }
+        }
+
+        [Fact]
+        public void DeviceProfiles_CreatedActivatedDeleted()
+        {
+            using (var h = new ModelHarness())
+            {
+                ServiceFactory.DeviceProfilesFactory = () => new StubDeviceProfiles();
+                var controls = h.Endpoint.StubMediaControls;
+                var media = ServiceFactory.getMediaService();
+                media.OnActiveDeviceChanged.EventHandler += (m, type, device) => h.Tell("active " + type + " " + device?.Name);
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Built-in");
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Headset");
+                h.Expect("active AudioCapture Built-in");
+                var desk = Ui(() => media.CreateDeviceProfile("Desk"));
+                Ui(() => { desk.AudioIn = media.AudioInList[1]; desk.AcousticEchoCancellation = true; desk.MicrophoneGainControl = true; });
+                Ui(() => media.ActiveProfile = desk);
+                h.Expect("active AudioCapture Headset");
+                Assert.True(controls.DefaultAcousticEchoCancellation && controls.DefaultMicrophoneGainControl);
+                Assert.Equal(new[] { "Desk Headset" }, Ui(() => media.DeviceProfiles.Select(p => p.Name + " " + p.AudioIn.Name)));
+                Ui(() => { media.ActiveProfile = null; desk.Delete(); });
+                Assert.Empty(Ui(() => media.DeviceProfiles));
             }
         }
 

@@ -24,7 +24,7 @@ namespace Shared.Model
             {
                 if (deviceProfiles == null)
                 {
-                    deviceProfiles = new DeviceProfilesClass();
+                    deviceProfiles = ServiceFactory.DeviceProfilesFactory();
                 }
                 return deviceProfiles;
             }

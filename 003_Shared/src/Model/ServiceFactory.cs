@@ -28,6 +28,11 @@ namespace Shared.Model
         internal static Func<MediaEngineLib.IMediaEngine> MediaEngineFactory = () => new MediaEngineLib.MediaEngineClass();
 
         /// <summary>
+        /// Creates the Media Engine's device profiles (the COM class unless replaced, e.g. by tests)
+        /// </summary>
+        internal static Func<MediaEngineLib.DeviceProfiles> DeviceProfilesFactory = () => new MediaEngineLib.DeviceProfilesClass();
+
+        /// <summary>
         /// Raw reference to Endpoint instance
         /// </summary>
         internal static MediaEngineLib.Endpoint meEndpoit = null;
