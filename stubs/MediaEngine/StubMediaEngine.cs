@@ -15,6 +15,7 @@ namespace MediaEngineStub
             StubDebugLogging = new StubDebugLogging();
             StubLicensing = new StubLicensing();
             StubAddressBook = new StubAddressBook(Thread);
+            StubHardwareCaps = new StubHardwareCaps(StubEndpoint.StubMediaControls);
         }
 
         public StubEngineThread Thread { get; }
@@ -22,6 +23,7 @@ namespace MediaEngineStub
         public StubDebugLogging StubDebugLogging { get; }
         public StubLicensing StubLicensing { get; }
         public StubAddressBook StubAddressBook { get; }
+        public StubHardwareCaps StubHardwareCaps { get; }
 
         /// <summary>The application profile the engine was initialized with (null: not initialized), and whether it was terminated.</summary>
         public string Profile { get; private set; }
@@ -31,6 +33,7 @@ namespace MediaEngineStub
         public DebugLogging DebugLogging => StubDebugLogging;
         public Licensing Licensing => StubLicensing;
         public AddressBook AddressBook => StubAddressBook;
+        public HardwareCaps HardwareCaps => StubHardwareCaps;
         public DVRemoteMode RemoteMode => DVRemoteMode.DVRM_NONE;
         public MediaEngineMode RemoteModeConstraint { get; set; }
 
@@ -53,7 +56,6 @@ namespace MediaEngineStub
             Terminated = true;
         }
 
-        public HardwareCaps HardwareCaps => throw new NotImplementedException();
         public bool IsModeAllowed(MediaEngineMode Mode) => throw new NotImplementedException();
     }
 }

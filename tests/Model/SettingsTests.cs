@@ -126,6 +126,27 @@ namespace GARTAREL.Tests.Model
         }
 
         [Fact]
+        public void SystemEnvironmentReport_AsSaved()
+        {
+            using (var h = new ModelHarness())
+            {
+                var controls = h.Endpoint.StubMediaControls;
+                controls.Plug(DVDeviceType.DVDT_VideoCapture, "Webcam");
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Built-in");
+                var media = ServiceFactory.getMediaService();
+                Ui(() => media.PreferredAudioIn = media.AudioInList[0]);
+                var env = ServiceFactory.getSystemEnvironmentService();
+                // what SysEnvironment's Save writes (the application's own version block aside)
+                string saved = Ui(() => env.AllInformationAsText + env.GetLicenseInfo() + SystemEnvironment.GetConfigurationAsString());
+                var lines = saved.Split('\n').Select(l => l.Trim()).ToList();
+                Assert.Contains("Computer Name: " + System.Environment.MachineName, lines);
+                Assert.Equal(new[] { "[ Available Devices ]", "Video Input: Webcam", "Audio Input: Built-in", "[ Preferred Devices ]", "Audio Input: Built-in",
+                    "[ Current Devices ]", "Video Input: Webcam", "Audio Input: Built-in" }, lines.SkipWhile(l => l != "[ Available Devices ]").Take(8));
+                Assert.Contains("[ SIP Registration ]", lines);
+            }
+        }
+
+        [Fact]
         public void HealthEvents_NetworkDevicesAndNewCalls()
         {
             using (var h = new ModelHarness())
