@@ -27,7 +27,8 @@ namespace MediaEngineStub
         public void ActivateLicense(string key) => Refuse(MELicenseReasonCode.MELR_InvalidKey);
         public void DeactivateLicense(string key) => Refuse(MELicenseReasonCode.MELR_DeactivationFailure);
         public void UnlockLicense(string unlockingCode) => Refuse(MELicenseReasonCode.MELR_InvalidCode);
-        public string ComputerID() => throw new System.NotImplementedException();
+        /// <summary>The computer is known by its name.</summary>
+        public string ComputerID() => System.Environment.MachineName;
         public void StartTrialPeriod() => throw new System.NotImplementedException();
 
         void Refuse(MELicenseReasonCode reason)

@@ -118,6 +118,8 @@ namespace MediaEngineStub
         public int EnableAudioInputLevel { get; set; }
         public int AverageSpeechLevel => -100;
         public int NumberOfMonitors => 1;
+        public StubWindowHandles StubPreviewWindowHandles { get; } = new StubWindowHandles();
+        public WindowHandles PreviewWindowHandles => StubPreviewWindowHandles;
 
         public void SimulateDevices(int videoInput, int audioInput, int audioOutput) => throw new NotImplementedException();
         public void SetVideoSourceFile(string videoFile) => throw new NotImplementedException();
@@ -125,7 +127,6 @@ namespace MediaEngineStub
         public void SetVideoMonitorCapture(int nMonitor) => throw new NotImplementedException();
         public void SetVideoWindowCapture(int hWnd) => throw new NotImplementedException();
         public int GetAudioMainOutputVolume() => throw new NotImplementedException();
-        public WindowHandles PreviewWindowHandles => throw new NotImplementedException();
     }
 
     public class StubDevice : device
@@ -144,7 +145,40 @@ namespace MediaEngineStub
         public bool IsAvailable { get; internal set; }
         public int Priority { get; private set; }
         public void SetPriority(int Priority) => this.Priority = Priority;
-        public void EditProperties(int parentWindow) => throw new NotImplementedException();
+
+        /// <summary>The window the device's properties dialog was last shown over (the dialog is closed at once).</summary>
+        public int PropertiesShownOver { get; private set; }
+        public void EditProperties(int parentWindow) => PropertiesShownOver = parentWindow;
+    }
+
+    /// <summary>The windows the local video is previewed in.</summary>
+    public class StubWindowHandles : WindowHandles
+    {
+        readonly List<int> handles = new List<int>();
+
+        public IList<int> Handles { get { lock (handles) return handles.ToArray(); } }
+
+        public void Add(int WindowHandle)
+        {
+            lock (handles)
+                handles.Add(WindowHandle);
+        }
+
+        public void Remove(int WindowHandle)
+        {
+            lock (handles)
+                handles.Remove(WindowHandle);
+        }
+
+        public void RemoveAll()
+        {
+            lock (handles)
+                handles.Clear();
+        }
+
+        public IEnumerator GetEnumerator() => throw new NotImplementedException();
+        public event _IWindowHandlesEvents_OnWindowHandleAddedEventHandler OnWindowHandleAdded { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
+        public event _IWindowHandlesEvents_OnWindowHandleRemovedEventHandler OnWindowHandleRemoved { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
     }
 
     public class StubDevices : Devices

@@ -16,6 +16,8 @@ namespace MediaEngineStub
             StubLicensing = new StubLicensing();
             StubAddressBook = new StubAddressBook(Thread);
             StubHardwareCaps = new StubHardwareCaps(StubEndpoint.StubMediaControls);
+            StubEndpoint.OnOutgoingCall += call => StubDebugLogging.Log(DVLogLevel.DVLL_Info, "Call", "outgoing call " + call.CallID + " to " + call.CallInfo.RemoteURL);
+            StubEndpoint.OnIncomingCall += (call, args) => StubDebugLogging.Log(DVLogLevel.DVLL_Info, "Call", "incoming call " + call.CallID + " from " + call.CallInfo.RemoteURL);
         }
 
         public StubEngineThread Thread { get; }

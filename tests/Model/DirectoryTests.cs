@@ -88,6 +88,21 @@ namespace GARTAREL.Tests.Model
         }
 
         [Fact]
+        public void CallHistoryItemLog()
+        {
+            using (var h = new ModelHarness())
+            {
+                var bob = h.InCall("bob");
+                Ui(() => bob.LifeCycle.Close());
+                h.Expect("bob Closed");
+                h.Settle();
+                var history = ServiceFactory.getHistoryService();
+                var item = Ui(() => history.Select(History.ViewMode.ViewAll, History.SortMode.SortByDateDesc))[History.TimePoints.Today].Single();
+                Assert.Contains("outgoing call " + h.EngineCall(bob).CallID + " to sip:bob@example.com", Ui(() => history.GetItemLog(item)));
+            }
+        }
+
+        [Fact]
         public void DirectoryMisses_EmptySearch_UnreachableServer_ServerMissing()
         {
             using (var h = new ModelHarness())
