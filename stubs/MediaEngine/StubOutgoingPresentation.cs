@@ -32,7 +32,6 @@ namespace MediaEngineStub
         {
             if (PresentationState == DVPresentationState.DVPS_INACTIVE)
                 return;
-            Raise(DVPresentationState.DVPS_STOPPING);
             PresentationType = DVPresentationType.DVPT_UNKNOWN;
             Raise(DVPresentationState.DVPS_INACTIVE);
         });

@@ -189,7 +189,6 @@ namespace GARTAREL.Tests.Model
                 Assert.Equal((IntPtr)4242, Ui(() => bob.View.CapturedWindow));
                 Ui(() => bob.View.StopDataSharing());
                 h.Expect("presenting True", "presenting False");
-                h.Settle();
                 Assert.Equal(DVPresentationState.DVPS_INACTIVE, presentation.PresentationState);
             }
         }
