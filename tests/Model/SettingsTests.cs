@@ -1,5 +1,6 @@
 using System.Linq;
 using MediaEngineLib;
+using MediaEngineStub;
 using Shared.Model;
 using Shared.Model.Common;
 using Xunit;
@@ -98,6 +99,50 @@ namespace GARTAREL.Tests.Model
                 Assert.True(Ui(() => media.AudioOutputMute));
                 Ui(() => media.RestoreAudioOutputVolume());
                 Assert.Equal(new[] { 30, 20, 70 }, new[] { controls.AudioInputVolume, controls.RingingVolume, controls.AudioOutputVolume });
+            }
+        }
+
+        [Fact]
+        public void DeviceProfiles_CreatedActivatedDeleted()
+        {
+            using (var h = new ModelHarness())
+            {
+                ServiceFactory.DeviceProfilesFactory = () => new StubDeviceProfiles();
+                var controls = h.Endpoint.StubMediaControls;
+                var media = ServiceFactory.getMediaService();
+                media.OnActiveDeviceChanged.EventHandler += (m, type, device) => h.Tell("active " + type + " " + device?.Name);
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Built-in");
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Headset");
+                h.Expect("active AudioCapture Built-in");
+                var desk = Ui(() => media.CreateDeviceProfile("Desk"));
+                Ui(() => { desk.AudioIn = media.AudioInList[1]; desk.AcousticEchoCancellation = true; desk.MicrophoneGainControl = true; });
+                Ui(() => media.ActiveProfile = desk);
+                h.Expect("active AudioCapture Headset");
+                Assert.True(controls.DefaultAcousticEchoCancellation && controls.DefaultMicrophoneGainControl);
+                Assert.Equal(new[] { "Desk Headset" }, Ui(() => media.DeviceProfiles.Select(p => p.Name + " " + p.AudioIn.Name)));
+                Ui(() => { media.ActiveProfile = null; desk.Delete(); });
+                Assert.Empty(Ui(() => media.DeviceProfiles));
+            }
+        }
+
+        [Fact]
+        public void SystemEnvironmentReport_AsSaved()
+        {
+            using (var h = new ModelHarness())
+            {
+                var controls = h.Endpoint.StubMediaControls;
+                controls.Plug(DVDeviceType.DVDT_VideoCapture, "Webcam");
+                controls.Plug(DVDeviceType.DVDT_AudioCapture, "Built-in");
+                var media = ServiceFactory.getMediaService();
+                Ui(() => media.PreferredAudioIn = media.AudioInList[0]);
+                var env = ServiceFactory.getSystemEnvironmentService();
+                // what SysEnvironment's Save writes (the application's own version block aside)
+                string saved = Ui(() => env.AllInformationAsText + env.GetLicenseInfo() + SystemEnvironment.GetConfigurationAsString());
+                var lines = saved.Split('\n').Select(l => l.Trim()).ToList();
+                Assert.Contains("Computer Name: " + System.Environment.MachineName, lines);
+                Assert.Equal(new[] { "[ Available Devices ]", "Video Input: Webcam", "Audio Input: Built-in", "[ Preferred Devices ]", "Audio Input: Built-in",
+                    "[ Current Devices ]", "Video Input: Webcam", "Audio Input: Built-in" }, lines.SkipWhile(l => l != "[ Available Devices ]").Take(8));
+                Assert.Contains("[ SIP Registration ]", lines);
             }
         }
 
