@@ -618,6 +618,22 @@ namespace Shared.Model
 			}
         }
 
+        public int AudioMainOutputVolume
+        {
+            get
+            {
+                try
+                {
+                    return mediaControls.GetAudioMainOutputVolume();
+                }
+                catch (Exception e)
+                {
+                    logger.error(e);
+                    return 0;
+                }
+            }
+        }
+
         public void RestoreAudioOutputVolume()
         {
             if (PrevAudioOutputVolume > 0

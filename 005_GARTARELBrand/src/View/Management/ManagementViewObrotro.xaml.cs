@@ -115,10 +115,12 @@ namespace GARTARELBrand.View.Management
         {
             switch (panel)
             {
+                case ManagementPanel.Default:
                 case ManagementPanel.AudioSettings:
                     return this.ShowPanel("tabAudio");
                 case ManagementPanel.VideoSettings:
                     return this.ShowPanel("tabVideo");
+                case ManagementPanel.SIPSettings:
                 case ManagementPanel.ProgramInfo:
                     return this.ShowPanel("tabAbout");
                 default:

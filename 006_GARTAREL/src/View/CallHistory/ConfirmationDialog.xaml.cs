@@ -39,6 +39,9 @@ namespace GARTAREL.View.CallHistory
 			confirmationDialog.Title = title;
 			confirmationDialog.Message = message;
 			confirmationDialog.DontAskAgain = dontAskAgain;
+			// the bindings read the plain properties when the DataContext is set: set it again now that they hold their values
+			confirmationDialog.DataContext = null;
+			confirmationDialog.DataContext = confirmationDialog;
 			bool? val = confirmationDialog.ShowDialog();
 			if (val.HasValue)
 			{

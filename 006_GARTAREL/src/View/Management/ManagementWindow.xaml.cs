@@ -19,7 +19,7 @@ namespace GARTAREL.View.Management
 
             PositionAddon = new PositionAddon(this, "ManagementWindow");
 
-            ViewPanel = LocalFactory.CreateInstanceOf<IManagementView>() ??
+            ViewPanel = (GARTARELApplicationProperties.IsLyncServerProfile ? LocalFactory.CreateInstanceOf<IManagementView>() : null) ??
                  new ManagementView();
 
             if (GARTARELApplicationProperties.IsLyncServerProfile)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
@@ -21,6 +22,16 @@ namespace GARTAREL.View.Management.Environment
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            MediaController media = ServiceFactory.getMediaService();
+            VideoInputDevices.ItemsSource = media.VideoInList.Select(device => device.Name);
+            AudioInputDevices.ItemsSource = media.AudioInList.Select(device => device.Name);
+            AudioOutputDevices.ItemsSource = media.AudioOutList.Select(device => device.Name);
+            ActiveVideoInput.Text = media.ActiveVideoIn?.Name;
+            ActiveAudioInput.Text = media.ActiveAudioIn?.Name;
+            ActiveAudioOutput.Text = media.ActiveAudioOut?.Name;
+            MasterVolume.Text = media.AudioMainOutputVolume.ToString();
+            WaveVolume.Text = media.AudioOutputVolume.ToString();
+            MicVolume.Text = media.AudioInputVolume.ToString();
         }
 
         private void OnSaveClick(object sender, RoutedEventArgs e)
