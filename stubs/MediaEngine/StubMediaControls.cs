@@ -100,6 +100,8 @@ namespace MediaEngineStub
         public int AudioInputVolume { get => audioInputVolume; set => endpoint.RaiseAudioInputVolumeChanged(audioInputVolume = value); }
         public int AudioOutputVolume { get => audioOutputVolume; set => endpoint.RaiseAudioOutputVolumeChanged(audioOutputVolume = value); }
         public int RingingVolume { get => ringingVolume; set => endpoint.RaiseRingingVolumeChanged(ringingVolume = value); }
+        /// <summary>The stand-in plays out through one volume: the device's main volume is the engine's output volume.</summary>
+        public int GetAudioMainOutputVolume() => audioOutputVolume;
         public int AudioMute { get; set; }
         public bool Ringing { get; private set; }
         public void StartRinging() => Ringing = true;
@@ -126,7 +128,6 @@ namespace MediaEngineStub
         public void SetAudioSourceFile(string filename) => throw new NotImplementedException();
         public void SetVideoMonitorCapture(int nMonitor) => throw new NotImplementedException();
         public void SetVideoWindowCapture(int hWnd) => throw new NotImplementedException();
-        public int GetAudioMainOutputVolume() => throw new NotImplementedException();
     }
 
     public class StubDevice : device
