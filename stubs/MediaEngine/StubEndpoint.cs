@@ -8,7 +8,7 @@ using MediaEngineLib;
 
 namespace MediaEngineStub
 {
-    public class StubEndpoint : Endpoint
+    public partial class StubEndpoint : Endpoint
     {
         readonly Dictionary<string, StubSettings> settings = new Dictionary<string, StubSettings>();
 
@@ -22,6 +22,7 @@ namespace MediaEngineStub
             StubFirewallTraversal = new StubFirewallTraversal(this);
             StubMediaControls = new StubMediaControls(this);
             StubCallLog = new StubCallLog();
+            InitializeLync();
         }
 
         public StubEngineThread Thread { get; }
@@ -47,10 +48,6 @@ namespace MediaEngineStub
         public MediaControls MediaControls => StubMediaControls;
         public CallLog CallLog => StubCallLog;
         public string InstanceUUID { get; } = Guid.NewGuid().ToString();
-
-        /// <summary>No Microsoft UC extensions (plain SIP endpoint) and no certificate provider (no Lync sign-in).</summary>
-        public MicrosoftUCExtensions MicrosoftUCExtensions => null;
-        public CertificateProvider CertificateProvider => null;
 
         public Settings GetSettings(string settingsKey)
         {
@@ -109,13 +106,8 @@ namespace MediaEngineStub
         public event _IEndpointEvents_OnAudioMuteEventHandler OnAudioMute;
         public event _IEndpointEvents_OnCertificateRetrievalStateEventHandler OnCertificateRetrievalState;
 
-        public ConferenceServices ConferenceServices => throw new NotImplementedException();
-        public Conferences Conferences => throw new NotImplementedException();
-        public string epid => throw new NotImplementedException();
         public void Test(string testID, string testArgs) => throw new NotImplementedException();
         public event _IEndpointEvents_OnIncomingCSTASessionEventHandler OnIncomingCSTASession { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
-        public event _IEndpointEvents_OnIncomingInvitationToConferenceEventHandler OnIncomingInvitationToConference { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
-        public event _IEndpointEvents_OnCalledIntoConferenceEventHandler OnCalledIntoConference { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
         public event _IEndpointEvents_OnReceivedCallFromConferenceEventHandler OnReceivedCallFromConference { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
         public event _IEndpointEvents_OnConferenceServiceProvisionedEventHandler OnConferenceServiceProvisioned { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }
         public event _IEndpointEvents_OnCallLogRecordCreatedEventHandler OnCallLogRecordCreated { add => throw new NotImplementedException(); remove => throw new NotImplementedException(); }

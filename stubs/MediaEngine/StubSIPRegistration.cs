@@ -30,7 +30,10 @@ namespace MediaEngineStub
         public int RefreshPeriod { get; private set; } = 1800;
         public int bypassProxyForRegistration { get; private set; }
         public certificate ServerCertificate => null;
-        public string MSSecurityTokenServiceURI => "";
+        /// <summary>The security-token service a Lync registrar names in its TLS-DSK challenge (empty: none).</summary>
+        public string MSSecurityTokenServiceURI { get; set; } = "";
+        /// <summary>The client certificate registrations are made with (Lync sign-in), as last set.</summary>
+        public string ClientCertificate { get; private set; } = "";
 
         public void SetSIPRegistration(object sipAOR, object SIPRegistrarURL, object User, object Password, object RegistrationTimeout, object FailedRegistrationRetryTimeout, object RefreshPeriod, object bypassProxyForRegistration, object savePassword, object privateKey, object clientCertificate)
         {
@@ -46,6 +49,7 @@ namespace MediaEngineStub
             this.FailedRegistrationRetryTimeout = Arg(FailedRegistrationRetryTimeout, this.FailedRegistrationRetryTimeout);
             this.RefreshPeriod = Arg(RefreshPeriod, this.RefreshPeriod);
             this.bypassProxyForRegistration = Arg(bypassProxyForRegistration, this.bypassProxyForRegistration);
+            ClientCertificate = Arg(clientCertificate, ClientCertificate);
             if (State != DVSIPRegistrationState.DV_RegistrationDisabled)
                 RegisterNow();
         }

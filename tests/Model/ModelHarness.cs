@@ -7,6 +7,7 @@ using MediaEngineStub;
 using Shared.Common;
 using Shared.Events;
 using Shared.Model;
+using Shared.Model.Conference2;
 using Shared.Model.Session2;
 using Xunit;
 
@@ -22,7 +23,7 @@ namespace GARTAREL.Tests.Model
         readonly List<string> log = new List<string>();
         public readonly StubMediaEngine Stub;
 
-        public ModelHarness()
+        public ModelHarness(ConferenceServerType serverType = ConferenceServerType.SydenixC3Conference)
         {
             StubMediaEngine engine = null;
             ServiceFactory.MediaEngineFactory = () => engine = new StubMediaEngine();
@@ -30,7 +31,7 @@ namespace GARTAREL.Tests.Model
             {
                 Ui(() =>
                 {
-                    ServiceFactory.initialize("GARTAREL", Shared.Model.Conference2.ConferenceServerType.SydenixC3Conference, EngineMode.Default);
+                    ServiceFactory.initialize("GARTAREL", serverType, EngineMode.Default);
                     // what GARTARELApplication's InitializeMediaEngine sets in the model next (the licence check
                     // in between finds no licence: the model is driven on as it allows, the application would stop)
                     EngineService.SessionMaxCount = 100;
