@@ -121,6 +121,9 @@ namespace Shared.Model
                     return CertificateRetrievalReasonCode.Ok;
                 case DVCertificateRetrievalReasonCode.DVCR_AuthenticationFailed:
                     return CertificateRetrievalReasonCode.AuthenticationFailed;
+                case DVCertificateRetrievalReasonCode.DVCR_Timeout:
+                case DVCertificateRetrievalReasonCode.DVCR_ServerError:
+                case DVCertificateRetrievalReasonCode.DVCR_NetworkReset:
                 case DVCertificateRetrievalReasonCode.DVCR_StsURINotDefined:
                 case DVCertificateRetrievalReasonCode.DVCR_ServiceUnavailable:
                 case DVCertificateRetrievalReasonCode.DVCR_CertificateRevoked:
