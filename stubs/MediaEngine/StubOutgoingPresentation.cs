@@ -1,5 +1,5 @@
 // Stand-in for the native media engine (MediaEngineLib COM server), written from the callers in 003_Shared (SessionViewImpl, NetworkInfo).
-// The presentation this side sends on an established call: a window or a monitor is captured, the presentation goes
+// The presentation this side sends on an established call: any window can be shared then; a window or a monitor is captured, the presentation goes
 // through its states on the engine thread (raised as the call's OnOutgoingPresentationState; the far end takes it),
 // the captured source can be switched while it is active, and it stops when asked.
 using System;
@@ -70,7 +70,8 @@ namespace MediaEngineStub
             call.RaiseOutgoingPresentationState(state);
         }
 
-        public bool CanBeShared(int hWnd) => throw new NotImplementedException();
+        /// <summary>Any window can be offered for sharing while the call is established.</summary>
+        public bool CanBeShared(int hWnd) => hWnd != 0 && call.State == DVCallState.DVCS_ESTABLISHED;
         public void StartAreaPresentation(int hWnd, int nLeftTopX, int nLeftTopY, int nAreaWidth, int nAreaHeight) => throw new NotImplementedException();
         public void ContinueAreaPresentation(int hWnd, int nLeftTopX, int nLeftTopY, int nAreaWidth, int nAreaHeight) => throw new NotImplementedException();
     }

@@ -96,8 +96,10 @@ namespace GARTAREL.Tests.Model
                 Session active = h.InCall("bob"), incoming = h.Incoming("carol", out _);
                 EngineService.OnSessionCreated.EventHandler += (e, s) => s.OnConferenceParticipantsChanged.EventHandler += (x, all) =>
                     h.Tell("participants " + s.Conference.IsConference + " " + string.Join(",", all.Select(p => p.Url).OrderBy(u => u)));
+                EngineService.OnSessionRemoved.EventHandler += (e, s) => h.Tell("removed " + s.State.Contact.DisplayName);
                 Ui(() => active.Conference.AddParticipant(incoming)); // the popup's Merge
                 h.Expect("bob Transfer", "carol InCall", "carol Closed"); // both calls are transferred into the conference
+                h.Expect("removed carol"); // the merged caller's session (and its call window) goes
                 StubCSTASession server = h.Endpoint.StubCSTASessions.Sessions.Last();
                 server.SendFromServer(Established("p1", Bob, "<voice>true</voice>"));
                 server.SendFromServer(Established("p2", "sip:carol@example.com", "<voice>true</voice>"));

@@ -43,10 +43,5 @@ namespace Shared.Model.Session2
                 logger.error(ex);
             }
         }
-
-        public override void Detach()
-        {
-            removeCallSessionEvents();
-        }
     }
 }
