@@ -152,7 +152,7 @@ namespace GARTAREL.Controller
 
         public static void RegisterServiceType(params Type[] serviceTypes)
         {
-            SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+            SecurityIdentifier sid = WindowsIdentity.GetCurrent().User;
             NTAccount acc = (NTAccount)sid.Translate(typeof(NTAccount));
 
             Dictionary<string, string> properties = new Dictionary<string, string>
