@@ -24,7 +24,7 @@ namespace GARTAREL.Controller.Manager
             controlsHighlighter.CancelHighlight();
             try
             {
-                setter.DynamicInvoke();
+                setter();
             }
             catch (System.ArgumentException)
             {
