@@ -131,9 +131,9 @@ namespace GARTAREL.Controller.Manager
         /// <returns></returns>
         public static string GetValidationErrorMessage(string[] fields)
         {
-            if (fields.Length == 0)
+            if (fields.Length > 0)
             {
-                return Resources.Warning_WarningFields;
+                return Resources.Warning_WarningFields + Environment.NewLine + string.Join(Environment.NewLine, fields);
             }
 
             return string.Empty;
