@@ -22,7 +22,6 @@ namespace GARTAREL.Controls
 
         private void searchTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            DataContext = null;
         }
     }
 }
