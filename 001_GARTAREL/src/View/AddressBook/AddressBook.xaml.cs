@@ -134,14 +134,13 @@ namespace GARTAREL.View.AddressBook
             typingUpdateThread.NotifyTextChanged();
         }
 
+        private bool showSearchNotFound;
+
         private void OnSearchClick(object sender, RoutedEventArgs e)
         {
             _Selection.SetSelection(0);
+            showSearchNotFound = true;
             UpdateListViewSource(edtSearch.Text);
-            if (contactsList.Items.Count == 0)
-            {
-                WarningManager.ShowModalWarning(GARTAREL.Properties.Resources.AddressBook_SearchNotFound, this);
-            }
         }
 
         private void ContactsList_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -220,6 +219,15 @@ namespace GARTAREL.View.AddressBook
                 virtualPanel.SetVerticalOffset(0);
 
                 _Selection.RestoreSelection();
+
+                if (showSearchNotFound)
+                {
+                    showSearchNotFound = false;
+                    if (contactsList.Items.Count == 0)
+                    {
+                        WarningManager.ShowModalWarning(GARTAREL.Properties.Resources.AddressBook_SearchNotFound, this);
+                    }
+                }
         }
 
         private void CallSelectedContact(MediaMode callMode)
