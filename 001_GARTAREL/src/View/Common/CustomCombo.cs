@@ -19,7 +19,6 @@ namespace GARTAREL.View.Common
         {
             if (suppressEvent)
             {
-                suppressEvent = false;
                 return;
             }
             if (SelectionChangedByUser != null)
@@ -36,6 +35,7 @@ namespace GARTAREL.View.Common
             {
                 suppressEvent = true;
                 base.SelectedItem = value;
+                suppressEvent = false;
             }
             get { return base.SelectedItem; }
         }
@@ -46,6 +46,7 @@ namespace GARTAREL.View.Common
             {
                 suppressEvent = true;
                 base.SelectedIndex = value;
+                suppressEvent = false;
             }
             get { return base.SelectedIndex; }
         }
@@ -57,6 +58,7 @@ namespace GARTAREL.View.Common
                 suppressEvent = true;
                 base.ItemsSource = new System.Collections.Generic.List<object>();
                 base.ItemsSource = value;
+                suppressEvent = false;
             }
             get { return base.ItemsSource; }
         }
