@@ -28,7 +28,7 @@ namespace GARTAREL.View.Common
         #region dependency properties
 
         #region dependency property: PhotoDisplayMode
-        public static DependencyProperty PhotoDisplayModeProperty = DependencyProperty.Register("PhotoDisplayMode", typeof(PhotoDisplayMode), typeof(LyncPresence), new UIPropertyMetadata(PhotoDisplayMode.Hidden));
+        public static DependencyProperty PhotoDisplayModeProperty = DependencyProperty.Register("PhotoDisplayMode", typeof(PhotoDisplayMode), typeof(LyncPresence), new UIPropertyMetadata(PhotoDisplayMode.Hidden, (d, e) => ((LyncPresence)d).OnPhotoDisplayModeChanged((PhotoDisplayMode)e.NewValue)));
         public PhotoDisplayMode PhotoDisplayMode
         {
             get { return (PhotoDisplayMode)GetValue(PhotoDisplayModeProperty); }
