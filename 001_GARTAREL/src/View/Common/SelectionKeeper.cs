@@ -104,7 +104,7 @@ namespace GARTAREL.View.Common
 
             ListView.SelectedItems.Clear();
 
-            if (_Type == SelectionType.List && _SelectedItems.Count > 0)
+            if (_Type == SelectionType.List)
             {
                 List<AddressBookItem> preSelectedItems = new List<AddressBookItem>(_SelectedItems);
                 foreach (var item in ListView.Items)

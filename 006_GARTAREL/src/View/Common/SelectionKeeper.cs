@@ -108,7 +108,7 @@ namespace GARTAREL.View.Common
 
             ListView.SelectedItems.Clear();
 
-            if ((_Type == SelectionType.List) && (_SelectedItems.Count > 0))
+            if (_Type == SelectionType.List)
             {
                 List<AddressBookItem> tmpSelectedItems = new List<AddressBookItem>(_SelectedItems);
 
