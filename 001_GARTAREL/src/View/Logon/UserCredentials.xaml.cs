@@ -209,7 +209,7 @@ namespace GARTAREL.View.Logon
                 return;
             }
 
-            if (!((bool)e.Result))
+            if (e.Error != null || !((bool)e.Result))
             {
                 IsOperationFailed = true;
                 userPass.Password = string.Empty;
