@@ -225,6 +225,7 @@ namespace GARTAREL.View.Management.Administration
                 {
                     WarningManager.ShowModalWarning(GARTAREL.Properties.Resources.Warning_WarningFields, GARTARELApplication.Current.ManagementWindow);
                 }
+                return false;
             }
             return true;
         }
@@ -260,13 +261,13 @@ namespace GARTAREL.View.Management.Administration
         private string GetHost(string ldapServer)
         {
             string host = "";
-            if (ldapServer.IndexOf(":") == -1)
+            if (PortSeparatorIndex(ldapServer) == -1)
             {
                 host = ldapServer;
             }
             else
             {
-                host = ldapServer.Substring(0, ldapServer.IndexOf(":"));
+                host = ldapServer.Substring(0, PortSeparatorIndex(ldapServer));
             }
             return host;
         }
@@ -279,11 +280,18 @@ namespace GARTAREL.View.Management.Administration
         private string GetPort(string ldapServer)
         {
             string port = ServiceFactory.getLDAPSettingsService().defPort;
-            if (ldapServer.IndexOf(":") != -1)
+            if (PortSeparatorIndex(ldapServer) != -1)
             {
-                port = ldapServer.Substring(ldapServer.IndexOf(":") + 1);
+                port = ldapServer.Substring(PortSeparatorIndex(ldapServer) + 1);
             }
             return port;
+        }
+
+        private static int PortSeparatorIndex(string ldapServer)
+        {
+            int start = ldapServer.IndexOf("://");
+            start = start == -1 ? 0 : start + 3;
+            return ldapServer.IndexOf(":", start);
         }
 
         /// <summary>
