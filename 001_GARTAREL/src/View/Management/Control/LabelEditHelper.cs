@@ -49,7 +49,7 @@ namespace GARTAREL.View.Management.Control
         typeof(LabelEditHelper),
         new PropertyMetadata(typeof(TextBox)));
 
-    public static void SetEditorType(DependencyObject dp,bool value)
+    public static void SetEditorType(DependencyObject dp,Type value)
     {
       dp.SetValue(EditorTypeProperty, value);
     }
