@@ -29,6 +29,7 @@ namespace GARTAREL.View.Management.Control
             Engine engine = ServiceFactory.getEngineService();
             engine.OnSessionCreated.EventHandler += OnSessionCreated;
             engine.OnSessionRemoved.EventHandler += OnSessionRemoved;
+            updateState();
         }
         /// <summary>
         /// Current state of the session
