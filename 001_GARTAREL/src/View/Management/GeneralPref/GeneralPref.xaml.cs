@@ -360,9 +360,8 @@ namespace GARTAREL.View.Management.GeneralPref
         {
             toggleRingtone(false);
 
-            _oldRingDevice = _mediaController.PreferredRingingDevice;
-
             WriteSettings();
+            _oldRingDevice = _mediaController.PreferredRingingDevice;
             ReadSettings();
 
             Shared.Model.Engine engine = Shared.Model.ServiceFactory.getEngineService();
@@ -570,7 +569,7 @@ namespace GARTAREL.View.Management.GeneralPref
             var result = opendialog.ShowDialog();
             if (result == DialogResult.OK)
             {
-                _oldRingtonePath = _preferredRingtonePath;
+                _oldRingtonePath = _mediaController.RingtoneFile;
                 _preferredRingtonePath = opendialog.FileName;
                 toggleRingtone(false);
                 lerRingtone.Text = System.IO.Path.GetFileName(_preferredRingtonePath);
