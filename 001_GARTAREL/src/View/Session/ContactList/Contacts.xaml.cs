@@ -137,7 +137,7 @@ namespace GARTAREL.View.Session.ContactList
                 }
             }
             _items.Sort(CompareContactLVI);
-            ContactsList.ItemsSource = _items;
+            ContactsList.ItemsSource = new List<ContactListViewItem>(_items);
         }
 
         private void UpdateContactStatus(Controller.IContactList list)
