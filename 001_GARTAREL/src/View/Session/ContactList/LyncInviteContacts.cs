@@ -173,7 +173,7 @@ namespace GARTAREL.View.Session.ContactList
 
         private void UpdateContacts()
         {
-            if (_MocContacts == null && !string.IsNullOrEmpty(this.ltbAddress.Text))
+            if (_MocContacts == null || !string.IsNullOrEmpty(this.ltbAddress.Text))
             {
                 return;
             }
