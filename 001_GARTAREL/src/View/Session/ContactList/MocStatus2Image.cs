@@ -49,7 +49,7 @@ namespace GARTAREL.View.Session.ContactList {
                             image = new Uri("pack://application:,,,/GARTARELBrand;component/Resources/Images/Session/status-dnd.png", UriKind.RelativeOrAbsolute);
                             break;
                         default:
-                            image = new Uri("pack://application:,,,/GARTARELBrand;component/Resources/Images/Session/status-red.png", UriKind.RelativeOrAbsolute);
+                            image = new Uri("pack://application:,,,/GARTARELBrand;component/Resources/Images/Session/status-gray.png", UriKind.RelativeOrAbsolute);
                             break;
                     }
                 }
