@@ -33,6 +33,8 @@ namespace GARTAREL.View.Session.Controls.Video
         
         private EventHandler ev;
 
+        private Forms.Timer warningTimer;
+
         public event EventHandler PanelVisibilityChange {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { ev += value; }
@@ -82,12 +84,15 @@ namespace GARTAREL.View.Session.Controls.Video
 
             checkVisibility();
 
+            if (warningTimer != null) warningTimer.Stop();
+
             // warnings are shown for longer
             int interval = 10000;
             if (type == NotificationType.Warning) interval = 20000;
             if (type == NotificationType.PermanentWarning) return;
 
             Forms.Timer timer = new Forms.Timer { Interval = interval, Enabled = true };
+            warningTimer = timer;
             timer.Tick += (object sender, EventArgs e) =>
             {
                 HideWarning();
