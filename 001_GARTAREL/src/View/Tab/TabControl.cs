@@ -227,6 +227,9 @@ namespace GARTAREL.View.Tab
         {
             try
             {
+                this.mainAppTimer.Stop();
+                this.mainAppTimer.Dispose();
+
                 if (this.errorsObserver != null)
                 {
                     this.errorsObserver.Dispose();

@@ -68,6 +68,9 @@ namespace GARTAREL.View.Tab
         {
             try
             {
+                mainAppTimer.Stop();
+                mainAppTimer.Dispose();
+
                 if (errorsObserver != null)
                     errorsObserver.Dispose();
 
