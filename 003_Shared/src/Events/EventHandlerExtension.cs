@@ -41,7 +41,7 @@ namespace Shared.Events {
 		/// </summary>
 		/// <param name="eventHandler">The event to fire</param>
 		public static void fire<TEventArgs>(this EventHandler<TEventArgs> eventHandler) where TEventArgs : EventArgs {
-			fire<TEventArgs>(eventHandler, null, (TEventArgs) EventArgs.Empty);
+			fire<TEventArgs>(eventHandler, null, EventArgs.Empty as TEventArgs);
 		}
 		
 		/// <summary>
