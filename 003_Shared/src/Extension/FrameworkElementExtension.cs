@@ -35,7 +35,7 @@ namespace Shared.Extension
 
         public static Point getElementCenterPoint(this FrameworkElement element)
         {
-            if (double.IsNaN(element.ActualHeight) || double.IsNaN(element.ActualWidth))
+            if (double.IsNaN(element.ActualHeight) || double.IsNaN(element.ActualWidth) || PresentationSource.FromVisual(element) == null)
             {
                 return new Point();
             }
