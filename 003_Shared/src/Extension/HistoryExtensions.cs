@@ -66,7 +66,7 @@ namespace Shared.Extension
             // Last week 1 (Monday 00:00:00 - Sunday 24:00:00)
             DateTime monday = DateTime.Today.AddDays(-daysWin);
             filterStart = monday.AddDays(-7);
-            filterEnd = monday;
+            filterEnd = daysWin == 0 ? DateTime.Today.AddDays(-1) : monday; // on Sunday, yesterday is in its own group
 
             groups.Add(Shared.Model.History.TimePoints.LastWeek, list.FindAll(new Predicate<Shared.Model.Common.HistoryItem>(historyTimeFilter)));
 
