@@ -78,6 +78,7 @@ namespace Shared.Model
             try
             {
                 directory.Delete();
+                subdirectories = parentDirectory.GetSubdirectories(false, false);
                 OnChanged.fire(this);
             }
             catch (Exception ex)
