@@ -130,7 +130,17 @@ namespace Shared.Model.Common
 
         public void StartShowPropertiesWindow(IntPtr parentWindow)
         {
-            ThreadStart threadStart = new ThreadStart(() => { ShowPropertiesWindow(parentWindow); });
+            ThreadStart threadStart = new ThreadStart(() =>
+            {
+                try
+                {
+                    ShowPropertiesWindow(parentWindow);
+                }
+                catch (ControllerException)
+                {
+                    // already logged in ShowPropertiesWindow
+                }
+            });
             Thread thread = new Thread(threadStart);
             thread.Start();
         }
