@@ -204,6 +204,7 @@ namespace GARTAREL.Tests.Model
                 audio.LostPackets = 7;
                 var health = Ui(() => bob.View.NetworkHealth);
                 Assert.Equal(7UL, health.Audio.ReceivePacketsLost);
+                Assert.Same(health.PresentationReceived, health.DefaultPresentation); // nothing shared from here
                 string file = Path.GetTempFileName();
                 try
                 {

@@ -58,7 +58,7 @@ namespace Shared.Model.Common
             try
             {
                 bool isSentPresentImportant = call == null ||
-                    call.OutgoingPresentation.PresentationState == DVPresentationState.DVPS_INACTIVE;
+                    call.OutgoingPresentation.PresentationState != DVPresentationState.DVPS_INACTIVE;
                 this.DefaultPresentation = isSentPresentImportant ? this.PresentationSent : this.PresentationReceived;
             }
             catch (Exception exc)
