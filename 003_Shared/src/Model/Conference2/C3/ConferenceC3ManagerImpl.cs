@@ -346,6 +346,13 @@ namespace Shared.Model.Conference2.C3
                     ConferenceEngine.ConferenceEngineError ret = cenermgr.Add(contact.Url);
                     if (ret != ConferenceEngine.ConferenceEngineError.CEE_OK)
                     {
+                        uint cntRemove = cenermgr.Count;
+
+                        while (cntRemove > 0)
+                        {
+                            cntRemove = cenermgr.Get(0).Delete();
+                        }
+
                         foreach (String conCntrL in old_conferenceCenters)
                             cenermgr.Add(conCntrL);
 
