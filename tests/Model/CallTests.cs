@@ -29,6 +29,7 @@ namespace GARTAREL.Tests.Model
                 Assert.Equal(MediaMode.AudioVideo, Ui(() => session.getMediaMode()));
                 Assert.Equal("sip:bob@example.com", h.EngineCall(session).CallInfo.RemoteURL);
                 Assert.Equal(ServiceFactory.getCallSettingsService().PreferredReceiveBandwidth, h.EngineCall(session).MaximumReceiveBitrate);
+                Assert.Equal(DVMediaMode.DVMM_RECVONLY | DVMediaMode.DVMM_SENDONLY | DVMediaMode.DVMM_SENDRECV, h.EngineCall(session).AllowedAudioMode);
             }
         }
 

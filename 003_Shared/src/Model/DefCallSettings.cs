@@ -170,7 +170,7 @@ namespace Shared.Model {
 			if ((value & DefCallSettings.MediaMode.Inactive) != 0) {
 				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_INACTIVE;
 			}
-			if ((value & DefCallSettings.MediaMode.AnyMode) != 0) {
+			if ((value & DefCallSettings.MediaMode.AnyMode) == DefCallSettings.MediaMode.AnyMode) {
 				dvMediaMode |= MediaEngineLib.DVMediaMode.DVMM_ANYMODE;
 			}
 			return dvMediaMode;
