@@ -272,6 +272,7 @@ namespace Shared.Model
             catch (Exception ex)
             {
                 logger.error(ex);
+                RemoveSession(session);
                 OnCreateSessionFailed.fire(this, contact);
                 if (ex is ControllerException) throw ex;
                 throw new ControllerException(ControllerErrorCode.CallStartError);
