@@ -704,18 +704,21 @@ namespace Shared.Model
 
         public void AddPip(IntPtr hwnd)
         {
-            if (pipList.Contains(hwnd))
-                return;
+            lock (pipList)
+            {
+                if (pipList.Contains(hwnd))
+                    return;
 
-            pipList.Add(hwnd);
-            try
-            {
-                logger.debug("AddPip, hwnd={0}", hwnd);
-                mediaControls.PreviewWindowHandles.Add(hwnd.ToInt32());
-            }
-            catch (Exception e)
-            {
-                logger.error(e);
+                pipList.Add(hwnd);
+                try
+                {
+                    logger.debug("AddPip, hwnd={0}", hwnd);
+                    mediaControls.PreviewWindowHandles.Add(hwnd.ToInt32());
+                }
+                catch (Exception e)
+                {
+                    logger.error(e);
+                }
             }
         }
 
