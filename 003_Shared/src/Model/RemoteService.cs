@@ -60,6 +60,9 @@ namespace Shared.Model
                 int version,
                 out IntPtr ppSessionInfo,
                 out int pCount);
+
+            [DllImport("wfapi.dll", SetLastError = true, EntryPoint = "WFFreeMemory")]
+            public static extern void _WFFreeMemory(IntPtr pMemory);
         }
 
         public RemoteService()
@@ -109,6 +112,7 @@ namespace Shared.Model
                     logger.trace("ObrotroSession, Enumerate sessions failed. ");
                     return ObrotroSessionState.EnumerateSessionsFailed;
                 }
+                if (ppSessionInfo != IntPtr.Zero) WFAPI._WFFreeMemory(ppSessionInfo);
                 if (count == 0)
                 {
                     logger.trace("ObrotroSession, session count == 0. ");
@@ -123,6 +127,7 @@ namespace Shared.Model
                     logger.debug("ObrotroSession, _WFQuerySessionInformation failed. ");
                     return ObrotroSessionState.QuerySessionInformationFailed;
                 }
+                if (ppInfo != IntPtr.Zero) WFAPI._WFFreeMemory(ppInfo);
                 logger.trace("ObrotroSession, Success. ");
                 return ObrotroSessionState.Success;
             }
