@@ -24,10 +24,13 @@ namespace GARTAREL.Tests.Model
                 Assert.Equal("GARTAREL", engine.Profile);
                 Assert.NotNull(EngineService);
                 Assert.Equal(NetworkingState.NetworkActive, ServiceFactory.getFeelingReporterService().NetworkState);
+                ServiceFactory.getCallSettingsService().UseRemoteOffer = 1;
             }
             Assert.False(ServiceFactory.IsInitialized);
             Assert.True(engine.Terminated);
             Assert.Null(EngineService);
+            using (new ModelHarness()) // started again: the new engine's settings
+                Assert.Equal(0, ServiceFactory.getCallSettingsService().UseRemoteOffer);
         }
 
         [Fact]

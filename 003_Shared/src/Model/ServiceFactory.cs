@@ -375,6 +375,11 @@ namespace Shared.Model
                 httpProxyInstance = null;
                 logger.debug("HTTPProxy deleted");
 
+                certStore = null;
+                defCallSettingsInstance = null;
+                settingsInstance = null;
+                logger.debug("Settings deleted");
+
                 try
                 {
                     if (engineInstance != null)
