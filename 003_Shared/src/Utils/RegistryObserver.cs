@@ -44,6 +44,12 @@ namespace Shared.Utils
         public void Start()
         {
             if (_thread.IsAlive) return;
+            if ((_thread.ThreadState & ThreadState.Unstarted) == 0)
+            {
+                _thread = new Thread(new ThreadStart(Run));
+                _thread.IsBackground = true;
+                _thread.Name = _name + "Observer";
+            }
             _eventTerminate.Reset();
             _thread.Start();
         }
