@@ -31,8 +31,8 @@ namespace Shared.Utils
                 type,
                 0,
                 0,
-                (int)size.Height,
                 (int)size.Width,
+                (int)size.Height,
                 hwndParent,
                 hostID,
                 IntPtr.Zero,
@@ -311,7 +311,7 @@ namespace Shared.Utils
             // The first element is the process path so we ignore it.
             for (int i = 1; i < args.Length; i++)
             {
-                commandLine = commandLine + args[i] + " ";
+                commandLine = commandLine + "\"" + args[i] + "\" ";
             }
 
             return commandLine;
@@ -399,6 +399,7 @@ namespace Shared.Utils
     {
         private string name;
         private System.Threading.Mutex mutex;
+        private bool owned;
 
         public InterprocessMutex(string name)
         {
@@ -418,11 +419,14 @@ namespace Shared.Utils
                 {
                     if (mutex == null && value)
                     {
-                        mutex = new System.Threading.Mutex(true, name);
+                        mutex = new System.Threading.Mutex(true, name, out owned);
                     }
                     else if (mutex != null && value == false)
                     {
-                        mutex.ReleaseMutex();
+                        if (owned)
+                        {
+                            mutex.ReleaseMutex();
+                        }
                         mutex.Close();
                         mutex = null;
                     }
