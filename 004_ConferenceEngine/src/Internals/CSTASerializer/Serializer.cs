@@ -53,8 +53,8 @@ namespace ConferenceEngine.Internals.CSTASerializer
         /// <returns>Objective built from xmlElement</returns>
         public static CSTACommand GetCSTACommand(XmlElement xmlElement)
         {
-            var xmlDocument = xmlElement.OwnerDocument;
-            xmlDocument.AppendChild(xmlElement);
+            var xmlDocument = new XmlDocument();
+            xmlDocument.AppendChild(xmlDocument.ImportNode(xmlElement, true));
             var stream = new System.IO.MemoryStream();
             xmlDocument.Save(stream);
             var type = CSTACommand.GetObjectiveTypeByElementName(xmlElement.LocalName);
