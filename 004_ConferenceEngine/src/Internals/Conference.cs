@@ -1067,7 +1067,7 @@ namespace ConferenceEngine.Internals
                 }
 
                 if (_SupportedFeatures == null
-                    || ConferenceUriPublicName.URI.Equals(holdDeviceURI.URI)
+                    || (ConferenceUriPublicName != null && ConferenceUriPublicName.URI.Equals(holdDeviceURI.URI))
                     || ConferenceURI.URI.Equals(holdDeviceURI.URI))
                 {
                     heldParticipant.SetState(state == ParticipantState.LOCAL_HOLD
@@ -1100,7 +1100,7 @@ namespace ConferenceEngine.Internals
                                           ? ParticipantState.LOCAL_HOLD
                                           : ParticipantState.ESTABLISHED);
                 }
-                else if (ConferenceUriPublicName.URI.Equals(retrieveDeviceURI.URI)
+                else if ((ConferenceUriPublicName != null && ConferenceUriPublicName.URI.Equals(retrieveDeviceURI.URI))
                     || ConferenceURI.URI.Equals(retrieveDeviceURI.URI))
                 {
                     retrievingParticipant.SetState(state == ParticipantState.MUTUAL_HOLD
