@@ -40,6 +40,7 @@ namespace ConferenceEngine.Internals.MECommon
             if (res >= Count)
             {
                 UpdateLastUsedId(0);
+                res = 0;
             }
             return res;
         }
