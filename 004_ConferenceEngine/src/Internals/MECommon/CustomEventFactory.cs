@@ -166,6 +166,7 @@ namespace ConferenceEngine.Internals.MECommon
             /// <param name="param">Generic parameters</param>
             protected void fireBlocked(params object[] param)
             {
+                CustomEventHandlerInternal e;
                 lock (LockObject)
                 {
                  
@@ -173,10 +174,10 @@ namespace ConferenceEngine.Internals.MECommon
                     {
                         return;
                     }
-                    var e = _event;
-                    Action myDelegate = () => e(param);
-                    BlockedEventsDispatcher.getInstance().addTaskBlocked(myDelegate);
+                    e = _event;
                 }
+                Action myDelegate = () => e(param);
+                BlockedEventsDispatcher.getInstance().addTaskBlocked(myDelegate);
             }
 
             /// <summary>
