@@ -87,7 +87,10 @@ namespace ConferenceEngine.Internals.MEControllers
             }
 
             callController.cleanup();
-            sessions.Remove(callController);
+            lock (thisLock)
+            {
+                sessions.Remove(callController);
+            }
         }
 
         private void OnOutgoingCallInternalEvent(Call call)
