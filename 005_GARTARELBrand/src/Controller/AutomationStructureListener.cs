@@ -55,9 +55,11 @@ namespace GARTARELBrand.Controller
         private void OnStructureChanged(object sender, StructureChangedEventArgs e)
         {
             AutomationElement element;
+            string elementId;
             try
             {
                 element = sender as AutomationElement;
+                elementId = element != null ? element.Current.AutomationId : null;
             }
             catch (ElementNotAvailableException)
             {
@@ -67,7 +69,7 @@ namespace GARTARELBrand.Controller
             if (e.StructureChangeType == StructureChangeType.ChildAdded)
             {
                 // search target element
-                if (_checkElementId.Equals(element.Current.AutomationId))
+                if (_checkElementId.Equals(elementId))
                 {
                     _checkElement = element;
                     //Trigger ElementAdded Event if exist
@@ -78,7 +80,7 @@ namespace GARTARELBrand.Controller
             }
             else if (e.StructureChangeType == StructureChangeType.ChildRemoved)
             {
-                if (_checkElementId.Equals(element.Current.AutomationId))
+                if (_checkElementId.Equals(elementId))
                 {
                     _checkElement = null;
                 }
