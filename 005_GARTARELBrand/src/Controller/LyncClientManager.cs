@@ -346,8 +346,15 @@ namespace GARTARELBrand.Controller
         /// <param name="result"> IAsyncResult</param>
         void PublishContactInformationCallback(IAsyncResult result)
         {
-            if (LyncClient != null)
-                LyncClient.Self.EndPublishContactInformation(result);
+            try
+            {
+                if (LyncClient != null)
+                    LyncClient.Self.EndPublishContactInformation(result);
+            }
+            catch (Exception ex)
+            {
+                _logger.error("PublishContactInformationCallback", ex);
+            }
         }
 
         #endregion
@@ -370,6 +377,8 @@ namespace GARTARELBrand.Controller
             _self = LyncClient.Self;
             ContactManager = LyncClient.ContactManager;
 
+            LyncClient.ConversationManager.ConversationAdded -= ConversationManager_ConversationAdded;
+            LyncClient.ConversationManager.ConversationRemoved -= ConversationManager_ConversationRemoved;
             LyncClient.ConversationManager.ConversationAdded +=
                  new EventHandler<Microsoft.Lync.Model.Conversation.ConversationManagerEventArgs>(ConversationManager_ConversationAdded);
             LyncClient.ConversationManager.ConversationRemoved +=
