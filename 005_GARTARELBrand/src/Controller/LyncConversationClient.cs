@@ -67,12 +67,14 @@ namespace GARTARELBrand.Controller
 
         public void Init()
         {
+            this.mIsStopped = false;
             Action connectAction = connect;
             connectAction.BeginInvoke(null, null);
         }
 
         public void Deinit()
         {
+            this.mIsStopped = true;
             Action disconnectAction = disconnect;
             disconnectAction.BeginInvoke(null, null);
         }
