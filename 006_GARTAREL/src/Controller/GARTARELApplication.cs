@@ -156,9 +156,9 @@ namespace GARTAREL.Controller
             initialized = true;
             var localConfig = ConfigurationManager.OpenExeConfiguration(Assembly.GetExecutingAssembly().Location);
             var settings = localConfig.AppSettings.Settings; 
-            GARTARELApplicationProperties.PluginProfile = settings["Profile"].Value ?? string.Empty;
-            GARTARELApplicationProperties.ApplicationBrand = settings["Brand"].Value ?? string.Empty;
-            GARTARELApplicationProperties.CompanyBrand = settings["Company"].Value ?? "Sydenix";
+            GARTARELApplicationProperties.PluginProfile = settings["Profile"]?.Value ?? string.Empty;
+            GARTARELApplicationProperties.ApplicationBrand = settings["Brand"]?.Value ?? string.Empty;
+            GARTARELApplicationProperties.CompanyBrand = settings["Company"]?.Value ?? "Sydenix";
             
             Logger.CompanyName = GARTARELApplicationProperties.CompanyBrand;
             Logger.ProductName = GARTARELApplicationProperties.ApplicationBrand;
@@ -172,7 +172,7 @@ namespace GARTAREL.Controller
                 GARTARELApplicationProperties.ServerProfile = ServerProfile.CallControl;
             }
 
-            GARTARELApplicationProperties.ApplicationMutex = (settings["GUID"].Value ?? string.Empty) + "_" + Environment.UserName + "_" + Environment.UserDomainName;
+            GARTARELApplicationProperties.ApplicationMutex = (settings["GUID"]?.Value ?? string.Empty) + "_" + Environment.UserName + "_" + Environment.UserDomainName;
 
             logger.info("InitializeProperties AppmutexName= " + GARTARELApplicationProperties.ApplicationMutex);
 
@@ -190,9 +190,9 @@ namespace GARTAREL.Controller
 
             LocalFactory.InitializeEvents();
             
-            var FarEndCameraControl = settings["FECC"].Value.toBool() ?? true;
-            var dataSharingEnable = settings["DataSharing"].Value.toBool() ?? true;
-            var aecEnable = settings["AEC"].Value.toBool() ?? true;
+            var FarEndCameraControl = (settings["FECC"]?.Value).toBool() ?? true;
+            var dataSharingEnable = (settings["DataSharing"]?.Value).toBool() ?? true;
+            var aecEnable = (settings["AEC"]?.Value).toBool() ?? true;
 
             GARTARELApplicationProperties.IsFarEndCameraControlEnable = !GARTARELApplicationProperties.IsLyncServerProfile && FarEndCameraControl;
             GARTARELApplicationProperties.IsDataSharingEnable = !GARTARELApplicationProperties.IsLyncServerProfile && dataSharingEnable;
