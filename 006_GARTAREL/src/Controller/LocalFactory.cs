@@ -195,14 +195,14 @@ namespace GARTAREL.Controller
         public static void RegisterServiceType(params Type[] serviceTypes)
         {
             // unauthorized users will not have access to server side channel
-            var everyoneSID = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            var everyoneNTAccount = (NTAccount)everyoneSID.Translate(typeof(NTAccount));
+            var userSID = WindowsIdentity.GetCurrent().User;
+            var userNTAccount = (NTAccount)userSID.Translate(typeof(NTAccount));
 
             Dictionary<string, string> channelProperties =
                 new Dictionary<string, string>();
 
             channelProperties.Add("name", isRemote ? clientChannelName : serverChannelName);
-            channelProperties.Add("authorizedGroup", everyoneNTAccount.Value);
+            channelProperties.Add("authorizedGroup", userNTAccount.Value);
             // name must be unique for multicasted channel
             channelProperties.Add("portName", isRemote ? clientChannelName : serverChannelName);
             channelProperties.Add("exclusiveAddressUse", "false");
