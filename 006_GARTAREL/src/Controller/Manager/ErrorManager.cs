@@ -19,7 +19,7 @@ namespace GARTAREL.Controller.Manager
             controlsHighlighter.CancelHighlight();
             try
             {
-                setter.DynamicInvoke();
+                setter();
             }
             catch (System.ArgumentException)
             {
