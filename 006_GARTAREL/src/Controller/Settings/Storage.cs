@@ -388,7 +388,7 @@ namespace GARTAREL.Controller.Settings
 
             public static RemoteConnectionCode Code
             {
-                get { return (RemoteConnectionCode)GetValue(REMOTECONNECTIONCODE).toInt(); }
+                get { return (RemoteConnectionCode)(GetValue(REMOTECONNECTIONCODE).toInt() ?? 0); }
                 set { SetValue(REMOTECONNECTIONCODE, (int)value); }
             }
         }
