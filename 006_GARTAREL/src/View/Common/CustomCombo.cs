@@ -30,7 +30,6 @@ namespace GARTAREL.View.Common
         {
             if (suppressEvent)
             {
-                suppressEvent = false;
                 return;
             }
             if (bs != null)
@@ -41,17 +40,17 @@ namespace GARTAREL.View.Common
         public new object SelectedItem
         {
             get { return base.SelectedItem; }
-            set { suppressEvent = true; base.SelectedItem = value; }
+            set { suppressEvent = true; try { base.SelectedItem = value; } finally { suppressEvent = false; } }
         }
         public new int SelectedIndex
         {
             get { return base.SelectedIndex; }
-            set { suppressEvent = true; base.SelectedIndex = value; }
+            set { suppressEvent = true; try { base.SelectedIndex = value; } finally { suppressEvent = false; } }
         }
         public new IEnumerable ItemsSource
         {
             get { return base.ItemsSource; }
-            set { suppressEvent = true; base.ItemsSource = new System.Collections.Generic.List<Object>(); base.ItemsSource = value; }
+            set { suppressEvent = true; try { base.ItemsSource = new System.Collections.Generic.List<Object>(); base.ItemsSource = value; } finally { suppressEvent = false; } }
         }
     }
 }
