@@ -146,6 +146,7 @@ namespace GARTAREL.View.Management.Administration
                 {
                     WarningManager.ShowModalWarning(Properties.Resources.Warning_WarningFields, GARTARELApplication.Current.ManagementWindow);
                 }
+                return false;
             }
 
             return true;
@@ -174,8 +175,8 @@ namespace GARTAREL.View.Management.Administration
         private String GetHost(String ldapServer)
         {
             string server = "";
-            if (ldapServer.IndexOf(':') == -1) server = ldapServer;
-            else server = ldapServer.Substring(0, ldapServer.IndexOf(':'));
+            if (PortSeparatorIndex(ldapServer) == -1) server = ldapServer;
+            else server = ldapServer.Substring(0, PortSeparatorIndex(ldapServer));
             return server;
         }
 
@@ -183,11 +184,18 @@ namespace GARTAREL.View.Management.Administration
         private String GetPort(String ldapServer)
         {
             String port = ServiceFactory.getLDAPSettingsService().defPort;
-            if (ldapServer.IndexOf(':') != -1)
+            if (PortSeparatorIndex(ldapServer) != -1)
             {
-                port = ldapServer.Substring(ldapServer.IndexOf(':') + 1);
+                port = ldapServer.Substring(PortSeparatorIndex(ldapServer) + 1);
             }
             return port;
+        }
+
+        private static int PortSeparatorIndex(String ldapServer)
+        {
+            int start = ldapServer.IndexOf("://");
+            start = start == -1 ? 0 : start + 3;
+            return ldapServer.IndexOf(':', start);
         }
 
         private void OnLDAPStateChange(LDAP_Status status)
