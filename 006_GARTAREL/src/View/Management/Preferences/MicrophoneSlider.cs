@@ -12,7 +12,12 @@ namespace GARTAREL.View.Management.Preferences
             DependencyProperty.Register("IsAutoChecked",
                 typeof(bool),
                 typeof(MicrophoneSlider),
-                new UIPropertyMetadata(false));
+                new UIPropertyMetadata(false, OnIsAutoCheckedChanged));
+
+        private static void OnIsAutoCheckedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((MicrophoneSlider)d).IsEnabled = !(bool)e.NewValue;
+        }
 
 		public static readonly DependencyProperty AverageSpeechLevelProperty =
             DependencyProperty.Register("AverageSpeechLevel",
