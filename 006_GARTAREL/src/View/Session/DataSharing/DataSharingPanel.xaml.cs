@@ -31,6 +31,8 @@ namespace GARTAREL.View.Session.DataSharing
     private static readonly Logger logger = new Logger(typeof(DataSharingPanel));
     private readonly List<DataSharingViewItem> items = new List<DataSharingViewItem>();
     private readonly Timer timer = new Timer();
+    private System.Threading.Timer stopShareTimer;
+    private System.Threading.Timer startShareTimer;
 
     public CustomEvent<DataSharingPanel, IntPtr> OnChangeWindow =
       new CustomEvent<DataSharingPanel, IntPtr>();
@@ -337,7 +339,7 @@ namespace GARTAREL.View.Session.DataSharing
       CurrentItem.ContextMenu.IsOpen = false;
       CurrentItem.UpdateHighlightStatus();
 
-      new System.Threading.Timer(StopShareItemMenuAsync, null, 500, Timeout.Infinite);
+      stopShareTimer = new System.Threading.Timer(StopShareItemMenuAsync, null, 500, Timeout.Infinite);
     }
 
     private void StopShareItemMenuAsync(object state)
@@ -357,7 +359,7 @@ namespace GARTAREL.View.Session.DataSharing
       CurrentItem.ContextMenu.IsOpen = false;
       CurrentItem.UpdateHighlightStatus();
 
-      new System.Threading.Timer(StartShareItemMenuAsync, CurrentItem.WindowInfo, 500, Timeout.Infinite);
+      startShareTimer = new System.Threading.Timer(StartShareItemMenuAsync, CurrentItem.WindowInfo, 500, Timeout.Infinite);
     }
 
     private void StartShareItemMenuAsync(object state)
