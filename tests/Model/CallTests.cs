@@ -29,6 +29,7 @@ namespace GARTAREL.Tests.Model
                 Assert.Equal(MediaMode.AudioVideo, Ui(() => session.getMediaMode()));
                 Assert.Equal("sip:bob@example.com", h.EngineCall(session).CallInfo.RemoteURL);
                 Assert.Equal(ServiceFactory.getCallSettingsService().PreferredReceiveBandwidth, h.EngineCall(session).MaximumReceiveBitrate);
+                Assert.Equal(DVMediaMode.DVMM_RECVONLY | DVMediaMode.DVMM_SENDONLY | DVMediaMode.DVMM_SENDRECV, h.EngineCall(session).AllowedAudioMode);
             }
         }
 
@@ -204,6 +205,7 @@ namespace GARTAREL.Tests.Model
                 audio.LostPackets = 7;
                 var health = Ui(() => bob.View.NetworkHealth);
                 Assert.Equal(7UL, health.Audio.ReceivePacketsLost);
+                Assert.Same(health.PresentationReceived, health.DefaultPresentation); // nothing shared from here
                 string file = Path.GetTempFileName();
                 try
                 {
