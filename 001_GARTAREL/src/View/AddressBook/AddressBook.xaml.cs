@@ -106,11 +106,9 @@ namespace GARTAREL.View.AddressBook
             InitializeComponent();
             _PositionAddon = new PositionAddon(this, "AddressBookWindow");
 
-            // C3-3311
             Shared.Model.AddressBook m_abk = ServiceFactory.getAddressBookService();
 
             m_abk.GlobalDirectory.OnChanged.EventHandler += WPF_AddressBook_GlobalDirChanged;
-            // C3-4190
             FeelingReporter m_fr = ServiceFactory.getFeelingReporterService();
             m_fr.OnNewSessionAllowChanged.EventHandler += Warning_OnNewSessionAllowChanged;
         }
@@ -210,7 +208,7 @@ namespace GARTAREL.View.AddressBook
         {
                 contactsList.ItemsSource = list;
 
-                // C3-4713: Workaround for the weird effect of the view not being updated 
+                // Workaround for the weird effect of the view not being updated 
                 // after a search term or sorting column has changed
                 contactsList.Visible_ = Visibility.Hidden.ToString();
                 contactsList.Visible__ = Visibility.Hidden.ToString();

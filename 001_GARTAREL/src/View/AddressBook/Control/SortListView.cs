@@ -44,7 +44,7 @@ namespace Gartarel.View.AddressBook.Control
         }
 
         /// <summary>
-        /// Set by the owner after it gave the list new items: the rows are laid out again (C3-4713).
+        /// Set by the owner after it gave the list new items: the rows are laid out again.
         /// </summary>
         public string Visible_
         {
@@ -57,7 +57,7 @@ namespace Gartarel.View.AddressBook.Control
         }
 
         /// <summary>
-        /// Set by the owner after it gave the list new items: the list is measured again (C3-4713).
+        /// Set by the owner after it gave the list new items: the list is measured again.
         /// </summary>
         public string Visible__
         {

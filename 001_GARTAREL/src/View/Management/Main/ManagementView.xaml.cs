@@ -120,7 +120,7 @@ namespace GARTAREL.View.Management.Main
 
         private void ShowTab(TabItem item)
         {
-            //MOC-996 Communication Problems: A critical error has occurred in MAC.Explorer, System.NotSupportedException
+            //Communication Problems: A critical error has occurred in MAC.Explorer, System.NotSupportedException
             if (item.Content == null || item.Name == "tabSysEnv" || item.Name == "tabProgInfo" || item.Name == "tabDevicesInfo")
             {
                 FrameworkElement panel = GetPanel(item.Name);

@@ -111,7 +111,7 @@ namespace GARTAREL.View.Management.Preferences
 
         public void UpdateView()
         {
-            if (!ServiceFactory.IsInitialized) return; // Bug35649. Working around Lync init issue.
+            if (!ServiceFactory.IsInitialized) return; // Working around Lync init issue.
             logger.threadDebug("UpdateView starts");
 
             MediaController model = ServiceFactory.getMediaService();
@@ -127,7 +127,7 @@ namespace GARTAREL.View.Management.Preferences
             DeviceItem currentDevice = model.ActiveVideoIn;
             SelectedDevice = currentDevice;
 
-            btnAdvanced.Visibility = ServiceFactory.isSupportedRemoteMode() ? Visibility.Collapsed : Visibility.Visible; // MOC-1177 (for remote mode DeviceItem is incomplete and can't show advanced properties)
+            btnAdvanced.Visibility = ServiceFactory.isSupportedRemoteMode() ? Visibility.Collapsed : Visibility.Visible; // for remote mode DeviceItem is incomplete and can't show advanced properties
 
             bool isDevicesPresent = model.VideoInList.Count > 0;
 
@@ -142,7 +142,7 @@ namespace GARTAREL.View.Management.Preferences
                 DevicePanel.Visibility = Visibility.Visible;
                 ErrorPanel.Visibility = Visibility.Collapsed;
 
-                //---- MOC-987 BUG B ("Camera Preview" region background color exactly matches background color of the surrounding UI)
+                //---- "Camera Preview" region background color exactly matches background color of the surrounding UI
                 DispatcherCall call =
                     delegate
                     {
@@ -151,11 +151,11 @@ namespace GARTAREL.View.Management.Preferences
                         if (!isPipAttached)
                         {
                             ServiceFactory.getMediaService().AttachPip(Pip, this, Window.GetWindow(this));
-                            isPipAttached = true; // AUTO-136: attach video just once
+                            isPipAttached = true; // attach video just once
                         }
                     };
                 call.AsyncCall();
-                //--- End of MOC-987 correction
+                //--- End of "Camera Preview" background correction
                 logger.threadDebug("Show devices");
             }
             else

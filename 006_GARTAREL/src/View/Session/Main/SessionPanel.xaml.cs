@@ -138,7 +138,7 @@ namespace GARTAREL.View.Session.Main
 		{
 			const int delay = 100;
 
-			//Fix #SFB-366: Sharing can be triggered twice
+			//Sharing can be triggered twice
 			if (ViewModel != null && ViewModel.IsDataSharing)
 			{
 				if (enableDataSharingTimer != null)

@@ -145,7 +145,6 @@ namespace GARTAREL.View.Management.Preferences.Control
             UpdateView();
         }
 
-        // C3-3960
         private void me_OnAudioOutputVolumeChanged(int vol)
         {
             UpdateSliderValue(vol);
