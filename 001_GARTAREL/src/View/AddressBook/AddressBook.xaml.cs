@@ -210,8 +210,8 @@ namespace GARTAREL.View.AddressBook
 
                 // Workaround for the weird effect of the view not being updated 
                 // after a search term or sorting column has changed
-                contactsList.Visible_ = Visibility.Hidden.ToString();
-                contactsList.Visible__ = Visibility.Hidden.ToString();
+                contactsList.RowsVisibility = Visibility.Hidden.ToString();
+                contactsList.ListVisibility = Visibility.Hidden.ToString();
 
                 VirtualizingStackPanel virtualPanel = contactsList.getVirtualizingStackPanel();
                 virtualPanel.SetVerticalOffset(0);
@@ -232,15 +232,15 @@ namespace GARTAREL.View.AddressBook
         {
             if (!IsModal)
             {
-                Engine m_abk = ServiceFactory.getEngineService();
+                Engine m_eng = ServiceFactory.getEngineService();
 
                 if (contactsList.SelectedItems.Count == 1)
                 {
                     AddressBookItem p = contactsList.SelectedItems[0] as AddressBookItem;
                     ISimpleContact c = (ISimpleContact)p;
-                    if (m_abk.IsNewSessionAllow)
+                    if (m_eng.IsNewSessionAllow)
                     {
-                        m_abk.TryStartCall(c, callMode);
+                        m_eng.TryStartCall(c, callMode);
                     }
                 }
                 else if (contactsList.SelectedItems.Count > 1)
@@ -252,9 +252,9 @@ namespace GARTAREL.View.AddressBook
                         array[i] = (AddressBookItem)items[i];
                     }
 
-                    if (m_abk.IsNewSessionAllow)
+                    if (m_eng.IsNewSessionAllow)
                     {
-                        m_abk.TryStartCall((ISimpleContact[])array, callMode);
+                        m_eng.TryStartCall((ISimpleContact[])array, callMode);
                     }
                 }
             }

@@ -31,8 +31,8 @@ namespace Gartarel.View.AddressBook.Control
     {
         private GridViewColumn sortColumn;
         private ListSortDirection sortDirection = ListSortDirection.Ascending;
-        private string visible_;
-        private string visible__;
+        private string rowsVisibility;
+        private string listVisibility;
 
         public event EventHandler<SortEventArgs> SortChanged;
 
@@ -46,12 +46,12 @@ namespace Gartarel.View.AddressBook.Control
         /// <summary>
         /// Set by the owner after it gave the list new items: the rows are laid out again.
         /// </summary>
-        public string Visible_
+        public string RowsVisibility
         {
-            get { return visible_; }
+            get { return rowsVisibility; }
             set
             {
-                visible_ = value;
+                rowsVisibility = value;
                 Items.Refresh();
             }
         }
@@ -59,12 +59,12 @@ namespace Gartarel.View.AddressBook.Control
         /// <summary>
         /// Set by the owner after it gave the list new items: the list is measured again.
         /// </summary>
-        public string Visible__
+        public string ListVisibility
         {
-            get { return visible__; }
+            get { return listVisibility; }
             set
             {
-                visible__ = value;
+                listVisibility = value;
                 InvalidateMeasure();
             }
         }
