@@ -93,98 +93,82 @@ namespace Shared.Model.Conference2.C3
         //// IConferenceListener
         public void OnNewConferenceCall(ConferenceEngine.IConference conference, Call oldCall, Call newCall)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnNewConferenceCall(this, oldCall, newCall);
+            listener?.OnNewConferenceCall(this, oldCall, newCall);
         }
 
         public void OnConferenceStateChange(ConferenceEngine.IConference conference, ConferenceState oldState, ConferenceState newState)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnConferenceStateChange(this, oldState, newState);
+            listener?.OnConferenceStateChange(this, oldState, newState);
         }
 
         public void OnConferenceLockChange(ConferenceEngine.IConference conference, bool locked)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnConferenceLockChange(this, locked);
+            listener?.OnConferenceLockChange(this, locked);
         }
 
         public void OnActiveSpeakerChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant oldSpeaker, ConferenceEngine.IParticipant newSpeaker)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnActiveSpeakerChange(this, oldSpeaker, newSpeaker);
+            listener?.OnActiveSpeakerChange(this, oldSpeaker, newSpeaker);
         }
 
         public void OnParticipantStateChange(ConferenceEngine.IConference conference, ParticipantState oldState, ParticipantState newState, ConferenceEngine.IParticipant participant)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnParticipantStateChange(this, oldState, newState, participant);
+            listener?.OnParticipantStateChange(this, oldState, newState, participant);
         }
 
         public void OnParticipantModeChange(ConferenceEngine.IConference conference, ParticipantMode oldMode, ParticipantMode newMode, ConferenceEngine.IParticipant participant)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnParticipantModeChange(this, oldMode, newMode, participant);
+            listener?.OnParticipantModeChange(this, oldMode, newMode, participant);
         }
 
         public void OnParticipantMutingChange(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, bool muting)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnParticipantMutingChange(this, participant, muting);
+            listener?.OnParticipantMutingChange(this, participant, muting);
         }
 
         public void OnNewParticipant(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnNewParticipant(this, participant);
+            listener?.OnNewParticipant(this, participant);
         }
 
         public void OnParticipantLeft(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnParticipantLeft(this, participant);
+            listener?.OnParticipantLeft(this, participant);
         }
 
         public void OnSupportedFeatures(ConferenceEngine.IConference conference, ISupportedFeatures supportedFeatures)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnSupportedFeatures(this, supportedFeatures);
+            listener?.OnSupportedFeatures(this, supportedFeatures);
         }
 
         public void OnAPIVersion(ConferenceEngine.IConference conference, APIVersion version)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnAPIVersion(this, version);
+            listener?.OnAPIVersion(this, version);
         }
 
         public void OnAddParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnAddParticipantFailed(this, participant, cause);
+            listener?.OnAddParticipantFailed(this, participant, cause);
         }
 
         public void OnTerminateConferenceFailed(ConferenceEngine.IConference conference, IFailedCause cause)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnTerminateConferenceFailed(this, cause);
+            listener?.OnTerminateConferenceFailed(this, cause);
         }
 
         public void OnHoldParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnHoldParticipantFailed(this, participant, cause);
+            listener?.OnHoldParticipantFailed(this, participant, cause);
         }
 
         public void OnResumeParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnResumeParticipantFailed(this, participant, cause);
+            listener?.OnResumeParticipantFailed(this, participant, cause);
         }
 
         public void OnHangupParticipantFailed(ConferenceEngine.IConference conference, ConferenceEngine.IParticipant participant, IFailedCause cause)
         {
-            ConferenceEngine.IConferenceListener l = listener;
-            if (l != null) l.OnHangupParticipantFailed(this, participant, cause);
+            listener?.OnHangupParticipantFailed(this, participant, cause);
         }
     }
 }
