@@ -154,13 +154,13 @@ namespace GARTAREL.Tests.Model
                 var health = ServiceFactory.getFeelingReporterService();
                 health.OnNetworkingStateNotifyControl.EventHandler += (state, reason, contact, secure, proxy) => h.Tell("network " + state + " " + reason);
                 health.OnNewSessionAllowChanged.EventHandler += (was, now) => h.Tell("new calls " + now);
-                health.OnAudioInputDevicesChanged.EventHandler += (was, now) => h.Tell("microphone " + now);
+                health.OnAudioInputDevicesChanged.EventHandler += (was, now) => h.Tell("microphone " + was + " to " + now);
                 Assert.Equal(DeviceAvailability.DevicesAbsent, health.AudioInputDevice);
 
                 var microphone = h.Endpoint.StubMediaControls.Plug(DVDeviceType.DVDT_AudioCapture, "Headset");
-                h.Expect("microphone DeviceAvailable");
+                h.Expect("microphone DevicesAbsent to DeviceAvailable");
                 h.Endpoint.StubMediaControls.Unplug(microphone);
-                h.Expect("microphone DeviceAvailable", "microphone DevicesAbsent");
+                h.Expect("microphone DevicesAbsent to DeviceAvailable", "microphone DeviceAvailable to DevicesAbsent");
 
                 h.Endpoint.StubNetworking.SetState(DVNetworkingState.NetworkDown, DVNetworkingReasonCode.DVN_NoNetworkConnections);
                 h.Expect("network NetworkDown NoNetworkConnections");
@@ -213,6 +213,7 @@ namespace GARTAREL.Tests.Model
 
                 var firewall = ServiceFactory.getFirewallService();
                 firewall.OnStateChange.EventHandler += (f, state) => h.Tell("firewall " + state + " " + f.Reason);
+                ServiceFactory.getFeelingReporterService().OnFirewallReasonCodeChange.EventHandler += (was, now) => h.Tell("reason " + was + " to " + now);
                 h.Endpoint.StubFirewallTraversal.Server = address => false;
                 Ui(() =>
                 {
@@ -220,6 +221,7 @@ namespace GARTAREL.Tests.Model
                     firewall.IsEnabled = true;
                 });
                 h.Expect("firewall NotConnected NotConnected");
+                h.Expect("reason Success to NotConnected");
                 Assert.False(Ui(() => firewall.IsReasonSuccess));
             }
         }

@@ -209,8 +209,8 @@ namespace Shared.Model
             {
                 if (value == firewallReasonCode)
                     return;
-                firewallReasonCode = value;
                 OnFirewallReasonCodeChange.fire(firewallReasonCode, value);
+                firewallReasonCode = value;
             }
             get { return firewallReasonCode; }
         }
@@ -264,8 +264,8 @@ namespace Shared.Model
             {
                 if (value == audioInputDevice)
                     return;
-                audioInputDevice = value;
                 OnAudioInputDevicesChanged.fire(audioInputDevice, value);
+                audioInputDevice = value;
             }
             get { return audioInputDevice; }
         }
@@ -276,8 +276,8 @@ namespace Shared.Model
             {
                 if (value == audioOutputDevice)
                     return;
-                audioOutputDevice = value;
                 OnAudioOutputDevicesChanged.fire(audioOutputDevice, value);
+                audioOutputDevice = value;
             }
             get { return audioOutputDevice; }
         }
@@ -288,8 +288,8 @@ namespace Shared.Model
             {
                 if (value == ringingDevice)
                     return;
-                ringingDevice = value;
                 OnRingingDeviceChanged.fire(ringingDevice, value);
+                ringingDevice = value;
             }
             get { return ringingDevice; }
         }
@@ -300,8 +300,8 @@ namespace Shared.Model
             {
                 if (value == videoDevice)
                     return;
-                videoDevice = value;
                 OnVideoDevicesChanged.fire(videoDevice, value);
+                videoDevice = value;
             }
             get { return videoDevice; }
         }
