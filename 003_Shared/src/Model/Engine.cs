@@ -325,7 +325,7 @@ namespace Shared.Model
             }
         }
 
-        // hold the active session and waits for confirmation
+        // hold the active session and waits for confirmation, at most as long as a SIP request waits for its answer (32 s)
         public void HoldActiveSession()
         {
             if (ActiveSession != null)
@@ -334,10 +334,11 @@ namespace Shared.Model
                 {
                     ActiveSession.State.Hold();
 
+                    int waitCount = 0;
                     do
                     {
                         Thread.Sleep(500);
-                    } while (ActiveSession != null && ActiveSession.State.Status != SessionStatus.Hold && ActiveSession.State.Status != SessionStatus.Closed);
+                    } while (++waitCount < 64 && ActiveSession != null && ActiveSession.State.Status != SessionStatus.Hold && ActiveSession.State.Status != SessionStatus.Closed);
                 }
             }
         }
