@@ -111,8 +111,11 @@ namespace GARTAREL.Controller.Manager
                         OnCertificateRetrievalStateChange;
                 }
 
+                RegisteringTimeoutTimer.Dispose();
                 RegisteringTimeoutTimer = null;
+                RegisteringTimeoutEvent.Close();
                 RegisteringTimeoutEvent = null;
+                ForceCheckEvent.Close();
                 ForceCheckEvent = null;
             }
 
