@@ -85,7 +85,7 @@ namespace GARTAREL.View.Management.Control
 
     private static void OnContentPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
     {
-      if (GetEditorType(sender) == typeof(TextBox))
+      if (sender is TextBox)
       {
         OnTextBoxPropertyChanged(sender, e);
       }
@@ -123,7 +123,7 @@ namespace GARTAREL.View.Management.Control
 
     private static void Attach(DependencyObject sender, DependencyPropertyChangedEventArgs e)
     {
-      if (GetEditorType(sender) == typeof(TextBox))
+      if (sender is TextBox)
       {
         AttachText(sender,e);
       }
