@@ -755,14 +755,12 @@ namespace Shared.Model
         }
         
         
-        private static EventWaitHandle UpdatePipPanelEvent = new AutoResetEvent(false);
-        private Stack<bool> updatePipStack = new Stack<bool >();
-        
-        private void AddOrRemovePip(IntPtr panel)
+        // each attached panel has its own event and stack, so that its thread applies only its own visibility changes
+        private void AddOrRemovePip(IntPtr panel, EventWaitHandle updatePipPanelEvent, Stack<bool> updatePipStack)
         {
             while (!ServiceFactory.IsShuttingDown)
             {
-                UpdatePipPanelEvent.WaitOne();
+                updatePipPanelEvent.WaitOne();
                 bool addPip;
                 lock (updatePipStack)
                 {
@@ -777,8 +775,7 @@ namespace Shared.Model
                 else 
                     RemovePip(panel);
             }
-            UpdatePipPanelEvent.Close();
-            UpdatePipPanelEvent = new AutoResetEvent(false);
+            updatePipPanelEvent.Close();
         }
         
 
@@ -788,15 +785,17 @@ namespace Shared.Model
         /// <param name="panel"></param>
         public void AttachPip(Panel panel, params FrameworkElement[] parents)
         {
-            updatePipPanelAsync(panel, parents);
-            panel.VisibleChanged += (a,b) => updatePipPanelAsync(panel, parents);
+            EventWaitHandle updatePipPanelEvent = new AutoResetEvent(false);
+            Stack<bool> updatePipStack = new Stack<bool>();
+            updatePipPanelAsync(panel, parents, updatePipPanelEvent, updatePipStack);
+            panel.VisibleChanged += (a,b) => updatePipPanelAsync(panel, parents, updatePipPanelEvent, updatePipStack);
             panel.HandleDestroyed += (a, b) => RemovePip(panel.Handle);
-            DependencyPropertyChangedEventHandler eh = (a, b) => updatePipPanelAsync(panel, parents);
+            DependencyPropertyChangedEventHandler eh = (a, b) => updatePipPanelAsync(panel, parents, updatePipPanelEvent, updatePipStack);
             foreach (FrameworkElement f in parents)
                 f.IsVisibleChanged += eh;
             
             IntPtr hWnd = panel.Handle;
-            var threadProcess = new ThreadStart(() => AddOrRemovePip(hWnd));
+            var threadProcess = new ThreadStart(() => AddOrRemovePip(hWnd, updatePipPanelEvent, updatePipStack));
             var thread = new Thread(threadProcess) {IsBackground = true, Name = "AddOrRemovePipThread"};
             thread.Start();
         }
@@ -812,7 +811,7 @@ namespace Shared.Model
             else RemovePip(panel.Handle);
         }
 
-        private void updatePipPanelAsync(Control panel, FrameworkElement[] parents)
+        private void updatePipPanelAsync(Control panel, FrameworkElement[] parents, EventWaitHandle updatePipPanelEvent, Stack<bool> updatePipStack)
         {
             bool panelVisible = panel.Visible;
             bool isParentVisible = true;
@@ -823,7 +822,7 @@ namespace Shared.Model
             {
                 updatePipStack.Push(isParentVisible && panelVisible);
             }
-            UpdatePipPanelEvent.SafeSet();
+            updatePipPanelEvent.SafeSet();
         }
         #endregion
 
