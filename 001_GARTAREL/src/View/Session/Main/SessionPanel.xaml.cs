@@ -57,28 +57,6 @@ namespace GARTAREL.View.Session.Main
                 return;
             }
 
-            SystemEvents.SessionSwitch += new SessionSwitchEventHandler(SystemEvents_SessionSwitch);
-
-            Engine E = ServiceFactory.getEngineService();
-
-            E.OnCreateSessionFailed.EventHandler += new CustomEventHandler<Engine, ISimpleContact>(WPF_OnCreateSessionFailed);
-            E.C3ConferenceServiceSettings.OnConferenceCentersChanged.EventHandler += new CustomEventHandler<Engine>(WPF_OnConferenceCentersChanged);
-            E.LyncConferenceServiceSettings.OnNewConferenceAllowChanged.EventHandler += new CustomEventHandler<bool, NewConferenceAllowedReasonCode>(WPF_OnNewConferenceAllowChanged);
-            E.OnSessionStatusChanged.EventHandler += new CustomEventHandler<Session, SessionStatus>(WPF_OnSessionStatusChanged);
-            E.OnSessionRemoved.EventHandler += new CustomEventHandler<Engine, Session>(WPF_OnSessionRemoved);
-            E.OnCreateConferenceFailed.EventHandler += new CustomEventHandler<Engine, Session, ConferenceEngineError>(OnConferenceCreateFailed);
-
-            SIPSettings sip = ServiceFactory.getSIPSettingsService();
-            sip.OnSIPSettingsChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
-            sip.OnRegistrationStateChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
-            sip.OnNetworkingStateChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
-
-            MediaController me = ServiceFactory.getMediaService();
-            me.OnAudioOutputVolumeChangedFromME.EventHandler += new CustomEventHandler<int>(me_OnAudioOutputVolumeChanged);
-
-            IContactList contactList = LocalFactory.ContactList;
-            contactList.OnContactStatusChanged.EventHandler += new CustomEventHandler<IExtContact, ExtStatus>(UpdateContactActivitie);
-
             Loaded += new RoutedEventHandler(SessionPanel_Loaded);
             Unloaded += new RoutedEventHandler(SessionPanel_Unloaded);
             IsVisibleChanged += new DependencyPropertyChangedEventHandler(SessionPanel_IsVisibleChanged);
@@ -247,6 +225,28 @@ namespace GARTAREL.View.Session.Main
         /// </summary>
         private void SessionPanel_Loaded(object sender, RoutedEventArgs e)
         {
+            SystemEvents.SessionSwitch += new SessionSwitchEventHandler(SystemEvents_SessionSwitch);
+
+            Engine E = ServiceFactory.getEngineService();
+
+            E.OnCreateSessionFailed.EventHandler += new CustomEventHandler<Engine, ISimpleContact>(WPF_OnCreateSessionFailed);
+            E.C3ConferenceServiceSettings.OnConferenceCentersChanged.EventHandler += new CustomEventHandler<Engine>(WPF_OnConferenceCentersChanged);
+            E.LyncConferenceServiceSettings.OnNewConferenceAllowChanged.EventHandler += new CustomEventHandler<bool, NewConferenceAllowedReasonCode>(WPF_OnNewConferenceAllowChanged);
+            E.OnSessionStatusChanged.EventHandler += new CustomEventHandler<Session, SessionStatus>(WPF_OnSessionStatusChanged);
+            E.OnSessionRemoved.EventHandler += new CustomEventHandler<Engine, Session>(WPF_OnSessionRemoved);
+            E.OnCreateConferenceFailed.EventHandler += new CustomEventHandler<Engine, Session, ConferenceEngineError>(OnConferenceCreateFailed);
+
+            SIPSettings sip = ServiceFactory.getSIPSettingsService();
+            sip.OnSIPSettingsChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
+            sip.OnRegistrationStateChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
+            sip.OnNetworkingStateChange.EventHandler += new CustomEventHandler<SIPSettings>(WPF_OnSIPSettingsOrNetworkingStateChange);
+
+            MediaController me = ServiceFactory.getMediaService();
+            me.OnAudioOutputVolumeChangedFromME.EventHandler += new CustomEventHandler<int>(me_OnAudioOutputVolumeChanged);
+
+            IContactList contactList = LocalFactory.ContactList;
+            contactList.OnContactStatusChanged.EventHandler += new CustomEventHandler<IExtContact, ExtStatus>(UpdateContactActivitie);
+
             try
             {
                 InitUIElements();

@@ -49,12 +49,6 @@ namespace GARTAREL.View.Session.Main
 			InitializeVideoButtons();
 			if(DesignerProperties.GetIsInDesignMode(this))
 				return;
-			var sipSettings = ServiceFactory.getSIPSettingsService();
-			sipSettings.OnSIPSettingsChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnRegistrationStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
-			sipSettings.OnNetworkingStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
-			var contactList = LocalFactory.ContactList;
-			contactList.OnContactStatusChanged.EventHandler += UpdateContactActivity;
 			Loaded += SessionPanel_Loaded;
 			Unloaded += SessionPanel_Unloaded;
 			IsVisibleChanged += SessionPanel_IsVisibleChanged;
@@ -185,6 +179,12 @@ namespace GARTAREL.View.Session.Main
 
 		private void SessionPanel_Loaded(object sender, RoutedEventArgs e)
 		{
+			var sipSettings = ServiceFactory.getSIPSettingsService();
+			sipSettings.OnSIPSettingsChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnRegistrationStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
+			sipSettings.OnNetworkingStateChange.EventHandler += WPF_OnSIPSettingsOrNetworkingStateChange;
+			var contactList = LocalFactory.ContactList;
+			contactList.OnContactStatusChanged.EventHandler += UpdateContactActivity;
 			try
 			{
 				InitUIElements();
