@@ -105,6 +105,12 @@ namespace GARTAREL.Tests.Model
                 new Thread(() =>
                 {
                     dispatcher = Dispatcher.CurrentDispatcher;
+                    // Mono's Dispatcher queues each priority's operations in a ring buffer which, when it fills up after
+                    // wrapping around, grows without unwrapping: the operations queued then run out of order, and an
+                    // event can reach the UI before the one that subscribed to it. Grown here, before anything has run
+                    // (so not wrapped), it has room for any burst of the model's events and never grows again.
+                    for (int i = 0; i < 4096; i++)
+                        dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => { }));
                     ready.Set();
                     Dispatcher.Run();
                 }) { IsBackground = true, Name = "UI" }.Start();
